@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class NewBehaviourScript : MonoBehaviour
+{
+	public UISprite spr_test;
+
+	private void Start()
+	{
+		spr_test.GrayScale(true);
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to PopUpPanel.
+/// </summary>
+public class PopUpHeroListSortViewer : PopUpPanel {
+}
