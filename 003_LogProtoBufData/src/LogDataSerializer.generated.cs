@@ -374,11 +374,11 @@ public sealed partial class Log_ProtoBuf_DataSerializer : global::ProtoBuf.Meta.
                 case global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.None:
                     global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.None, writer);
                     break;
-                case global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.FirstPurchase:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.FirstPurchase, writer);
+                case global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.FirstPurchaseInStore:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.FirstPurchaseInStore, writer);
                     break;
-                case global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.OverThanPurchaseCount:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.OverThanPurchaseCount, writer);
+                case global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.NThPurchaseForItem:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.NThPurchaseForItem, writer);
                     break;
                 // A value outside the defined members, such as a cast integer, throws here rather
                 // than writing an unknown number.
@@ -425,8 +425,8 @@ public sealed partial class Log_ProtoBuf_DataSerializer : global::ProtoBuf.Meta.
                     if (obj is null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.PurchaseConditionBonus(), reader);
                     global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType newVal18 = default(global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType);
                     int rawVal18 = reader.ReadInt32();
-                    // The raw number is mapped explicitly: 0 to None, 1 to FirstPurchase, 2 to
-                    // OverThanPurchaseCount. Adding an enum member needs a matching case here and
+                    // The raw number is mapped explicitly: 0 to None, 1 to FirstPurchaseInStore, 2 to
+                    // NThPurchaseForItem. Adding an enum member needs a matching case here and
                     // in Write.
                     switch (rawVal18)
                     {
@@ -434,10 +434,10 @@ public sealed partial class Log_ProtoBuf_DataSerializer : global::ProtoBuf.Meta.
                             newVal18 = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.None;
                             break;
                         case 1:
-                            newVal18 = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.FirstPurchase;
+                            newVal18 = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.FirstPurchaseInStore;
                             break;
                         case 2:
-                            newVal18 = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.OverThanPurchaseCount;
+                            newVal18 = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.NThPurchaseForItem;
                             break;
                         // An unrecognised enum number throws rather than being skipped. This is
                         // stricter than the unknown-field handling, so a newer writer with extra

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ProtoBuf.Meta;
 
 public sealed partial class Log_ProtoBuf_DataSerializer : ProtoBuf.Meta.TypeModel
 {
@@ -342,7 +343,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : ProtoBuf.Meta.TypeMode
 		int type = a.type;
 		if (type != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 			global::ProtoBuf.ProtoWriter.WriteInt32(type, b);
 		}
 		// A null string is omitted; an empty string is still written, since only null is checked.
@@ -364,7 +365,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : ProtoBuf.Meta.TypeMode
 		bool typeReusable = a.typeReusable;
 		if (typeReusable)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
 			global::ProtoBuf.ProtoWriter.WriteBoolean(typeReusable, b);
 		}
 		Log_ProtoBuf_Data.Response response = a.response;
@@ -589,14 +590,14 @@ public sealed partial class Log_ProtoBuf_DataSerializer : ProtoBuf.Meta.TypeMode
 		int rp = a.rp;
 		if (rp != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 			global::ProtoBuf.ProtoWriter.WriteInt32(rp, b);
 		}
 		// rechargeAt is a 64-bit varint; zero is omitted like the other defaults.
 		long rechargeAt = a.rechargeAt;
 		if (rechargeAt != 0L)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 			global::ProtoBuf.ProtoWriter.WriteInt64(rechargeAt, b);
 		}
 		Log_ProtoBuf_Data.Response response = a.response;
@@ -682,13 +683,13 @@ public sealed partial class Log_ProtoBuf_DataSerializer : ProtoBuf.Meta.TypeMode
 		int fg = a.fg;
 		if (fg != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 			global::ProtoBuf.ProtoWriter.WriteInt32(fg, b);
 		}
 		int bg = a.bg;
 		if (bg != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 			global::ProtoBuf.ProtoWriter.WriteInt32(bg, b);
 		}
 		Log_ProtoBuf_Data.Response response = a.response;
@@ -772,7 +773,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : ProtoBuf.Meta.TypeMode
 		int teamId = a.teamId;
 		if (teamId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, b);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, b);
 			global::ProtoBuf.ProtoWriter.WriteInt32(teamId, b);
 		}
 		List<int> heroIds = a.heroIds;
@@ -791,7 +792,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : ProtoBuf.Meta.TypeMode
 			global::ProtoBuf.ProtoWriter.SetPackedField(2, b);
 			foreach (int num in list)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, b);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, b);
 				global::ProtoBuf.ProtoWriter.WriteInt32(num, b);
 			}
 			// Closing the sub-item writes the final byte length of the packed values into the

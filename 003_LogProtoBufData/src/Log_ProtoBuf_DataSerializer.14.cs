@@ -7,7 +7,7 @@ using Log_ProtoBuf_Data;
 /// This hand-written TypeModel encodes each type with fixed field numbers. Those numbers and wire
 /// types are the stored format, and changing one makes older data unreadable or misread.
 /// </summary>
-public sealed class Log_ProtoBuf_DataSerializer : TypeModel {
+public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel {
 	private static void Write(AdventureAgreeChanceResult source, ProtoWriter writer) {
 		AdventureAgreeChanceResult message = source;
 		// Only the exact type is accepted. A subclass would lose its extra members, since this
@@ -312,37 +312,37 @@ public sealed class Log_ProtoBuf_DataSerializer : TypeModel {
 		ItemUseEffect message = source;
 		if (message.GetType() != typeof(ItemUseEffect)) TypeModel.ThrowUnexpectedSubtype(typeof(ItemUseEffect), message.GetType());
 		ItemUseEffect.ResultType type = message.type;
-		// Gold is the wire value 0 and is treated as the default, so it is never written. A reader
+		// EVIL is the wire value 0 and is treated as the default, so it is never written. A reader
 		// that sees no field 1 leaves type at its existing value, which is the enum default on a
 		// fresh object.
-		if (type != ItemUseEffect.ResultType.Gold) {
+		if (type != ItemUseEffect.ResultType.EVIL) {
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			// Enum members are mapped to wire numbers explicitly, so reordering or renumbering the
 			// C# enum does not change the stored format. The numbers here must stay in step with
 			// the reader's switch.
 			switch (type) {
-			case ItemUseEffect.ResultType.Gold:
+			case ItemUseEffect.ResultType.EVIL:
 				ProtoWriter.WriteInt32(0, writer);
 				break;
-			case ItemUseEffect.ResultType.Item:
+			case ItemUseEffect.ResultType.HONOR:
 				ProtoWriter.WriteInt32(1, writer);
 				break;
-			case ItemUseEffect.ResultType.Stamina:
+			case ItemUseEffect.ResultType.GOODS:
 				ProtoWriter.WriteInt32(2, writer);
 				break;
-			case ItemUseEffect.ResultType.Cash:
+			case ItemUseEffect.ResultType.ADV_ADD_DICE_CNT:
 				ProtoWriter.WriteInt32(3, writer);
 				break;
-			case ItemUseEffect.ResultType.Doll:
+			case ItemUseEffect.ResultType.ADV_DOUBLE_DICE:
 				ProtoWriter.WriteInt32(4, writer);
 				break;
-			case ItemUseEffect.ResultType.All:
+			case ItemUseEffect.ResultType.ADV_GOLD_GAIN:
 				ProtoWriter.WriteInt32(5, writer);
 				break;
-			case ItemUseEffect.ResultType.End:
+			case ItemUseEffect.ResultType.ADV_GOLD_GAIN_LOSS:
 				ProtoWriter.WriteInt32(6, writer);
 				break;
-			case ItemUseEffect.ResultType.ItemList:
+			case ItemUseEffect.ResultType.ADV_PROTECT_HIGH_LOW:
 				ProtoWriter.WriteInt32(7, writer);
 				break;
 			default:
@@ -379,28 +379,28 @@ public sealed class Log_ProtoBuf_DataSerializer : TypeModel {
 				// data holding a newer member cannot be read until it is added here.
 				switch (intValue) {
 				case 0:
-					resultType = ItemUseEffect.ResultType.Gold;
+					resultType = ItemUseEffect.ResultType.EVIL;
 					break;
 				case 1:
-					resultType = ItemUseEffect.ResultType.Item;
+					resultType = ItemUseEffect.ResultType.HONOR;
 					break;
 				case 2:
-					resultType = ItemUseEffect.ResultType.Stamina;
+					resultType = ItemUseEffect.ResultType.GOODS;
 					break;
 				case 3:
-					resultType = ItemUseEffect.ResultType.Cash;
+					resultType = ItemUseEffect.ResultType.ADV_ADD_DICE_CNT;
 					break;
 				case 4:
-					resultType = ItemUseEffect.ResultType.Doll;
+					resultType = ItemUseEffect.ResultType.ADV_DOUBLE_DICE;
 					break;
 				case 5:
-					resultType = ItemUseEffect.ResultType.All;
+					resultType = ItemUseEffect.ResultType.ADV_GOLD_GAIN;
 					break;
 				case 6:
-					resultType = ItemUseEffect.ResultType.End;
+					resultType = ItemUseEffect.ResultType.ADV_GOLD_GAIN_LOSS;
 					break;
 				case 7:
-					resultType = ItemUseEffect.ResultType.ItemList;
+					resultType = ItemUseEffect.ResultType.ADV_PROTECT_HIGH_LOW;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(ItemUseEffect.ResultType), intValue);
@@ -494,20 +494,20 @@ public sealed class Log_ProtoBuf_DataSerializer : TypeModel {
 		return message;
 	}
 	/// <summary>
-	/// The header is always written, with no default omission. Only Cash, PayCash and FreeCash have
+	/// The header is always written, with no default omission. Only GOOGLE, IOS and ONESTORE have
 	/// wire numbers (1 to 3). Any other value, including an unset default not listed here, throws.
 	/// </summary>
 	private static void Write(PaymentType source, ProtoWriter writer) {
 		PaymentType paymentType = source;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (paymentType) {
-		case PaymentType.Cash:
+		case PaymentType.GOOGLE:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case PaymentType.PayCash:
+		case PaymentType.IOS:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case PaymentType.FreeCash:
+		case PaymentType.ONESTORE:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
 		default:

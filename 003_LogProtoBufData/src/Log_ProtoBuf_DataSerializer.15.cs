@@ -7,7 +7,7 @@ using ProtoBuf.Meta;
 /// pair. Writers emit fields in ascending number order, while readers accept fields in any order.
 /// The numbers are the wire contract, so changing one breaks data already written.
 /// </summary>
-public sealed class Log_ProtoBuf_DataSerializer : ProtoBuf.Meta.TypeModel
+public sealed partial class Log_ProtoBuf_DataSerializer : ProtoBuf.Meta.TypeModel
 {
     /// <summary>
     /// Writes a PvpShip's non-default fields. An all-zero ship becomes an empty message.

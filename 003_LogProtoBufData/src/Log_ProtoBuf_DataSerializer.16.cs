@@ -13,17 +13,17 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
     // targetTeam at 0; the round trip gives back the same value.
     if(obj.targetTeam != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.targetTeam, writer);
     }
     if(obj.targetHero != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.targetHero, writer);
     }
     if(obj.id != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.id, writer);
     }
     // Each float goes out with its own field header (unpacked), so five args cost five headers of
@@ -135,7 +135,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
     if(obj.GetType() != typeof(PvpEffectDamage)) TypeModel.ThrowUnexpectedSubtype(typeof(PvpEffectDamage) , obj.GetType());
     if(obj.id != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.id, writer);
     }
     // Each damage is written as a length-delimited sub-message under field 2, one per list
@@ -222,7 +222,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
     }
     if(obj.winner != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.winner, writer);
     }
   }
@@ -278,20 +278,20 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
     if(obj.GetType() != typeof(PvpMatchInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(PvpMatchInfo) , obj.GetType());
     if(obj.id != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.id, writer);
     }
     if(obj.heroes != null)
     {
       foreach (int item in obj.heroes)
       {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(item, writer);
       }
     }
     if(obj.ship != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.ship, writer);
     }
     // An empty nick is still written because only null is checked; an empty string and a missing
@@ -303,17 +303,17 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
     }
     if(obj.tier != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.tier, writer);
     }
     if(obj.power != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.power, writer);
     }
     if(obj.score != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.score, writer);
     }
     if(obj.response != null)
@@ -357,7 +357,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
           else
           {
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader)) tmp.Add(reader.ReadInt32());
+            while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) tmp.Add(reader.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, reader);
           }
           // A fresh list is stored only if obj.heroes was null; an existing list keeps its
@@ -444,7 +444,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
     }
     if(obj.title != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.title, writer);
     }
     if(obj.goods != null)
@@ -456,12 +456,12 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
     }
     if(obj.tier != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.tier, writer);
     }
     if(obj.rank != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.rank, writer);
     }
     if(obj.response != null)
@@ -554,18 +554,18 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
     if(obj.GetType() != typeof(PvpSeason)) TypeModel.ThrowUnexpectedSubtype(typeof(PvpSeason) , obj.GetType());
     if(obj.season != 0)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt32(obj.season, writer);
     }
     // start and end are 64-bit varints; a value of 0L is treated as unset and left out.
     if(obj.start != 0L)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt64(obj.start, writer);
     }
     if(obj.end != 0L)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
       ProtoBuf.ProtoWriter.WriteInt64(obj.end, writer);
     }
     if(obj.rewards != null)

@@ -25,13 +25,13 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
         // A negative id is still written, but as a sign-extended varint, so -1 takes ten bytes.
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(num, protoWriter);
         }
         int upgrade = hero.upgrade;
         if (upgrade != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(upgrade, protoWriter);
         }
         HeroUpgradeResult.HeroUpgradeType type = hero.type;
@@ -39,15 +39,15 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
         // cannot be reached from here.
         if (type != HeroUpgradeResult.HeroUpgradeType.SUCCESS)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, protoWriter);
-            // Enum values are mapped explicitly to wire numbers. SUCCESS is 0 and BREAK is 1, and
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, protoWriter);
+            // Enum values are mapped explicitly to wire numbers. SUCCESS is 0 and FAIL is 1, and
             // Read below must use the same numbers.
             switch (type)
             {
                 case HeroUpgradeResult.HeroUpgradeType.SUCCESS:
                     ProtoWriter.WriteInt32(0, protoWriter);
                     break;
-                case HeroUpgradeResult.HeroUpgradeType.BREAK:
+                case HeroUpgradeResult.HeroUpgradeType.FAIL:
                     ProtoWriter.WriteInt32(1, protoWriter);
                     break;
                 default:
@@ -62,13 +62,13 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
         bool isdouble = hero.isdouble;
         if (isdouble)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, protoWriter);
             ProtoWriter.WriteBoolean(isdouble, protoWriter);
         }
         bool isbroken = hero.isbroken;
         if (isbroken)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, protoWriter);
             ProtoWriter.WriteBoolean(isbroken, protoWriter);
         }
         // The response travels as a nested, length-prefixed message under field 1000, far from the
@@ -144,7 +144,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
                                 type = HeroUpgradeResult.HeroUpgradeType.SUCCESS;
                                 break;
                             case 1:
-                                type = HeroUpgradeResult.HeroUpgradeType.BREAK;
+                                type = HeroUpgradeResult.HeroUpgradeType.FAIL;
                                 break;
                             default:
                                 // A wire number other than 0 or 1 throws instead of being stored
@@ -239,14 +239,14 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
         int num = option.id;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(num, protoWriter);
         }
         // A slot of 0 is not written, so it cannot be told apart from an absent slot on the wire.
         int slot = option.slot;
         if (slot != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(slot, protoWriter);
         }
     }
@@ -318,7 +318,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
         int num = result.id;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(num, protoWriter);
         }
         // A null option writes nothing. A non-null option is written even if all of its fields are
@@ -573,25 +573,25 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
         int num = uship.id;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(num, protoWriter);
         }
         int dataId = uship.dataId;
         if (dataId != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(dataId, protoWriter);
         }
         int rank = uship.rank;
         if (rank != 0)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(rank, protoWriter);
         }
         int hp = uship.hp;
         if (hp != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(hp, protoWriter);
         }
         // isShipping is only written when true, and its absence reads back as the value a new
@@ -599,85 +599,85 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
         bool isShipping = uship.isShipping;
         if (isShipping)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, protoWriter);
             ProtoWriter.WriteBoolean(isShipping, protoWriter);
         }
         int speed = uship.speed;
         if (speed != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(speed, protoWriter);
         }
         int maxGold = uship.maxGold;
         if (maxGold != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(maxGold, protoWriter);
         }
         int maxObj = uship.maxObj;
         if (maxObj != 0)
         {
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(maxObj, protoWriter);
         }
         int maxTrade = uship.maxTrade;
         if (maxTrade != 0)
         {
-            ProtoWriter.WriteFieldHeader(9, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(maxTrade, protoWriter);
         }
         int maxHp = uship.maxHp;
         if (maxHp != 0)
         {
-            ProtoWriter.WriteFieldHeader(10, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(maxHp, protoWriter);
         }
         int addScore = uship.addScore;
         if (addScore != 0)
         {
-            ProtoWriter.WriteFieldHeader(11, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(11, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(addScore, protoWriter);
         }
         int addBp = uship.addBp;
         if (addBp != 0)
         {
-            ProtoWriter.WriteFieldHeader(12, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(12, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(addBp, protoWriter);
         }
         int addTp = uship.addTp;
         if (addTp != 0)
         {
-            ProtoWriter.WriteFieldHeader(13, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(13, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(addTp, protoWriter);
         }
         int addEp = uship.addEp;
         if (addEp != 0)
         {
-            ProtoWriter.WriteFieldHeader(14, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(14, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(addEp, protoWriter);
         }
         int teamId = uship.teamId;
         if (teamId != 0)
         {
-            ProtoWriter.WriteFieldHeader(15, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(15, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(teamId, protoWriter);
         }
         int artifactSpeed = uship.artifactSpeed;
         if (artifactSpeed != 0)
         {
-            ProtoWriter.WriteFieldHeader(16, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(16, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(artifactSpeed, protoWriter);
         }
         int artifactItemStorage = uship.artifactItemStorage;
         if (artifactItemStorage != 0)
         {
-            ProtoWriter.WriteFieldHeader(17, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(17, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(artifactItemStorage, protoWriter);
         }
         int artifactGoldStorage = uship.artifactGoldStorage;
         if (artifactGoldStorage != 0)
         {
-            ProtoWriter.WriteFieldHeader(18, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(18, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(artifactGoldStorage, protoWriter);
         }
         // maxCost uses field 19, the last data field. New fields must take unused numbers below
@@ -685,7 +685,7 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
         int maxCost = uship.maxCost;
         if (maxCost != 0)
         {
-            ProtoWriter.WriteFieldHeader(19, WireType.Varint, protoWriter);
+            ProtoWriter.WriteFieldHeader(19, WireType.Variant, protoWriter);
             ProtoWriter.WriteInt32(maxCost, protoWriter);
         }
         Response response = uship.response;

@@ -19,13 +19,13 @@ public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
 		switch (number)
 		{
 		case 1:
-			result = PaymentType.freemium;
+			result = PaymentType.GOOGLE;
 			break;
 		case 2:
-			result = PaymentType.cash;
+			result = PaymentType.IOS;
 			break;
 		case 3:
-			result = PaymentType.naver_cash;
+			result = PaymentType.ONESTORE;
 			break;
 		default:
 			reader.ThrowEnumException(typeof(PaymentType), number);

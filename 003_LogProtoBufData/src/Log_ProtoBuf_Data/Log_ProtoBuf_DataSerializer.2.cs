@@ -1,6 +1,5 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace Log_ProtoBuf_Data
-{
+using Log_ProtoBuf_Data;
 
     public sealed partial class Log_ProtoBuf_DataSerializer : global::ProtoBuf.Meta.TypeModel
     {
@@ -203,8 +202,8 @@ namespace Log_ProtoBuf_Data
             // member needs a case both here and in Read.
             if (tmp2 != default(global::Log_ProtoBuf_Data.PvpDamage.DamageType)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer); switch(tmp2) { case Log_ProtoBuf_Data.PvpDamage.DamageType.NORMAL: global::ProtoBuf.ProtoWriter.WriteInt32(((int)0), writer); break;
 case Log_ProtoBuf_Data.PvpDamage.DamageType.CRITICAL: global::ProtoBuf.ProtoWriter.WriteInt32(((int)1), writer); break;
-case Log_ProtoBuf_Data.PvpDamage.DamageType.ONE_HIT_KILL: global::ProtoBuf.ProtoWriter.WriteInt32(((int)2), writer); break;
-case Log_ProtoBuf_Data.PvpDamage.DamageType.IMMUNE: global::ProtoBuf.ProtoWriter.WriteInt32(((int)3), writer); break;
+case Log_ProtoBuf_Data.PvpDamage.DamageType.DODGE: global::ProtoBuf.ProtoWriter.WriteInt32(((int)2), writer); break;
+case Log_ProtoBuf_Data.PvpDamage.DamageType.HEAL: global::ProtoBuf.ProtoWriter.WriteInt32(((int)3), writer); break;
 // A value outside the four listed members throws instead of being written.
 default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp2); break;
              } }
@@ -235,8 +234,8 @@ default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, tmp2); break;
                         {
                             case 0: instance.type = Log_ProtoBuf_Data.PvpDamage.DamageType.NORMAL; break;
 case 1: instance.type = Log_ProtoBuf_Data.PvpDamage.DamageType.CRITICAL; break;
-case 2: instance.type = Log_ProtoBuf_Data.PvpDamage.DamageType.ONE_HIT_KILL; break;
-case 3: instance.type = Log_ProtoBuf_Data.PvpDamage.DamageType.IMMUNE; break;
+case 2: instance.type = Log_ProtoBuf_Data.PvpDamage.DamageType.DODGE; break;
+case 3: instance.type = Log_ProtoBuf_Data.PvpDamage.DamageType.HEAL; break;
 // An unknown wire number throws, unlike an unknown field number, which is skipped below.
 default: reader.ThrowEnumException(typeof(global::Log_ProtoBuf_Data.PvpDamage.DamageType), field); break;
                         }
@@ -555,5 +554,4 @@ default: reader.ThrowEnumException(typeof(global::Log_ProtoBuf_Data.PvpDamage.Da
         }
 
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

@@ -5,7 +5,7 @@ using System;
 using ProtoBuf;
 using System.Collections.Generic;
 using Log_ProtoBuf_Data;
-namespace Log_ProtoBuf_Data {
+using Log_ProtoBuf_Data;
   public sealed partial class Log_ProtoBuf_DataSerializer : global::ProtoBuf.Meta.TypeModel {
       /// <summary>
       /// Reads a PvpSeason. It merges into obj when one is passed and creates the instance only
@@ -394,7 +394,7 @@ namespace Log_ProtoBuf_Data {
           return obj;
       }
       /// <summary>
-      /// Writes HeroUpgradeType as field 1 holding an explicit wire number: upgrade is 0 and create
+      /// Writes HeroUpgradeType as field 1 holding an explicit wire number: SUCCESS is 0 and FAIL
       /// is 1. The wire number comes from this mapping, not from the enum's numeric value. Any
       /// other value throws instead of being written.
       /// </summary>
@@ -403,9 +403,9 @@ namespace Log_ProtoBuf_Data {
           ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
           global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType heroUpgradeType;
           int num = 0;
-          if ((heroUpgradeType = obj) != global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType.upgrade)
+          if ((heroUpgradeType = obj) != global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType.SUCCESS)
           {
-              if (heroUpgradeType != global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType.create)
+              if (heroUpgradeType != global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType.FAIL)
               {
                   ProtoWriter.ThrowEnumException(writer, obj);
               }
@@ -422,7 +422,7 @@ namespace Log_ProtoBuf_Data {
       }
       /// <summary>
       /// Reads HeroUpgradeType. The incoming obj is ignored and the result is chosen only from the
-      /// wire number: 0 is upgrade and 1 is create. Any other number throws, so the default result
+      /// wire number: 0 is SUCCESS and 1 is FAIL. Any other number throws, so the default result
       /// is never returned for an unknown value.
       /// </summary>
       private static global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType Read(global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType obj, ProtoReader reader)
@@ -437,19 +437,18 @@ namespace Log_ProtoBuf_Data {
               }
               else
               {
-                  result = global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType.create;
+                  result = global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType.FAIL;
               }
           }
           else
           {
-              result = global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType.upgrade;
+              result = global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType.SUCCESS;
           }
           return result;
       }
       /// <summary>
-      /// Writes ConditionType as field 1. The numbers are
-      /// attain_threehundredthousand_dia_in_thirty_days 0, attain_tenmillion_gold_in_thirty_days 1
-      /// and compensate_attribute_mistake 2. Unlisted values throw. Changing a number here without
+      /// Writes ConditionType as field 1. The numbers are None 0,
+      /// FirstPurchaseInStore 1 and NThPurchaseForItem 2. Unlisted values throw. Changing a number here without
       /// matching Read breaks existing data.
       /// </summary>
       private static void Write(global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType obj, ProtoWriter writer)
@@ -457,11 +456,11 @@ namespace Log_ProtoBuf_Data {
           ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
           global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType conditionType;
           int num = 0;
-          if ((conditionType = obj) != global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.attain_threehundredthousand_dia_in_thirty_days)
+          if ((conditionType = obj) != global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.None)
           {
-              if (conditionType != global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.attain_tenmillion_gold_in_thirty_days)
+              if (conditionType != global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.FirstPurchaseInStore)
               {
-                  if (conditionType != global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.compensate_attribute_mistake)
+                  if (conditionType != global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.NThPurchaseForItem)
                   {
                       ProtoWriter.ThrowEnumException(writer, obj);
                   }
@@ -498,24 +497,24 @@ namespace Log_ProtoBuf_Data {
                   }
                   else
                   {
-                      result = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.compensate_attribute_mistake;
+                      result = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.NThPurchaseForItem;
                   }
               }
               else
               {
-                  result = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.attain_tenmillion_gold_in_thirty_days;
+                  result = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.FirstPurchaseInStore;
               }
           }
           else
           {
-              result = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.attain_threehundredthousand_dia_in_thirty_days;
+              result = global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType.None;
           }
           return result;
       }
       /// <summary>
-      /// Writes ResultType as field 1. The enum's default (zero) value maps to 0, then dia 1, gold
-      /// 2, item 3, random_box 4, fairy 5, createHero 6 and upgradeHero 7. For example, fairy is
-      /// written as the varint 5.
+      /// Writes ResultType as field 1. The enum's default (zero) value maps to 0, then HONOR 1,
+      /// GOODS 2, ADV_ADD_DICE_CNT 3, ADV_DOUBLE_DICE 4, ADV_GOLD_GAIN 5, ADV_GOLD_GAIN_LOSS 6 and
+      /// ADV_PROTECT_HIGH_LOW 7. For example, ADV_GOLD_GAIN is written as the varint 5.
       /// </summary>
       private static void Write(global::Log_ProtoBuf_Data.ItemUseEffect.ResultType obj, ProtoWriter writer)
       {
@@ -528,19 +527,19 @@ namespace Log_ProtoBuf_Data {
           {
               num = 0;
           }
-          else if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.dia)
+          else if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.HONOR)
           {
-              if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.gold)
+              if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.GOODS)
               {
-                  if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.item)
+                  if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.ADV_ADD_DICE_CNT)
                   {
-                      if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.random_box)
+                      if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.ADV_DOUBLE_DICE)
                       {
-                          if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.fairy)
+                          if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.ADV_GOLD_GAIN)
                           {
-                              if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.createHero)
+                              if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.ADV_GOLD_GAIN_LOSS)
                               {
-                                  if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.upgradeHero)
+                                  if (resultType != global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.ADV_PROTECT_HIGH_LOW)
                                   {
                                       ProtoWriter.ThrowEnumException(writer, obj);
                                   }
@@ -594,25 +593,25 @@ namespace Log_ProtoBuf_Data {
                   result = default(global::Log_ProtoBuf_Data.ItemUseEffect.ResultType);
                   break;
               case 1:
-                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.dia;
+                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.HONOR;
                   break;
               case 2:
-                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.gold;
+                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.GOODS;
                   break;
               case 3:
-                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.item;
+                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.ADV_ADD_DICE_CNT;
                   break;
               case 4:
-                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.random_box;
+                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.ADV_DOUBLE_DICE;
                   break;
               case 5:
-                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.fairy;
+                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.ADV_GOLD_GAIN;
                   break;
               case 6:
-                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.createHero;
+                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.ADV_GOLD_GAIN_LOSS;
                   break;
               case 7:
-                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.upgradeHero;
+                  result = global::Log_ProtoBuf_Data.ItemUseEffect.ResultType.ADV_PROTECT_HIGH_LOW;
                   break;
               default:
                   reader.ThrowEnumException(typeof(global::Log_ProtoBuf_Data.ItemUseEffect.ResultType), num);
@@ -621,7 +620,7 @@ namespace Log_ProtoBuf_Data {
           return result;
       }
       /// <summary>
-      /// Writes DamageType as field 1 with SPLASH 0, SPELL 1, SHOCK 2 and PERCENT 3. Other values
+      /// Writes DamageType as field 1 with NORMAL 0, CRITICAL 1, DODGE 2 and HEAL 3. Other values
       /// throw.
       /// </summary>
       private static void Write(global::Log_ProtoBuf_Data.PvpDamage.DamageType obj, ProtoWriter writer)
@@ -629,13 +628,13 @@ namespace Log_ProtoBuf_Data {
           ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
           global::Log_ProtoBuf_Data.PvpDamage.DamageType damageType;
           int num = 0;
-          if ((damageType = obj) != global::Log_ProtoBuf_Data.PvpDamage.DamageType.SPLASH)
+          if ((damageType = obj) != global::Log_ProtoBuf_Data.PvpDamage.DamageType.NORMAL)
           {
-              if (damageType != global::Log_ProtoBuf_Data.PvpDamage.DamageType.SPELL)
+              if (damageType != global::Log_ProtoBuf_Data.PvpDamage.DamageType.CRITICAL)
               {
-                  if (damageType != global::Log_ProtoBuf_Data.PvpDamage.DamageType.SHOCK)
+                  if (damageType != global::Log_ProtoBuf_Data.PvpDamage.DamageType.DODGE)
                   {
-                      if (damageType != global::Log_ProtoBuf_Data.PvpDamage.DamageType.PERCENT)
+                      if (damageType != global::Log_ProtoBuf_Data.PvpDamage.DamageType.HEAL)
                       {
                           ProtoWriter.ThrowEnumException(writer, obj);
                       }
@@ -679,22 +678,22 @@ namespace Log_ProtoBuf_Data {
                       }
                       else
                       {
-                          result = global::Log_ProtoBuf_Data.PvpDamage.DamageType.PERCENT;
+                          result = global::Log_ProtoBuf_Data.PvpDamage.DamageType.HEAL;
                       }
                   }
                   else
                   {
-                      result = global::Log_ProtoBuf_Data.PvpDamage.DamageType.SHOCK;
+                      result = global::Log_ProtoBuf_Data.PvpDamage.DamageType.DODGE;
                   }
               }
               else
               {
-                  result = global::Log_ProtoBuf_Data.PvpDamage.DamageType.SPELL;
+                  result = global::Log_ProtoBuf_Data.PvpDamage.DamageType.CRITICAL;
               }
           }
           else
           {
-              result = global::Log_ProtoBuf_Data.PvpDamage.DamageType.SPLASH;
+              result = global::Log_ProtoBuf_Data.PvpDamage.DamageType.NORMAL;
           }
           return result;
       }
@@ -858,7 +857,7 @@ namespace Log_ProtoBuf_Data {
       /// Returns the key recorded in knownTypes for this type, or -1 when the type is not in that
       /// lookup.
       /// </summary>
-      protected int GetKeyImpl(Type type)
+      protected override int GetKeyImpl(Type type)
       {
           if (knownTypes.TryGetValue(type, out var val))
           {
@@ -876,7 +875,6 @@ namespace Log_ProtoBuf_Data {
           return false;
       }
 	}
-}
 
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
 #endregion

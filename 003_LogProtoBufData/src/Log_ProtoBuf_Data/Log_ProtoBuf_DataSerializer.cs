@@ -2,8 +2,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using System;
 using System.Collections.Generic;
-namespace Log_ProtoBuf_Data
-{
+using Log_ProtoBuf_Data;
 	public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel
 	{
 		/// <summary>
@@ -1018,4 +1017,3 @@ namespace Log_ProtoBuf_Data
 			ProtoWriter.EndSubItem(token3, writer);
 		}
 	}
-}
