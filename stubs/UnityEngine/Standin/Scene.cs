@@ -1,0 +1,343 @@
+// The engine stand-in's object model: the live GameObjects, their lifecycle calls (Awake,
+// OnEnable, OnDisable, OnDestroy), destruction and cloning, and the loading of scenes by build
+// index from their definitions.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine.Standin
+{
+    public static class Scene
+    {
+        // every GameObject not yet destroyed, scene objects and assets alike, in creation order
+        internal static readonly List<GameObject> objects = new List<GameObject>();
+        // the components the loaded scene's definition created, which wiring hands to fields
+        internal static readonly List<Component> roots = new List<Component>();
+        static readonly Dictionary<int, SceneDefinition> definitions = new Dictionary<int, SceneDefinition>();
+        internal static SceneDefinition current = new SceneDefinition();
+        internal static int pendingLoad = -1;
+        internal static AsyncOperation pendingOperation;
+
+        [ThreadStatic]
+        internal static GameObject constructing;
+
+        public static int loadedIndex { get; private set; } = -1;
+
+        // registers the scene built for a build index, as the build settings' scene list does
+        public static void Register(int buildIndex, SceneDefinition definition)
+        {
+            definitions[buildIndex] = definition;
+        }
+
+        internal static Component Construct(GameObject go, Type type)
+        {
+            GameObject previous = constructing;
+            constructing = go;
+            Component c;
+            try
+            {
+                c = (Component)Activator.CreateInstance(type, true);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+            finally
+            {
+                constructing = previous;
+            }
+            go.components.Add(c);
+            return c;
+        }
+
+        internal static IEnumerable<Component> LiveComponents()
+        {
+            foreach (GameObject go in objects.ToArray())
+            {
+                if (!go.activeInHierarchy)
+                    continue;
+                foreach (Component c in go.components.ToArray())
+                {
+                    if (!c.destroyed)
+                        yield return c;
+                }
+            }
+        }
+
+        // the start's view of the scene: active components of a type, active objects, paths
+        public static IEnumerable<Component> LiveComponentsOf(Type type)
+        {
+            return LiveComponents().Where(type.IsInstanceOfType);
+        }
+
+        public static IEnumerable<GameObject> ActiveObjects()
+        {
+            return objects.Where(go => go.activeInHierarchy).ToArray();
+        }
+
+        public static string PathOf(GameObject go)
+        {
+            Transform parent = go.transform.parent;
+            return parent == null ? go.name : PathOf(parent.gameObject) + "/" + go.name;
+        }
+
+        public static GameObject FindActive(string path)
+        {
+            return ActiveObjects().FirstOrDefault(go => PathOf(go) == path);
+        }
+
+        internal static IEnumerable<MonoBehaviour> LiveBehaviours()
+        {
+            return LiveComponents().OfType<MonoBehaviour>();
+        }
+
+        // the object and all below it, parents first
+        internal static IEnumerable<GameObject> Tree(GameObject go)
+        {
+            yield return go;
+            foreach (Transform child in go.transform.children.ToArray())
+            {
+                foreach (GameObject g in Tree(child.gameObject))
+                    yield return g;
+            }
+        }
+
+        internal static void Activate(Component c)
+        {
+            MonoBehaviour mb = c as MonoBehaviour;
+            if (mb == null || mb.destroyed)
+                return;
+            if (!mb.awoken)
+            {
+                mb.awoken = true;
+                Messages.Call(mb, "Awake");
+            }
+            if (mb.isEnabled && !mb.onEnableCalled && !mb.destroyed && mb.gameObject.activeInHierarchy)
+            {
+                mb.onEnableCalled = true;
+                Messages.Call(mb, "OnEnable");
+            }
+        }
+
+        static void Deactivate(Component c, bool stopCoroutines)
+        {
+            MonoBehaviour mb = c as MonoBehaviour;
+            if (mb == null)
+                return;
+            if (stopCoroutines)
+                PlayerLoop.StopCoroutines(mb);
+            if (mb.onEnableCalled)
+            {
+                mb.onEnableCalled = false;
+                Messages.Call(mb, "OnDisable");
+            }
+        }
+
+        // runs Awake/OnEnable or OnDisable below an object whose activeInHierarchy may have changed
+        internal static void ActiveChanged(GameObject go, bool was)
+        {
+            bool now = go.activeInHierarchy;
+            if (was == now)
+                return;
+            foreach (GameObject g in Tree(go))
+            {
+                if (now && !g.activeInHierarchy)
+                    continue;
+                foreach (Component c in g.components.ToArray())
+                {
+                    if (now)
+                        Activate(c);
+                    else
+                        Deactivate(c, true);
+                }
+            }
+        }
+
+        internal static void EnabledChanged(Behaviour b)
+        {
+            if (!(b is MonoBehaviour mb) || !mb.awoken || !mb.gameObject.activeInHierarchy)
+                return;
+            if (mb.isEnabled)
+                Activate(mb);
+            else
+                Deactivate(mb, false);
+        }
+
+        internal static void DestroyNow(Object obj)
+        {
+            if (obj.destroyed)
+                return;
+            if (obj is GameObject go)
+            {
+                if (go.activeInHierarchy)
+                    DisableTree(go);
+                foreach (GameObject g in Tree(go).ToArray())
+                {
+                    foreach (Component c in g.components.ToArray())
+                        DestroyComponent(c);
+                    g.destroyed = true;
+                    objects.Remove(g);
+                }
+                go.transform.parent?.children.Remove(go.transform);
+            }
+            else if (obj is Component c && !(c is Transform))
+            {
+                Deactivate(c, true);
+                DestroyComponent(c);
+                c.gameObject.components.Remove(c);
+            }
+            else if (!(obj is Component))
+            {
+                obj.destroyed = true;
+            }
+        }
+
+        // OnDisable below an object that is going away, before its OnDestroy calls
+        static void DisableTree(GameObject go)
+        {
+            foreach (GameObject g in Tree(go))
+            {
+                if (!g.activeInHierarchy)
+                    continue;
+                foreach (Component c in g.components.ToArray())
+                    Deactivate(c, true);
+            }
+        }
+
+        static void DestroyComponent(Component c)
+        {
+            if (c is MonoBehaviour mb && mb.awoken)
+                Messages.Call(mb, "OnDestroy");
+            c.destroyed = true;
+            roots.Remove(c);
+        }
+
+        // Instantiate: a copy of the object's tree, its components' serialized fields copied and
+        // references into the original tree pointed at the copy
+        internal static Object Clone(Object original)
+        {
+            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
+            if (source == null)
+            {
+                Object copy = (Object)original.GetType().GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
+                copy.destroyed = false;
+                return copy;
+            }
+            Dictionary<Object, Object> map = new Dictionary<Object, Object>();
+            GameObject clone = CloneTree(source, null, map);
+            clone.name = source.name + "(Clone)";
+            foreach (KeyValuePair<Object, Object> pair in map.ToArray())
+            {
+                if (pair.Key is Component from)
+                    Wiring.CopyFields(from, (Component)pair.Value, map);
+            }
+            foreach (GameObject g in Tree(clone))
+            {
+                g.isAsset = false;
+                foreach (Component c in g.components.ToArray())
+                    Wiring.Wire(c);
+            }
+            ActiveChanged(clone, false);
+            return map[original];
+        }
+
+        static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
+        {
+            GameObject copy = new GameObject(source.name);
+            copy.isAsset = true;
+            copy.activeSelf = source.activeSelf;
+            copy.tagName = source.tagName;
+            if (parent != null)
+                copy.transform.SetParent(parent, false);
+            map[source] = copy;
+            map[source.transform] = copy.transform;
+            foreach (Component c in source.components)
+            {
+                if (!(c is Transform) && !c.destroyed)
+                    map[c] = Construct(copy, c.GetType());
+            }
+            foreach (Transform child in source.transform.children)
+                CloneTree(child.gameObject, copy.transform, map);
+            return copy;
+        }
+
+        // SceneManager.LoadScene: the scene's objects go, but those kept by DontDestroyOnLoad;
+        // then the objects of the scene built for that index come, wired and awake
+        internal static void Load(int buildIndex)
+        {
+            if (!definitions.TryGetValue(buildIndex, out SceneDefinition definition))
+                throw new ArgumentException("no scene is registered for build index " + buildIndex);
+            foreach (GameObject go in objects.ToArray())
+            {
+                if (!go.destroyed && go.transform.parent == null && !go.keepOnLoad && !go.isAsset)
+                    DestroyNow(go);
+            }
+            foreach (GameObject go in objects.ToArray())
+            {
+                if (go.isAsset && go.transform.parent == null)
+                    DestroyNow(go);
+            }
+            roots.Clear();
+            foreach (GameObject go in objects)
+            {
+                if (go.keepOnLoad && go.transform.parent == null)
+                    roots.AddRange(go.components.Where(c => !(c is Transform)));
+            }
+            current = definition;
+            loadedIndex = buildIndex;
+            List<GameObject> made = new List<GameObject>();
+            foreach (Type[] types in definition.objects)
+            {
+                GameObject go = new GameObject(types[0].Name);
+                go.isAsset = true;
+                foreach (Type t in types)
+                    roots.Add(Construct(go, t));
+                made.Add(go);
+            }
+            foreach (GameObject go in made)
+            {
+                foreach (Component c in go.components.ToArray())
+                    Wiring.Wire(c);
+            }
+            foreach (GameObject go in made)
+            {
+                foreach (GameObject g in Tree(go))
+                    g.isAsset = false;
+            }
+            foreach (GameObject go in made)
+                ActiveChanged(go, false);
+        }
+    }
+
+    // what a scene file would hold: the project's own objects that live in the scene, and what
+    // the wiring cannot guess (the components a prefab carries, the length of a field's array)
+    public sealed class SceneDefinition
+    {
+        internal readonly List<Type[]> objects = new List<Type[]>();
+        internal readonly Dictionary<string, Type[]> prefabs = new Dictionary<string, Type[]>();
+        internal readonly Dictionary<string, int> arrays = new Dictionary<string, int>();
+
+        // one root object carrying these components
+        public SceneDefinition Add(params Type[] components)
+        {
+            objects.Add(components);
+            return this;
+        }
+
+        // the field is a prefab (never in the scene, only cloned) carrying these components
+        public SceneDefinition Prefab(Type owner, string field, params Type[] components)
+        {
+            prefabs[owner.Name + "." + field] = components;
+            return this;
+        }
+
+        // the field's array holds this many elements
+        public SceneDefinition Array(Type owner, string field, int length)
+        {
+            arrays[owner.Name + "." + field] = length;
+            return this;
+        }
+    }
+}

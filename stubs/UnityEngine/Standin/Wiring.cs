@@ -1,0 +1,201 @@
+// Stands in for the references a scene file or prefab would hold. Every null serialized field
+// (public or [SerializeField], not [HideInInspector]/[NonSerialized]/static) of the project's
+// components is set: to a back-reference up the tree or the scene's object of that type if one
+// exists, else to a new child object of that type (wired the same way, to a bounded depth); a
+// GameObject field to a new child; a [Serializable] plain class to a new instance; an asset
+// (clip, texture) to a blank placeholder; arrays and lists to empty ones, or to the length the
+// scene definition gives. Instantiate copies the same fields.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine.Standin
+{
+    internal static class Wiring
+    {
+        const int MaxDepth = 4;
+        const BindingFlags Flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        static readonly Assembly engine = typeof(Wiring).Assembly;
+
+        static IEnumerable<FieldInfo> Serialized(Type type, bool wired)
+        {
+            for (Type t = type; t != null && t != typeof(Object); t = t.BaseType)
+            {
+                if (wired && t.Assembly == engine)
+                    break;
+                foreach (FieldInfo f in t.GetFields(Flags))
+                {
+                    if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(System.NonSerializedAttribute)))
+                        continue;
+                    if (!f.IsPublic && !f.IsDefined(typeof(SerializeField)))
+                        continue;
+                    if (wired && f.IsDefined(typeof(HideInInspector)))
+                        continue;
+                    yield return f;
+                }
+            }
+        }
+
+        internal static void Wire(Component c)
+        {
+            Wire(c, MaxDepth);
+        }
+
+        static void Wire(Component c, int depth)
+        {
+            foreach (FieldInfo f in Serialized(c.GetType(), true))
+            {
+                object value = f.GetValue(c);
+                if (value != null && !(value is Object o && o == null))
+                    continue;
+                string key = f.DeclaringType.Name + "." + f.Name;
+                object made = Make(f.FieldType, f.Name, key, c, depth);
+                if (made != null)
+                    f.SetValue(c, made);
+            }
+        }
+
+        static object Make(Type type, string name, string key, Component owner, int depth)
+        {
+            if (type == typeof(string))
+                return "";
+            if (type.IsArray)
+            {
+                Type element = type.GetElementType();
+                Scene.current.arrays.TryGetValue(key, out int length);
+                Array array = Array.CreateInstance(element, length);
+                for (int i = 0; i < length; i++)
+                    array.SetValue(Make(element, name + i, key, owner, depth), i);
+                return array;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+                return Activator.CreateInstance(type);
+            if (type == typeof(GameObject))
+            {
+                if (Scene.current.prefabs.TryGetValue(key, out Type[] carried))
+                    return Prefab(name, carried, null);
+                return Child(owner, name).gameObject;
+            }
+            if (type == typeof(Transform))
+                return Child(owner, name);
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                if (type.IsAbstract)
+                    return null;
+                for (Transform t = owner.transform; t != null; t = t.parent)
+                {
+                    Component up = t.gameObject.components.FirstOrDefault(x => type.IsInstanceOfType(x) && !x.destroyed);
+                    if (up != null && up != owner)
+                        return up;
+                }
+                Component root = Scene.roots.FirstOrDefault(x => type.IsInstanceOfType(x) && !x.destroyed);
+                if (root != null)
+                    return root;
+                if (Scene.current.prefabs.TryGetValue(key, out Type[] carried))
+                    return Prefab(name, carried, type);
+                if (depth <= 0)
+                    return null;
+                Transform child = Child(owner, name);
+                Component made = Scene.Construct(child.gameObject, type);
+                Wire(made, depth - 1);
+                return made;
+            }
+            if (typeof(Object).IsAssignableFrom(type))
+            {
+                if (type.IsAbstract)
+                    return null;
+                Object asset = (Object)Activator.CreateInstance(type, true);
+                asset.name = name;
+                return asset;
+            }
+            if (PlainSerializable(type))
+                return Activator.CreateInstance(type);
+            return null;
+        }
+
+        // a [Serializable] class of the project's or a plugin's, which the engine stores by value
+        static bool PlainSerializable(Type type)
+        {
+            return type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(object).Assembly
+                && !typeof(Delegate).IsAssignableFrom(type) && !typeof(IEnumerable).IsAssignableFrom(type)
+                && type.GetConstructor(Type.EmptyTypes) != null;
+        }
+
+        static Transform Child(Component owner, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(owner.transform, false);
+            return go.transform;
+        }
+
+        // a prefab asset: out of the scene, carrying the field's type and the declared components
+        static object Prefab(string name, Type[] carried, Type type)
+        {
+            GameObject go = new GameObject(name);
+            go.isAsset = true;
+            Component wanted = null;
+            foreach (Type t in type == null || carried.Contains(type) ? carried : carried.Prepend(type))
+            {
+                Component c = Scene.Construct(go, t);
+                if (wanted == null && type != null && type.IsInstanceOfType(c))
+                    wanted = c;
+            }
+            foreach (Component c in go.components.ToArray())
+                Wire(c, MaxDepth - 1);
+            return type == null ? go : (object)wanted;
+        }
+
+        // Instantiate: the serialized fields, with references into the cloned tree pointed at the
+        // clone
+        internal static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
+        {
+            if (from is Behaviour b)
+                ((Behaviour)to).isEnabled = b.isEnabled;
+            foreach (FieldInfo f in Serialized(from.GetType(), false))
+            {
+                object value = Copy(f.GetValue(from), map, out bool copied);
+                if (copied)
+                    f.SetValue(to, value);
+            }
+        }
+
+        static object Copy(object value, Dictionary<Object, Object> map, out bool copied)
+        {
+            copied = true;
+            if (value == null || value is string || value.GetType().IsValueType)
+                return value;
+            if (value is Object o)
+                return map.TryGetValue(o, out Object mapped) ? mapped : o;
+            Type type = value.GetType();
+            if (value is Array array)
+            {
+                Array result = Array.CreateInstance(type.GetElementType(), array.Length);
+                for (int i = 0; i < array.Length; i++)
+                    result.SetValue(Copy(array.GetValue(i), map, out _), i);
+                return result;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                IList result = (IList)Activator.CreateInstance(type);
+                foreach (object item in (IList)value)
+                    result.Add(Copy(item, map, out _));
+                return result;
+            }
+            if (PlainSerializable(type))
+            {
+                object result = Activator.CreateInstance(type);
+                foreach (FieldInfo f in Serialized(type, false))
+                {
+                    object v = Copy(f.GetValue(value), map, out bool c);
+                    if (c)
+                        f.SetValue(result, v);
+                }
+                return result;
+            }
+            copied = false;
+            return null;
+        }
+    }
+}
