@@ -128,6 +128,12 @@ namespace Start
                 GameObject go = Scene.FindActive(path);
                 if (go == null)
                     throw new ArgumentException("no active object " + path);
+                UIButton button = go.GetComponent<UIButton>();
+                if (button != null && !button.isEnabled)
+                    return path + " is disabled";
+                // a touch: pressed, released, clicked
+                go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
                 go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             }
             PlayerLoop.Touch();
@@ -139,22 +145,42 @@ namespace Start
         {
             string[] parts = rest.Split(new[] { ' ' }, 2);
             (Component target, string name) = Member(parts[0]);
-            FieldInfo f = target.GetType().GetField(name);
-            object input = f?.GetValue(target);
-            PropertyInfo value = input?.GetType().GetProperty("value");
-            if (value == null)
+            UIInput input = target.GetType().GetField(name)?.GetValue(target) as UIInput;
+            if (input == null)
                 throw new ArgumentException(target.GetType().Name + "." + name + " is no input field");
-            value.SetValue(input, parts.Length > 1 ? parts[1] : "");
+            input.value = parts.Length > 1 ? parts[1] : "";
             PlayerLoop.Frame();
             return "";
         }
 
+        // the labels and sprites a player sees: active, and not faded out by their own alpha or
+        // a panel's above them
         static string Screen()
         {
             StringBuilder sb = new StringBuilder();
             foreach (GameObject go in Scene.ActiveObjects())
-                sb.AppendLine(Scene.PathOf(go));
+            {
+                UIWidget w = go.GetComponent<UIWidget>();
+                if (w == null || !w.enabled || Alpha(w) <= 0f)
+                    continue;
+                if (w is UILabel label && label.text.Length > 0)
+                    sb.AppendLine(Scene.PathOf(go) + ": \"" + label.text.Replace("\n", "\\n") + "\"");
+                else if (w is UISprite sprite && sprite.spriteName.Length > 0)
+                    sb.AppendLine(Scene.PathOf(go) + " [" + sprite.spriteName + "]");
+            }
             return sb.ToString().TrimEnd();
+        }
+
+        static float Alpha(UIWidget w)
+        {
+            float alpha = w.alpha;
+            for (Transform t = w.transform.parent; t != null; t = t.parent)
+            {
+                UIPanel panel = t.GetComponent<UIPanel>();
+                if (panel != null)
+                    alpha *= panel.alpha;
+            }
+            return alpha;
         }
     }
 }

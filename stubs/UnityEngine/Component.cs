@@ -52,16 +52,16 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        internal bool isEnabled = true;
+        internal bool enabledState = true;
 
         public bool enabled
         {
-            get { return isEnabled; }
+            get { return enabledState; }
             set
             {
-                if (isEnabled == value)
+                if (enabledState == value)
                     return;
-                isEnabled = value;
+                enabledState = value;
                 Standin.Scene.EnabledChanged(this);
             }
         }

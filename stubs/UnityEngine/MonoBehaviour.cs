@@ -9,7 +9,7 @@ namespace UnityEngine
     {
         internal bool awoken;
         internal bool onEnableCalled;
-        internal bool started;
+        internal bool startCalled;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {

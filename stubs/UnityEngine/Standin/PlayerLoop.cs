@@ -65,9 +65,9 @@ namespace UnityEngine.Standin
 
             foreach (MonoBehaviour mb in Scene.LiveBehaviours().ToArray())
             {
-                if (mb.awoken && mb.isEnabled && !mb.started && !mb.destroyed && mb.gameObject.activeInHierarchy)
+                if (mb.awoken && mb.enabledState && !mb.startCalled && !mb.destroyed && mb.gameObject.activeInHierarchy)
                 {
-                    mb.started = true;
+                    mb.startCalled = true;
                     Messages.Call(mb, "Start");
                 }
             }
@@ -110,7 +110,7 @@ namespace UnityEngine.Standin
         {
             foreach (MonoBehaviour mb in Scene.LiveBehaviours().ToArray())
             {
-                if (mb.started && mb.isEnabled && !mb.destroyed && mb.gameObject.activeInHierarchy)
+                if (mb.startCalled && mb.enabledState && !mb.destroyed && mb.gameObject.activeInHierarchy)
                     Messages.Call(mb, message);
             }
         }

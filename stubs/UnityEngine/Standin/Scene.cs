@@ -114,7 +114,7 @@ namespace UnityEngine.Standin
                 mb.awoken = true;
                 Messages.Call(mb, "Awake");
             }
-            if (mb.isEnabled && !mb.onEnableCalled && !mb.destroyed && mb.gameObject.activeInHierarchy)
+            if (mb.enabledState && !mb.onEnableCalled && !mb.destroyed && mb.gameObject.activeInHierarchy)
             {
                 mb.onEnableCalled = true;
                 Messages.Call(mb, "OnEnable");
@@ -159,7 +159,7 @@ namespace UnityEngine.Standin
         {
             if (!(b is MonoBehaviour mb) || !mb.awoken || !mb.gameObject.activeInHierarchy)
                 return;
-            if (mb.isEnabled)
+            if (mb.enabledState)
                 Activate(mb);
             else
                 Deactivate(mb, false);

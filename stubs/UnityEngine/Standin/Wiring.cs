@@ -111,7 +111,7 @@ namespace UnityEngine.Standin
                 return asset;
             }
             if (PlainSerializable(type))
-                return Activator.CreateInstance(type);
+                return Activator.CreateInstance(type, true);
             return null;
         }
 
@@ -120,7 +120,7 @@ namespace UnityEngine.Standin
         {
             return type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(object).Assembly
                 && !typeof(Delegate).IsAssignableFrom(type) && !typeof(IEnumerable).IsAssignableFrom(type)
-                && type.GetConstructor(Type.EmptyTypes) != null;
+                && type.GetConstructor(Flags & ~BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null;
         }
 
         static Transform Child(Component owner, string name)
@@ -152,7 +152,7 @@ namespace UnityEngine.Standin
         internal static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
             if (from is Behaviour b)
-                ((Behaviour)to).isEnabled = b.isEnabled;
+                ((Behaviour)to).enabledState = b.enabledState;
             foreach (FieldInfo f in Serialized(from.GetType(), false))
             {
                 object value = Copy(f.GetValue(from), map, out bool copied);
@@ -185,7 +185,7 @@ namespace UnityEngine.Standin
             }
             if (PlainSerializable(type))
             {
-                object result = Activator.CreateInstance(type);
+                object result = Activator.CreateInstance(type, true);
                 foreach (FieldInfo f in Serialized(type, false))
                 {
                     object v = Copy(f.GetValue(value), map, out bool c);
