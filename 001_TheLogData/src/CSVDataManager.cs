@@ -193,7 +193,7 @@ public class CSVDataManager : Singleton<CSVDataManager>
     {
         // Fetches only the data_version node, so an unchanged dataset costs one small read. No
         // failure handler is attached, so a failed check leaves LoadStep at 1.
-        Firebase firebase = Firebase.CreateNew(
+        SimpleFirebaseUnity.Firebase firebase = SimpleFirebaseUnity.Firebase.CreateNew(
             Singleton<ClientInfo>.instance.GetDBUrl() + "/" + data_version, string.Empty);
         firebase.OnGetSuccess += FBDB_GetVersion_Success;
         firebase.GetValue(string.Empty);
@@ -202,14 +202,14 @@ public class CSVDataManager : Singleton<CSVDataManager>
     void FBDB_GetData()
     {
         // Fetches the whole database root, including data_version and every table node.
-        Firebase firebase = Firebase.CreateNew(
+        SimpleFirebaseUnity.Firebase firebase = SimpleFirebaseUnity.Firebase.CreateNew(
             Singleton<ClientInfo>.instance.GetDBUrl(), string.Empty);
         firebase.OnGetSuccess += FBDB_Get_Success;
         firebase.OnGetFailed += FBDB_Get_Failed;
         firebase.GetValue(string.Empty);
     }
 
-    void FBDB_GetVersion_Success(Firebase sender, DataSnapshot snapshot)
+    void FBDB_GetVersion_Success(SimpleFirebaseUnity.Firebase sender, DataSnapshot snapshot)
     {
         // Each handler unsubscribes itself so the Firebase object does not call it again.
         sender.OnGetSuccess -= FBDB_GetVersion_Success;
@@ -235,7 +235,7 @@ public class CSVDataManager : Singleton<CSVDataManager>
     }
 
     //파이어베이스 콜백
-    void FBDB_Get_Success(Firebase sender, DataSnapshot snapshot)
+    void FBDB_Get_Success(SimpleFirebaseUnity.Firebase sender, DataSnapshot snapshot)
     {
         sender.OnGetSuccess -= FBDB_Get_Success;
         LoadStep = 2;
@@ -243,7 +243,7 @@ public class CSVDataManager : Singleton<CSVDataManager>
         ParseData(snapshot);
     }
 
-    void FBDB_Get_Failed(Firebase sender, FirebaseError err)
+    void FBDB_Get_Failed(SimpleFirebaseUnity.Firebase sender, FirebaseError err)
     {
         sender.OnGetFailed -= FBDB_Get_Failed;
         LoadStep = -1001;
