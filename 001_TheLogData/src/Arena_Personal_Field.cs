@@ -618,8 +618,8 @@ public class Arena_Personal_Field : MonoBehaviour {
 
 				switch(pvpdmg.type)
 				{
-				case PvpDamage.DamageType.normaldamage:
-				case PvpDamage.DamageType.critical:
+				case PvpDamage.DamageType.NORMAL:
+				case PvpDamage.DamageType.CRITICAL:
 				{
 					arena_battledescriptiontable.Row basicdesc 
 						= CSVDataManager.instance.GetArenaBattleRow(   0
@@ -636,7 +636,7 @@ public class Arena_Personal_Field : MonoBehaviour {
 						loglist.Add(basicdesc.predesc, true);
 					}
 
-					if(pvpdmg.type == PvpDamage.DamageType.critical)
+					if(pvpdmg.type == PvpDamage.DamageType.CRITICAL)
 					{
 						// Format slots are {0} defender, {1} skill name (empty for basic attacks)
 						// and {2} amount.
@@ -652,7 +652,7 @@ public class Arena_Personal_Field : MonoBehaviour {
 						sb.Remove(0, sb.Length);
 					}
 				}break;
-				case PvpDamage.DamageType.dodge:
+				case PvpDamage.DamageType.DODGE:
 				{
 					arena_battledescriptiontable.Row dododesc 
 						= CSVDataManager.instance.GetArenaBattleRow(   0
@@ -708,8 +708,8 @@ public class Arena_Personal_Field : MonoBehaviour {
 
 				switch(pvpdmg.type)
 				{
-				case PvpDamage.DamageType.normaldamage:
-				case PvpDamage.DamageType.critical:
+				case PvpDamage.DamageType.NORMAL:
+				case PvpDamage.DamageType.CRITICAL:
 				{
 					arena_battledescriptiontable.Row skilatkldesc 
 						= CSVDataManager.instance.GetArenaBattleRow(   pvpaction.skill.id
@@ -726,7 +726,7 @@ public class Arena_Personal_Field : MonoBehaviour {
 						sb.Append(skilatkldesc.predesc);
 					}
 
-					if(pvpdmg.type == PvpDamage.DamageType.critical)
+					if(pvpdmg.type == PvpDamage.DamageType.CRITICAL)
 					{
 						sb.AppendFormat(skilatkldesc.desc, s_defendername, s_skilname, pvpdmg.value);
 						sb.Append(critical);
@@ -739,7 +739,7 @@ public class Arena_Personal_Field : MonoBehaviour {
 					}
 					sb.Remove(0, sb.Length);
 				}break;
-				case PvpDamage.DamageType.dodge:
+				case PvpDamage.DamageType.DODGE:
 				{
 					arena_battledescriptiontable.Row skildododesc 
 						= CSVDataManager.instance.GetArenaBattleRow(   0
@@ -760,7 +760,7 @@ public class Arena_Personal_Field : MonoBehaviour {
 					loglist.Add(sb.ToString(), true);
 					sb.Remove(0, sb.Length);
 				}break;
-				case PvpDamage.DamageType.heal: 
+				case PvpDamage.DamageType.HEAL: 
 				{
 					arena_battledescriptiontable.Row skillheal 
 						= CSVDataManager.instance.GetArenaBattleRow(   pvpaction.skill.id

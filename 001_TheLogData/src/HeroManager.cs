@@ -197,7 +197,7 @@ public class HeroManager : TabManager
 
 	void AddChangeStateEvent (int value)
 	{
-		EventDelegate ed = new EventDelegate(this, "ChangeStateDrag");
+		EventDelegate ed = new EventDelegate(this, "ChangeStateTween");
 		EventDelegate.Parameter p = new EventDelegate.Parameter();
 		p.value = value;
 		p.expectedType = typeof(int);

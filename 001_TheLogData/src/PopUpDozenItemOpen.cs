@@ -155,9 +155,9 @@ public class PopUpDozenItemOpen : MonoBehaviour {
 				if (index >= EarnItems.Count)
 					break;
 
-				// Only EARN_ITEM results take a slot and advance index, so other result types
+				// Only GOODS results take a slot and advance index, so other result types
 				// leave no gap in the reveal.
-				if (itemUseEffect.type == Log_ProtoBuf_Data.ItemUseEffect.ResultType.EARN_ITEM)
+				if (itemUseEffect.type == Log_ProtoBuf_Data.ItemUseEffect.ResultType.GOODS)
 				{
 					// Gold wins over items and artifacts; only the first entry of an item or
 					// artifact map is shown, hence the break.

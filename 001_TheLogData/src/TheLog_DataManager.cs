@@ -909,7 +909,8 @@ public class TheLog_DataManager : Singleton<TheLog_DataManager>
 
     private void AddTeamData(UserTeam data)
     {
-        switch (data.type)
+        // Server team types 1..4 are HeroTeam_Type 0..3, as in Team's constructor.
+        switch (data.type - 1)
         {
             case (int)TheLogData.HeroTeam_Type.Type_Battle:
                 Data_TeamBattle.AddTeam(data);

@@ -32,3 +32,8 @@ namespace Log_ProtoBuf_Data {
         public const int SUMMARY = 4;
     }
 }
+// Namespaces of the protobuf library that the scripts import; they hold nothing the scripts use.
+namespace Log_ProtoBuf_Table {
+}
+namespace Log_ProtoBuf {
+}

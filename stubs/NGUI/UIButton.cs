@@ -92,6 +92,12 @@ public class EventDelegate
         }
     }
 
+    // a parameter's value as the method takes it: a number for an enum parameter is that enum value
+    static object Argument(object value, Type type)
+    {
+        return type.IsEnum && value != null && !(value is Enum) ? Enum.ToObject(type, value) : value;
+    }
+
     void Execute()
     {
         if (mCallback != null && (mTarget == null || ReferenceEquals(mCallback.Target, mTarget)))
@@ -109,7 +115,7 @@ public class EventDelegate
         }
         ParameterInfo[] ps = m.GetParameters();
         object[] args = ps.Select((p, i) => mParameters != null && i < mParameters.Length && mParameters[i] != null
-            ? mParameters[i].value
+            ? Argument(mParameters[i].value, p.ParameterType)
             : (p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null)).ToArray();
         try
         {

@@ -114,7 +114,7 @@ namespace TheLogData
 			return true;
 		}
 
-		public bool HasItem(int id, int amt)
+		public bool HasItem(int id, int amt = 1)
 		{
 		 	if(!items.ContainsKey (id) || items[id] < amt)
 				return false;

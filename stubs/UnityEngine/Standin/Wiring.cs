@@ -84,7 +84,9 @@ namespace UnityEngine.Standin
             {
                 if (type.IsAbstract)
                     return null;
-                for (Transform t = owner.transform; t != null; t = t.parent)
+                // a back-reference to a project object up the tree; a widget or an engine part
+                // always gets its own child
+                for (Transform t = owner.transform; t != null && type.Assembly != engine; t = t.parent)
                 {
                     Component up = t.gameObject.components.FirstOrDefault(x => type.IsInstanceOfType(x) && !x.destroyed);
                     if (up != null && up != owner)

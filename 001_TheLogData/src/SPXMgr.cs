@@ -1,0 +1,10 @@
+/// <summary>
+/// Ids of the artifact table that unlock an achievement.
+/// </summary>
+public class SPXMgr
+{
+	public enum ArtifactID
+	{
+		furysdiary = 100,
+	}
+}

@@ -1,0 +1,50 @@
+namespace TheLogData
+{
+	// A hero's attribute: server attr 1..3 is 0..2, and 4 is kept with 3.
+	public enum Attribute_Type
+	{
+		Type_BP,
+		Type_TP,
+		Type_EP,
+	}
+
+	// The sprite parts a character is drawn from.
+	public enum Character_Parts
+	{
+		Parts_Head,
+		Parts_HeadBack,
+		Parts_Mid,
+		Parts_Bottom,
+		Parts_ETC,
+	}
+
+	// A hero's experience curve; the names are the hero table's exp_type values.
+	public enum Exp_Type
+	{
+		type_100,
+		type_150,
+		type_200,
+		type_250,
+		type_300,
+	}
+
+	// Kinds of team: server team types 1..3 are 0..2.
+	public enum HeroTeam_Type
+	{
+		Type_None = -1,
+		Type_Battle = 0,
+		Type_Trade = 1,
+		Type_Explore = 2,
+		Type_Secretmission = 3,
+		Type_ArenaPersonal = 4,
+	}
+
+	// Where a team is: waiting for heroes, in harbor, sailing out or sailing back.
+	public enum TeamState
+	{
+		Wait,
+		Harbor,
+		Sail,
+		Sailback,
+	}
+}
