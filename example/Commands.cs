@@ -168,6 +168,11 @@ namespace Start
                 else if (w is UISprite sprite && sprite.spriteName.Length > 0)
                     sb.AppendLine(Scene.PathOf(go) + " [" + sprite.spriteName + "]");
             }
+            List<string> popups = new List<string>();
+            for (int i = 0; i < PopUpPanel.GetPopupCount(); i++)
+                popups.Add(PopUpPanel.GetPopUpPanel(i).GetType().Name);
+            if (popups.Count > 0)
+                sb.AppendLine("open popups (top first): " + string.Join(", ", popups));
             return sb.ToString().TrimEnd();
         }
 

@@ -1,6 +1,9 @@
-// The start: the engine's part as a console program. It loads scene 0 as the engine does, runs
-// the player loop, and reads typed lines (see Commands) from the console.
+// The start: the engine's part as a console program. It brings up the server stand-in unless one
+// answers already, loads scene 0 as the engine does, runs the player loop, and reads typed lines
+// (see Commands) from the console.
 using System;
+using System.Net.Sockets;
+using GameServerStandin;
 using UnityEngine.Standin;
 
 namespace Start
@@ -9,6 +12,7 @@ namespace Start
     {
         public static int Main(string[] args)
         {
+            GameServer server = Answers(HostMap.server) ? null : GameServer.Start();
             Scenes.Register();
             PlayerLoop.Boot(0);
             PlayerLoop.Frame();
@@ -22,7 +26,23 @@ namespace Start
                 if (answer.Length > 0)
                     Console.WriteLine(answer);
             }
+            server?.Stop();
             return 0;
+        }
+
+        // whether something listens at host:port already
+        static bool Answers(string address)
+        {
+            string[] hostPort = address.Split(':');
+            try
+            {
+                using (TcpClient client = new TcpClient())
+                    return client.ConnectAsync(hostPort[0], int.Parse(hostPort[1])).Wait(500) && client.Connected;
+            }
+            catch (AggregateException)
+            {
+                return false;
+            }
         }
     }
 }

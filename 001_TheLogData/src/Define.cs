@@ -48,7 +48,7 @@ public enum ITEM_TYPE
 	PIRATEKINGS_CONTRACTION = 21,
 	ITEM_BUFF_1 = 30,
 	ITEM_BUFF_3 = 32,
-	ARTMEDALSEASON = 40,
+	ARTMEDALSEASON = 50,
 }
 
 // Grade of a hero's option, as the hero_option table gives it.

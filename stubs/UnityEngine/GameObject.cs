@@ -55,6 +55,7 @@ namespace UnityEngine
         {
             Component c = Scene.Construct(this, type);
             Wiring.Wire(c);
+            Wiring.Link(c);
             if (activeInHierarchy)
                 Scene.Activate(c);
             return c;

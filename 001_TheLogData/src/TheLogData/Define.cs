@@ -39,11 +39,12 @@ namespace TheLogData
 		Type_ArenaPersonal = 4,
 	}
 
-	// Where a team is: waiting for heroes, in harbor, sailing out or sailing back.
+	// Where a team is: in harbor (waiting, neither sailing out nor back), sailing out or sailing
+	// back. The team list says Wait, the team's detail Harbor, for the same state.
 	public enum TeamState
 	{
 		Wait,
-		Harbor,
+		Harbor = Wait,
 		Sail,
 		Sailback,
 	}

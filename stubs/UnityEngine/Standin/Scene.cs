@@ -49,6 +49,14 @@ namespace UnityEngine.Standin
                 constructing = previous;
             }
             go.components.Add(c);
+            if (current.carried.TryGetValue(type, out Type[] carried))
+            {
+                foreach (Type t in carried)
+                {
+                    if (!go.components.Any(x => x.GetType() == t))
+                        Construct(go, t);
+                }
+            }
             return c;
         }
 
@@ -237,7 +245,10 @@ namespace UnityEngine.Standin
             {
                 g.isAsset = false;
                 foreach (Component c in g.components.ToArray())
+                {
                     Wiring.Wire(c);
+                    Wiring.Link(c);
+                }
             }
             ActiveChanged(clone, false);
             return map[original];
@@ -255,8 +266,11 @@ namespace UnityEngine.Standin
             map[source.transform] = copy.transform;
             foreach (Component c in source.components)
             {
-                if (!(c is Transform) && !c.destroyed)
-                    map[c] = Construct(copy, c.GetType());
+                if (c is Transform || c.destroyed)
+                    continue;
+                // a component its owner carries may be there already
+                Component made = copy.components.FirstOrDefault(x => x.GetType() == c.GetType() && !map.ContainsValue(x));
+                map[c] = made ?? Construct(copy, c.GetType());
             }
             foreach (Transform child in source.transform.children)
                 CloneTree(child.gameObject, copy.transform, map);
@@ -307,6 +321,22 @@ namespace UnityEngine.Standin
                     g.isAsset = false;
             }
             foreach (GameObject go in made)
+            {
+                foreach (GameObject g in Tree(go).ToArray())
+                {
+                    foreach (Component c in g.components.ToArray())
+                        Wiring.Link(c);
+                }
+            }
+            foreach (var v in definition.values)
+            {
+                GameObject target = objects.FirstOrDefault(o => !o.isAsset && PathOf(o) == v.path);
+                Component c = target?.components.FirstOrDefault(v.component.IsInstanceOfType);
+                if (c == null)
+                    throw new ArgumentException("scene " + buildIndex + " has no " + v.component.Name + " at " + v.path);
+                c.GetType().GetField(v.field).SetValue(c, v.value);
+            }
+            foreach (GameObject go in made)
                 ActiveChanged(go, false);
         }
     }
@@ -317,12 +347,22 @@ namespace UnityEngine.Standin
     {
         internal readonly List<Type[]> objects = new List<Type[]>();
         internal readonly Dictionary<string, Type[]> prefabs = new Dictionary<string, Type[]>();
-        internal readonly Dictionary<string, int> arrays = new Dictionary<string, int>();
+        internal readonly Dictionary<string, (int length, Type[] carried)> arrays = new Dictionary<string, (int, Type[])>();
+        internal readonly Dictionary<string, string[]> refs = new Dictionary<string, string[]>();
+        internal readonly Dictionary<Type, Type[]> carried = new Dictionary<Type, Type[]>();
+        internal readonly List<(string path, Type component, string field, object value)> values = new List<(string, Type, string, object)>();
 
         // one root object carrying these components
         public SceneDefinition Add(params Type[] components)
         {
             objects.Add(components);
+            return this;
+        }
+
+        // every object with this component carries these too, as its prefab or scene object does
+        public SceneDefinition With(Type component, params Type[] components)
+        {
+            carried[component] = components;
             return this;
         }
 
@@ -333,10 +373,26 @@ namespace UnityEngine.Standin
             return this;
         }
 
-        // the field's array holds this many elements
-        public SceneDefinition Array(Type owner, string field, int length)
+        // the field's array or list holds this many new elements, each carrying these components
+        // beside the element's own
+        public SceneDefinition Array(Type owner, string field, int length, params Type[] carried)
         {
-            arrays[owner.Name + "." + field] = length;
+            arrays[owner.Name + "." + field] = (length, carried);
+            return this;
+        }
+
+        // the field (one reference, an array or a list) points at the scene's objects at these
+        // paths ("GameProc", "HeroManager/ui_herolist_hero"), as the scene file links them
+        public SceneDefinition Refs(Type owner, string field, params string[] paths)
+        {
+            refs[owner.Name + "." + field] = paths;
+            return this;
+        }
+
+        // the component at the path has this value in the field, as set in the scene file
+        public SceneDefinition Set(string path, Type component, string field, object value)
+        {
+            values.Add((path, component, field, value));
             return this;
         }
     }

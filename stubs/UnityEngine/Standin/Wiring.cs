@@ -51,6 +51,8 @@ namespace UnityEngine.Standin
                 if (value != null && !(value is Object o && o == null))
                     continue;
                 string key = f.DeclaringType.Name + "." + f.Name;
+                if (Scene.current.refs.ContainsKey(key))
+                    continue;
                 object made = Make(f.FieldType, f.Name, key, c, depth);
                 if (made != null)
                     f.SetValue(c, made);
@@ -61,17 +63,23 @@ namespace UnityEngine.Standin
         {
             if (type == typeof(string))
                 return "";
-            if (type.IsArray)
+            bool list = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
+            if (type.IsArray || list)
             {
-                Type element = type.GetElementType();
-                Scene.current.arrays.TryGetValue(key, out int length);
-                Array array = Array.CreateInstance(element, length);
-                for (int i = 0; i < length; i++)
-                    array.SetValue(Make(element, name + i, key, owner, depth), i);
-                return array;
+                Type element = list ? type.GetGenericArguments()[0] : type.GetElementType();
+                Scene.current.arrays.TryGetValue(key, out var size);
+                Array array = Array.CreateInstance(element, size.length);
+                for (int i = 0; i < size.length; i++)
+                {
+                    object item = Make(element, name + i, key, owner, depth);
+                    GameObject go = item as GameObject ?? (item as Component)?.gameObject;
+                    foreach (Type t in size.carried ?? Type.EmptyTypes)
+                        Wire(Scene.Construct(go, t), depth - 1);
+                    if (item != null)
+                        array.SetValue(item, i);
+                }
+                return list ? Activator.CreateInstance(type, array) : array;
             }
-            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-                return Activator.CreateInstance(type);
             if (type == typeof(GameObject))
             {
                 if (Scene.current.prefabs.TryGetValue(key, out Type[] carried))
@@ -93,11 +101,13 @@ namespace UnityEngine.Standin
                         return up;
                 }
                 Component root = Scene.roots.FirstOrDefault(x => type.IsInstanceOfType(x) && !x.destroyed);
-                if (root != null)
+                if (root != null && !Scene.current.arrays.ContainsKey(key))
                     return root;
                 if (Scene.current.prefabs.TryGetValue(key, out Type[] carried))
                     return Prefab(name, carried, type);
-                if (depth <= 0)
+                // the engine's and the interface kit's parts wire nothing of their own, so they are
+                // made at any depth; the project's own nest to a bounded depth
+                if (depth <= 0 && type.Assembly != engine)
                     return null;
                 Transform child = Child(owner, name);
                 Component made = Scene.Construct(child.gameObject, type);
@@ -123,6 +133,50 @@ namespace UnityEngine.Standin
             return type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(object).Assembly
                 && !typeof(Delegate).IsAssignableFrom(type) && !typeof(IEnumerable).IsAssignableFrom(type)
                 && type.GetConstructor(Flags & ~BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null;
+        }
+
+        // the fields the scene definition links to objects by path, once the scene's objects are
+        // all made
+        internal static void Link(Component c)
+        {
+            for (Type t = c.GetType(); t != null && t.Assembly != engine; t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(Flags))
+                {
+                    if (!Scene.current.refs.TryGetValue(t.Name + "." + f.Name, out string[] paths))
+                        continue;
+                    Type element = f.FieldType.IsArray ? f.FieldType.GetElementType()
+                        : f.FieldType.IsGenericType ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
+                    object[] found = paths.Select(p => Find(p, element)).ToArray();
+                    if (f.FieldType.IsArray)
+                    {
+                        Array array = Array.CreateInstance(element, found.Length);
+                        for (int i = 0; i < found.Length; i++)
+                            array.SetValue(found[i], i);
+                        f.SetValue(c, array);
+                    }
+                    else if (typeof(IList).IsAssignableFrom(f.FieldType))
+                    {
+                        IList list = (IList)Activator.CreateInstance(f.FieldType);
+                        foreach (object o in found)
+                            list.Add(o);
+                        f.SetValue(c, list);
+                    }
+                    else
+                        f.SetValue(c, found[0]);
+                }
+            }
+        }
+
+        static object Find(string path, Type type)
+        {
+            GameObject go = Scene.objects.FirstOrDefault(o => !o.isAsset && Scene.PathOf(o) == path);
+            if (go == null)
+                throw new ArgumentException("the scene has no object " + path);
+            if (type == typeof(GameObject))
+                return go;
+            return go.components.FirstOrDefault(type.IsInstanceOfType)
+                ?? throw new ArgumentException("the scene's " + path + " has no " + type.Name);
         }
 
         static Transform Child(Component owner, string name)

@@ -1,0 +1,78 @@
+// The game database the stand-in serves (data/database.json), and the tables its answers read.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using UnityEngine.Standin;
+
+namespace GameServerStandin
+{
+    public sealed class GameData
+    {
+        readonly JsonNode root;
+
+        GameData(JsonNode root)
+        {
+            this.root = root;
+        }
+
+        public static GameData Load()
+        {
+            string file = Paths.Find("data/database.json");
+            if (file == null)
+                throw new FileNotFoundException("data/database.json not found above " + Directory.GetCurrentDirectory());
+            return new GameData(JsonNode.Parse(File.ReadAllText(file)));
+        }
+
+        // the node at a path of keys (and list positions), or null
+        public JsonNode Node(string path)
+        {
+            JsonNode node = root;
+            foreach (string key in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (node is JsonObject o)
+                    node = o[key];
+                else if (node is JsonArray a && int.TryParse(key, out int i) && i >= 0 && i < a.Count)
+                    node = a[i];
+                else
+                    return null;
+                if (node == null)
+                    return null;
+            }
+            return node;
+        }
+
+        public string ClientVersion
+        {
+            get { return (string)Node("info/Versions/android"); }
+        }
+
+        public IEnumerable<JsonObject> Rows(string table)
+        {
+            return ((JsonArray)root[table]).OfType<JsonObject>();
+        }
+
+        public JsonObject Row(string table, string key, int id)
+        {
+            return Rows(table).FirstOrDefault(r => Int(r, key) == id);
+        }
+
+        public static int Int(JsonObject row, string key)
+        {
+            JsonNode v = row[key];
+            return v == null ? 0 : (int)Math.Round((double)v);
+        }
+
+        public static float Float(JsonObject row, string key)
+        {
+            JsonNode v = row[key];
+            return v == null ? 0f : (float)(double)v;
+        }
+
+        public static string Str(JsonObject row, string key)
+        {
+            return row[key]?.ToString() ?? "";
+        }
+    }
+}

@@ -1,0 +1,38 @@
+// The server stand-in's lists that the client fetches after sign-in: heroes, recruits, trades,
+// ships, builds, teams, store products and the adventure under way.
+using System.Collections.Generic;
+using System.Linq;
+using Log_ProtoBuf_Data;
+
+namespace GameServerStandin
+{
+    public sealed partial class GameServer
+    {
+        void RegisterSyncRoutes()
+        {
+            Get("hero/list", c => new UserHeroList { heroes = c.account.heroes });
+            Get("hero/{}", c => new UserHeroList { heroes = c.Ids(0).Select(c.account.Hero).Where(h => h != null).ToList() });
+            Get("hero/recruit/list", c => new RecruitList { recruits = c.account.recruits });
+            Get("hero/trade/list", c => new TradeList { trades = c.account.trades });
+            Get("ship/list", c => new UserShipList { ships = c.account.ships });
+            Get("ship/{}", c => new UserShipList { ships = c.Ids(0).Select(c.account.Ship).Where(s => s != null).ToList() });
+            Get("ship/build/list", c => new BuildList { builds = c.account.builds });
+            Get("team/list", c => new UserTeamList { teams = c.account.teams });
+            Get("team/{}", c => new UserTeamList { teams = c.Ids(0).Select(c.account.Team).Where(t => t != null).ToList() });
+            Get("purchase/list", PurchaseList);
+            Get("adventure/status", c => new UserAdventure { data = new AdventureData() });
+        }
+
+        // every store product of shopitemlist, with how often this account bought it
+        object PurchaseList(Call c)
+        {
+            PurchaseItemList list = new PurchaseItemList();
+            foreach (var row in data.Rows("shopitemlist"))
+            {
+                string sku = GameData.Str(row, "sku");
+                list.items.Add(new PurchaseItem { id = sku, activate = true, buyCount = c.account.purchases.TryGetValue(sku, out int n) ? n : 0 });
+            }
+            return list;
+        }
+    }
+}
