@@ -153,20 +153,35 @@ namespace Start
             return "";
         }
 
-        // the labels and sprites a player sees: active, and not faded out by their own alpha or
-        // a panel's above them
+        // the labels and sprites a player sees, and what can be touched: active, not faded out by
+        // their own alpha or a panel's above them, not in a closed popup, and not in the game's
+        // tabs while the login screen covers them
         static string Screen()
         {
             StringBuilder sb = new StringBuilder();
+            GameProc game = Object.FindObjectOfType<GameProc>();
             foreach (GameObject go in Scene.ActiveObjects())
             {
-                UIWidget w = go.GetComponent<UIWidget>();
-                if (w == null || !w.enabled || Alpha(w) <= 0f)
+                if (Hidden(go.transform, game != null && !game.isReady))
                     continue;
-                if (w is UILabel label && label.text.Length > 0)
-                    sb.AppendLine(Scene.PathOf(go) + ": \"" + label.text.Replace("\n", "\\n") + "\"");
-                else if (w is UISprite sprite && sprite.spriteName.Length > 0)
-                    sb.AppendLine(Scene.PathOf(go) + " [" + sprite.spriteName + "]");
+                UIWidget w = go.GetComponent<UIWidget>();
+                if (w != null && w.enabled && Alpha(w) > 0f)
+                {
+                    if (w is UILabel label && label.text.Length > 0)
+                        sb.AppendLine(Scene.PathOf(go) + ": \"" + label.text.Replace("\n", "\\n") + "\"");
+                    else if (w is UISprite sprite && sprite.spriteName.Length > 0)
+                        sb.AppendLine(Scene.PathOf(go) + " [" + sprite.spriteName + "]");
+                }
+                // what can be touched or typed into
+                UIToggle toggle = go.GetComponent<UIToggle>();
+                UIInput input = go.GetComponent<UIInput>();
+                UIButton button = go.GetComponent<UIButton>();
+                if (toggle != null)
+                    sb.AppendLine(Scene.PathOf(go) + " <toggle " + (toggle.value ? "on" : "off") + ">");
+                else if (input != null)
+                    sb.AppendLine(Scene.PathOf(go) + " <input \"" + input.value + "\">");
+                else if (button != null && button.isEnabled && button.onClick.Count > 0)
+                    sb.AppendLine(Scene.PathOf(go) + " <button>");
             }
             List<string> popups = new List<string>();
             for (int i = 0; i < PopUpPanel.GetPopupCount(); i++)
@@ -174,6 +189,21 @@ namespace Start
             if (popups.Count > 0)
                 sb.AppendLine("open popups (top first): " + string.Join(", ", popups));
             return sb.ToString().TrimEnd();
+        }
+
+        // in a closed popup, or behind the login screen: while it shows, only it, the server
+        // picker and open popups are seen
+        static bool Hidden(Transform t, bool loginShown)
+        {
+            bool onLogin = false;
+            for (; t != null; t = t.parent)
+            {
+                PopUpPanel popup = t.GetComponent<PopUpPanel>();
+                if (popup != null && !popup.isOpen)
+                    return true;
+                onLogin |= popup != null || t.GetComponent<AccountManager>() != null || t.GetComponent<Popup_ServerSelect>() != null;
+            }
+            return loginShown && !onLogin;
         }
 
         static float Alpha(UIWidget w)

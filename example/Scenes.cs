@@ -26,7 +26,7 @@ namespace Start
         // 1: the main scene: the login panel and the game's screens
         static SceneDefinition Main()
         {
-            return new SceneDefinition()
+            SceneDefinition main = new SceneDefinition()
                 .Add(typeof(GameProc))
                 .Add(typeof(AccountManager))
                 .Add(typeof(LogNetworkController))
@@ -59,6 +59,8 @@ namespace Start
                 .Add(typeof(PopUp_HeroOptionChange))
                 .Add(typeof(PopUpTeamDetail))
                 .Add(typeof(SideMenuDock))
+                .Add(typeof(Popup_Mail))
+                .Add(typeof(PopUpSettings))
                 .With(typeof(SoundPool), typeof(UnityEngine.AudioSource))
                 .With(typeof(HeroSelectView), typeof(UISprite))
                 .With(typeof(RecruitSelectView), typeof(UISprite))
@@ -78,7 +80,67 @@ namespace Start
                 .With(typeof(ServerSelectToggle), typeof(UIToggle))
                 .Refs(typeof(GameProc), "tabManagers", "TimeLineManager", "HeroManager", "TeamManager", "ShopManager", "TreasureManager")
                 .Array(typeof(GameProc), "bottomMenuButtons", 5, typeof(UIToggle))
-                .Array(typeof(EnhanceFaceEffect), "objs", 3);
+                .Array(typeof(EnhanceFaceEffect), "objs", 3)
+                // the hero tab: its three pages (adventurers, recruiting, upgrade) and their lists
+                .Array(typeof(HeroManager), "topMenuToggle", 3)
+                .Array(typeof(HeroManager), "topMenuButtons", 3)
+                .Array(typeof(HeroManager), "svList", 3)
+                .Refs(typeof(HeroManager), "selectViewList", "HeroSelectView", "RecruitSelectView", "TradeSelectView")
+                .Refs(typeof(HeroManager), "popupList", "HeroSelectView", "RecruitSelectView", "TradeSelectView", "HeroFireList")
+                .Set("HeroManager/ui_herolist_upgrade", typeof(UI_HeroList), "ItemType", HeroItemType.Upgrade)
+                .Refs(typeof(HeroSelectView), "heroList", "HeroManager/ui_herolist_hero")
+                .Refs(typeof(HeroFireList), "ui_heroList", "HeroManager/ui_herolist_hero")
+                .Refs(typeof(TradeSelectView), "ui_hero_list", "HeroManager/ui_herolist_upgrade")
+                .Set("PopUpTeamDetail/ui_hero_list", typeof(UI_HeroList), "ItemType", HeroItemType.Team)
+                // the team tab: a list of each kind of team, with the slots a team takes
+                .Array(typeof(TeamManager), "themeBackgrounds", 3)
+                .Array(typeof(TeamManager), "topMenuButtons", 3)
+                .Array(typeof(TeamManager), "topMenuToggle", 3)
+                .Child("TeamManager/list_battle", typeof(UI_TeamList))
+                .Child("TeamManager/list_trade", typeof(UI_TeamList))
+                .Child("TeamManager/list_explore", typeof(UI_TeamList))
+                .Set("TeamManager/list_battle", typeof(UI_TeamList), "teamType", TheLogData.HeroTeam_Type.Type_Battle)
+                .Set("TeamManager/list_trade", typeof(UI_TeamList), "teamType", TheLogData.HeroTeam_Type.Type_Trade)
+                .Set("TeamManager/list_explore", typeof(UI_TeamList), "teamType", TheLogData.HeroTeam_Type.Type_Explore)
+                .Refs(typeof(TeamManager), "tabsContents", "TeamManager/list_battle", "TeamManager/list_trade", "TeamManager/list_explore")
+                .Part(typeof(TeamItem), "Locked Group/Label", typeof(UILabel))
+                .Part(typeof(TeamItem), "Unlocked Group")
+                .Part(typeof(TeamMyHeroSlot), "Sprite_Slot", typeof(UISprite))
+                .Part(typeof(TeamMyHeroSlot), "Sprite_Checkmark")
+                .Add(typeof(AnimatedShipBrowser))
+                .Array(typeof(AnimatedShipBrowser), "shipList", 3)
+                // a hero's slots and marks
+                .Array(typeof(HeroItem), "icon_skills", 2)
+                .Array(typeof(HeroItem), "icon_options", 3)
+                .Array(typeof(HeroSelectView), "skillIcons", 2)
+                .Array(typeof(HeroSelectView), "optionIcons", 3)
+                .Array(typeof(PopUpTraining), "skillIcon", 2)
+                .Array(typeof(TierMark), "tiersprs", 5)
+                .Array(typeof(TeamItem), "heroProfile", 3)
+                .Array(typeof(TeamItem), "heroTierEdge", 3)
+                .Array(typeof(PopUpTeamDetail), "hero_Profiles", 3)
+                .Array(typeof(PopUpTeamDetail), "hero_TierEdges", 3)
+                .Array(typeof(PopUpTeamDetail), "skillIcons", 3)
+                .Array(typeof(TradeSelectView), "hsp", 3)
+                .Array(typeof(TradeSelectView), "te", 3)
+                .Array(typeof(TradeSelectView), "progress_tierrates", 5)
+                // the login screen: sign-in and sign-up fields inside the login group
+                .Under(typeof(AccountManager), "login_group", "input_signin_id", "input_signin_password", "input_signup_Id", "input_signup_password", "input_signup_password_confirm", "googleSigninGroup", "facebookSigninGroup", "guestSigninGroup", "gamecenterSigninGroup", "Editor_Obj")
+                // the server picker: a toggle for each server
+                .Array(typeof(Popup_ServerSelect), "servertoggles", 4)
+                .Under(typeof(Popup_ServerSelect), "serverobj", "servertoggles")
+                .Inactive("Popup_ServerSelect/serverobj")
+                .Inactive("Popup_ServerSelect/testserverobj")
+                .Set("Popup_ServerSelect/serverobj/servertoggles0", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Global)
+                .Set("Popup_ServerSelect/serverobj/servertoggles1", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Korea)
+                .Set("Popup_ServerSelect/serverobj/servertoggles2", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Test_Internal)
+                .Set("Popup_ServerSelect/serverobj/servertoggles3", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Test_External);
+            foreach (string list in new[] { "list_battle", "list_trade", "list_explore" })
+            {
+                for (int i = 0; i < 5; i++)
+                    main.Child("TeamManager/" + list + "/parentLockTable/slot" + i, typeof(TeamItem));
+            }
+            return main;
         }
     }
 }

@@ -289,6 +289,7 @@ public class AccountManager : MonoBehaviour
 			print ("[SignUp Fail] - result : " + data.response.result + ", message : " + data.response.message);
 		} else {
 			print ("[SignUp Success]");
+		}
 			switch (data.response.result) {
 			case 0:
 				popup_signup.Close_Panel(true);
@@ -318,7 +319,6 @@ public class AccountManager : MonoBehaviour
                         PopUpDialogue.instance.AddDialogueParameter(dp);
                     } break;
 			}
-		}
 	}
 
 	public void RequestSignIn()

@@ -224,6 +224,13 @@ public class UIToggle : UIWidgetContainer
     {
         mValue = state;
     }
+
+    // a touch checks or unchecks it
+    void OnClick()
+    {
+        if (enabled)
+            Set(!mValue);
+    }
 }
 
 public class UIInput : MonoBehaviour

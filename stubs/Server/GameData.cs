@@ -43,6 +43,18 @@ namespace GameServerStandin
             return node;
         }
 
+        // writes the value at a path of keys, or removes it for null, as the database's own
+        // console would
+        public void Set(string path, JsonNode value)
+        {
+            string[] keys = path.Split('/');
+            JsonObject parent = (JsonObject)Node(string.Join("/", keys.Take(keys.Length - 1)));
+            if (value == null)
+                parent.Remove(keys[keys.Length - 1]);
+            else
+                parent[keys[keys.Length - 1]] = value;
+        }
+
         public string ClientVersion
         {
             get { return (string)Node("info/Versions/android"); }

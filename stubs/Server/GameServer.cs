@@ -22,7 +22,7 @@ namespace GameServerStandin
         public readonly string address;
         public readonly int seed;
         readonly WebApplication app;
-        readonly GameData data;
+        public readonly GameData data;
         readonly Random random;
         readonly object gate = new object();
         readonly List<Route> routes = new List<Route>();

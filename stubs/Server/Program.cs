@@ -1,5 +1,6 @@
 // The game server stand-in as a program of its own: serves until stopped.
 using System;
+using System.Runtime.InteropServices;
 using System.Threading;
 
 namespace GameServerStandin
@@ -9,10 +10,11 @@ namespace GameServerStandin
         public static int Main(string[] args)
         {
             GameServer server = GameServer.Start();
-            Console.WriteLine("game server stand-in on http://" + server.address + " (seed " + server.seed + "), Ctrl+C stops it");
+            Console.WriteLine("game server stand-in on http://" + server.address + " (seed " + server.seed + "), Ctrl+C or SIGTERM stops it");
             ManualResetEventSlim stop = new ManualResetEventSlim();
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
-            stop.Wait();
+            using (PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => { c.Cancel = true; stop.Set(); }))
+                stop.Wait();
             server.Stop();
             return 0;
         }

@@ -52,6 +52,28 @@ namespace UnityEngine.Standin
             Scene.Load(buildIndex);
         }
 
+        // a new run of the program: every object goes, kept or not, and nothing is pending
+        public static void Reset()
+        {
+            foreach (GameObject go in Scene.objects.ToArray())
+            {
+                if (!go.destroyed && go.transform.parent == null)
+                    Scene.DestroyNow(go);
+            }
+            Scene.roots.Clear();
+            Scene.pendingLoad = -1;
+            coroutines.Clear();
+            invokes.Clear();
+            destroyQueue.Clear();
+            errors.Clear();
+            keysDown.Clear();
+            mouseDown = false;
+            quit = false;
+            while (posted.TryDequeue(out _))
+            {
+            }
+        }
+
         public static void Frame()
         {
             float dt = frameTime;

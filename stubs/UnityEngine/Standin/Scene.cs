@@ -57,8 +57,28 @@ namespace UnityEngine.Standin
                         Construct(go, t);
                 }
             }
+            foreach (var part in current.parts)
+            {
+                if (part.owner != type || cloning)
+                    continue;
+                Transform at = go.transform;
+                foreach (string name in part.path.Split('/'))
+                {
+                    Transform next = at.FindChild(name);
+                    if (next == null)
+                    {
+                        next = new GameObject(name).transform;
+                        next.SetParent(at, false);
+                    }
+                    at = next;
+                }
+                foreach (Type t in part.components)
+                    Wiring.Wire(Construct(at.gameObject, t));
+            }
             return c;
         }
+
+        static bool cloning;
 
         internal static IEnumerable<Component> LiveComponents()
         {
@@ -202,6 +222,14 @@ namespace UnityEngine.Standin
             }
         }
 
+        // the transforms of the objects a field holds
+        static IEnumerable<Transform> Field(Component owner, string field)
+        {
+            object value = owner.GetType().GetField(field).GetValue(owner);
+            IEnumerable<object> items = value is Array a ? a.Cast<object>() : new[] { value };
+            return items.Select(v => (v as GameObject)?.transform ?? (v as Component)?.transform).Where(t => t != null).ToArray();
+        }
+
         // OnDisable below an object that is going away, before its OnDestroy calls
         static void DisableTree(GameObject go)
         {
@@ -234,7 +262,16 @@ namespace UnityEngine.Standin
                 return copy;
             }
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-            GameObject clone = CloneTree(source, null, map);
+            cloning = true;
+            GameObject clone;
+            try
+            {
+                clone = CloneTree(source, null, map);
+            }
+            finally
+            {
+                cloning = false;
+            }
             clone.name = source.name + "(Clone)";
             foreach (KeyValuePair<Object, Object> pair in map.ToArray())
             {
@@ -302,6 +339,7 @@ namespace UnityEngine.Standin
             current = definition;
             loadedIndex = buildIndex;
             List<GameObject> made = new List<GameObject>();
+            List<Component> declared = new List<Component>();
             foreach (Type[] types in definition.objects)
             {
                 GameObject go = new GameObject(types[0].Name);
@@ -309,11 +347,33 @@ namespace UnityEngine.Standin
                 foreach (Type t in types)
                     roots.Add(Construct(go, t));
                 made.Add(go);
+                declared.AddRange(go.components);
             }
-            foreach (GameObject go in made)
+            foreach (Component c in declared)
+                Wiring.Wire(c);
+            // declared children may sit below objects the wiring made
+            foreach (var child in definition.children)
             {
-                foreach (Component c in go.components.ToArray())
+                int slash = child.path.LastIndexOf('/');
+                string parentPath = child.path.Substring(0, slash);
+                GameObject parent = made.SelectMany(Tree).FirstOrDefault(g => PathOf(g) == parentPath)
+                    ?? throw new ArgumentException("scene " + buildIndex + " has no " + parentPath);
+                GameObject go = new GameObject(child.path.Substring(slash + 1));
+                go.transform.SetParent(parent.transform, false);
+                foreach (Component c in child.components.Select(t => Construct(go, t)).ToArray())
                     Wiring.Wire(c);
+            }
+            foreach (var under in definition.placements)
+            {
+                foreach (Component owner in made.SelectMany(Tree).SelectMany(g => g.components).Where(under.owner.IsInstanceOfType).ToArray())
+                {
+                    Transform parent = Field(owner, under.parent).First();
+                    foreach (string field in under.fields)
+                    {
+                        foreach (Transform t in Field(owner, field))
+                            t.SetParent(parent, false);
+                    }
+                }
             }
             foreach (GameObject go in made)
             {
@@ -336,6 +396,12 @@ namespace UnityEngine.Standin
                     throw new ArgumentException("scene " + buildIndex + " has no " + v.component.Name + " at " + v.path);
                 c.GetType().GetField(v.field).SetValue(c, v.value);
             }
+            foreach (string path in definition.inactive)
+            {
+                GameObject go = objects.FirstOrDefault(o => PathOf(o) == path)
+                    ?? throw new ArgumentException("scene " + buildIndex + " has no " + path);
+                go.activeSelf = false;
+            }
             foreach (GameObject go in made)
                 ActiveChanged(go, false);
         }
@@ -346,10 +412,14 @@ namespace UnityEngine.Standin
     public sealed class SceneDefinition
     {
         internal readonly List<Type[]> objects = new List<Type[]>();
+        internal readonly List<(string path, Type[] components)> children = new List<(string, Type[])>();
         internal readonly Dictionary<string, Type[]> prefabs = new Dictionary<string, Type[]>();
         internal readonly Dictionary<string, (int length, Type[] carried)> arrays = new Dictionary<string, (int, Type[])>();
         internal readonly Dictionary<string, string[]> refs = new Dictionary<string, string[]>();
         internal readonly Dictionary<Type, Type[]> carried = new Dictionary<Type, Type[]>();
+        internal readonly List<string> inactive = new List<string>();
+        internal readonly List<(Type owner, string parent, string[] fields)> placements = new List<(Type, string, string[])>();
+        internal readonly List<(Type owner, string path, Type[] components)> parts = new List<(Type, string, Type[])>();
         internal readonly List<(string path, Type component, string field, object value)> values = new List<(string, Type, string, object)>();
 
         // one root object carrying these components
@@ -359,10 +429,40 @@ namespace UnityEngine.Standin
             return this;
         }
 
+        // a named object below one made before it ("TeamManager/list_battle"), carrying these
+        // components
+        public SceneDefinition Child(string path, params Type[] components)
+        {
+            children.Add((path, components));
+            return this;
+        }
+
         // every object with this component carries these too, as its prefab or scene object does
         public SceneDefinition With(Type component, params Type[] components)
         {
             carried[component] = components;
+            return this;
+        }
+
+        // the object at the path starts inactive, as saved in the scene
+        public SceneDefinition Inactive(string path)
+        {
+            inactive.Add(path);
+            return this;
+        }
+
+        // the objects of these fields sit below the object of the parent field, as in the scene
+        public SceneDefinition Under(Type owner, string parent, params string[] fields)
+        {
+            placements.Add((owner, parent, fields));
+            return this;
+        }
+
+        // every object with this component has a child (or a path of children) of that name
+        // carrying these components, as its prefab does
+        public SceneDefinition Part(Type owner, string path, params Type[] components)
+        {
+            parts.Add((owner, path, components));
             return this;
         }
 

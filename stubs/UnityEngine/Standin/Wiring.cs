@@ -48,9 +48,11 @@ namespace UnityEngine.Standin
             foreach (FieldInfo f in Serialized(c.GetType(), true))
             {
                 object value = f.GetValue(c);
-                if (value != null && !(value is Object o && o == null))
+                string key = KeyOf(c.GetType(), f);
+                // an empty list that the scene gives elements is filled too
+                bool sized = value is IList l && l.Count == 0 && Scene.current.arrays.ContainsKey(key);
+                if (value != null && !(value is Object o && o == null) && !sized)
                     continue;
-                string key = f.DeclaringType.Name + "." + f.Name;
                 if (Scene.current.refs.ContainsKey(key))
                     continue;
                 object made = Make(f.FieldType, f.Name, key, c, depth);
@@ -135,6 +137,20 @@ namespace UnityEngine.Standin
                 && type.GetConstructor(Flags & ~BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null;
         }
 
+        // how the scene definition names a field: "Owner.field" by the component's own class, or
+        // by the class that declares the field when the definition names that one
+        static string KeyOf(Type owner, FieldInfo f)
+        {
+            SceneDefinition d = Scene.current;
+            for (Type t = owner; t != null && t != f.DeclaringType.BaseType; t = t.BaseType)
+            {
+                string key = t.Name + "." + f.Name;
+                if (d.arrays.ContainsKey(key) || d.prefabs.ContainsKey(key) || d.refs.ContainsKey(key))
+                    return key;
+            }
+            return f.DeclaringType.Name + "." + f.Name;
+        }
+
         // the fields the scene definition links to objects by path, once the scene's objects are
         // all made
         internal static void Link(Component c)
@@ -143,7 +159,7 @@ namespace UnityEngine.Standin
             {
                 foreach (FieldInfo f in t.GetFields(Flags))
                 {
-                    if (!Scene.current.refs.TryGetValue(t.Name + "." + f.Name, out string[] paths))
+                    if (!Scene.current.refs.TryGetValue(KeyOf(c.GetType(), f), out string[] paths))
                         continue;
                     Type element = f.FieldType.IsArray ? f.FieldType.GetElementType()
                         : f.FieldType.IsGenericType ? f.FieldType.GetGenericArguments()[0] : f.FieldType;
