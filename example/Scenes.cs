@@ -12,7 +12,7 @@ namespace Start
         public static void Register()
         {
             Scene.Register(0, Loading());
-            Scene.Register(1, Main());
+            Scene.Register(1, MainScene());
         }
 
         // 0: the loading scene
@@ -24,7 +24,7 @@ namespace Start
         }
 
         // 1: the main scene: the login panel and the game's screens
-        static SceneDefinition Main()
+        static SceneDefinition MainScene()
         {
             SceneDefinition main = new SceneDefinition()
                 .Add(typeof(GameProc))
