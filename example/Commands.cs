@@ -121,11 +121,34 @@ namespace Start
             return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
 
+        // an object's path; among children of one name, each after the first is told apart by
+        // its number: "itemPrefab(Clone)", "itemPrefab(Clone)#2", ...
+        static string PathOf(GameObject go)
+        {
+            Transform t = go.transform, parent = t.parent;
+            string name = go.name;
+            if (parent != null)
+            {
+                int same = 0;
+                for (int i = 0; i < parent.childCount; i++)
+                {
+                    Transform sibling = parent.GetChild(i);
+                    if (sibling.name == name)
+                        same++;
+                    if (sibling == t)
+                        break;
+                }
+                if (same > 1)
+                    name += "#" + same;
+            }
+            return parent == null ? name : PathOf(parent.gameObject) + "/" + name;
+        }
+
         static string Tap(string path)
         {
             if (path.Length > 0)
             {
-                GameObject go = Scene.FindActive(path);
+                GameObject go = Scene.ActiveObjects().FirstOrDefault(o => PathOf(o) == path);
                 if (go == null)
                     throw new ArgumentException("no active object " + path);
                 UIButton button = go.GetComponent<UIButton>();
@@ -162,26 +185,28 @@ namespace Start
             GameProc game = Object.FindObjectOfType<GameProc>();
             foreach (GameObject go in Scene.ActiveObjects())
             {
-                if (Hidden(go.transform, game != null && !game.isReady))
+                if (Hidden(go.transform, game != null && !game.isReady) || PanelAlpha(go.transform) <= 0f)
                     continue;
                 UIWidget w = go.GetComponent<UIWidget>();
-                if (w != null && w.enabled && Alpha(w) > 0f)
+                if (w != null && w.enabled && w.alpha > 0f)
                 {
                     if (w is UILabel label && label.text.Length > 0)
-                        sb.AppendLine(Scene.PathOf(go) + ": \"" + label.text.Replace("\n", "\\n") + "\"");
+                        sb.AppendLine(PathOf(go) + ": \"" + label.text.Replace("\n", "\\n") + "\"");
                     else if (w is UISprite sprite && sprite.spriteName.Length > 0)
-                        sb.AppendLine(Scene.PathOf(go) + " [" + sprite.spriteName + "]");
+                        sb.AppendLine(PathOf(go) + " [" + sprite.spriteName + "]");
+                    else if (w is UITexture image && image.mainTexture != null)
+                        sb.AppendLine(PathOf(go) + " <image " + image.mainTexture.width + "x" + image.mainTexture.height + ">");
                 }
                 // what can be touched or typed into
                 UIToggle toggle = go.GetComponent<UIToggle>();
                 UIInput input = go.GetComponent<UIInput>();
                 UIButton button = go.GetComponent<UIButton>();
                 if (toggle != null)
-                    sb.AppendLine(Scene.PathOf(go) + " <toggle " + (toggle.value ? "on" : "off") + ">");
+                    sb.AppendLine(PathOf(go) + " <toggle " + (toggle.value ? "on" : "off") + ">");
                 else if (input != null)
-                    sb.AppendLine(Scene.PathOf(go) + " <input \"" + input.value + "\">");
+                    sb.AppendLine(PathOf(go) + " <input \"" + input.value + "\">");
                 else if (button != null && button.isEnabled && button.onClick.Count > 0)
-                    sb.AppendLine(Scene.PathOf(go) + " <button>");
+                    sb.AppendLine(PathOf(go) + " <button>");
             }
             List<string> popups = new List<string>();
             for (int i = 0; i < PopUpPanel.GetPopupCount(); i++)
@@ -208,12 +233,18 @@ namespace Start
 
         static float Alpha(UIWidget w)
         {
-            float alpha = w.alpha;
-            for (Transform t = w.transform.parent; t != null; t = t.parent)
+            return w.alpha * PanelAlpha(w.transform);
+        }
+
+        // the panels' above it (and its own); a disabled panel draws nothing
+        static float PanelAlpha(Transform t)
+        {
+            float alpha = 1f;
+            for (; t != null; t = t.parent)
             {
                 UIPanel panel = t.GetComponent<UIPanel>();
                 if (panel != null)
-                    alpha *= panel.alpha;
+                    alpha *= panel.enabled ? panel.alpha : 0f;
             }
             return alpha;
         }

@@ -61,6 +61,19 @@ namespace Start
                 .Add(typeof(SideMenuDock))
                 .Add(typeof(Popup_Mail))
                 .Add(typeof(PopUpSettings))
+                .Add(typeof(PopUp_Account))
+                .Add(typeof(PopUp_LanguageSelect))
+                .Add(typeof(PopUpWebView))
+                .Add(typeof(PopUpWebViewCommon))
+                // the language picker: a toggle for each language the game has
+                .Array(typeof(PopUp_LanguageSelect), "toggles", 2)
+                .Set("PopUp_LanguageSelect/toggles0", typeof(Language_ToggleButton), "language", UnityEngine.SystemLanguage.English)
+                .Set("PopUp_LanguageSelect/toggles1", typeof(Language_ToggleButton), "language", UnityEngine.SystemLanguage.Korean)
+                // the notice viewer and the web views start hidden
+                .Set("PopupWebImageViewer/myPanel", typeof(UIPanel), "alpha", 0f)
+                .Set("PopUpWebView", typeof(PopUpWebView), "url", "https://game-data.example/notice/news")
+                .Prefab(typeof(PopUpWebView), "WebViewObj", typeof(WebViewObject))
+                .Prefab(typeof(PopUpWebViewCommon), "WebViewObj", typeof(WebViewObject))
                 .With(typeof(SoundPool), typeof(UnityEngine.AudioSource))
                 .With(typeof(HeroSelectView), typeof(UISprite))
                 .With(typeof(RecruitSelectView), typeof(UISprite))
@@ -82,20 +95,24 @@ namespace Start
                 .Array(typeof(GameProc), "bottomMenuButtons", 5, typeof(UIToggle))
                 .Array(typeof(EnhanceFaceEffect), "objs", 3)
                 // the hero tab: its three pages (adventurers, recruiting, upgrade) and their lists
-                .Array(typeof(HeroManager), "topMenuToggle", 3)
-                .Array(typeof(HeroManager), "topMenuButtons", 3)
+                .Array(typeof(HeroManager), "topMenuButtons", 3, typeof(UIToggle))
+                .Refs(typeof(HeroManager), "topMenuToggle", "HeroManager/topMenuButtons0", "HeroManager/topMenuButtons1", "HeroManager/topMenuButtons2")
                 .Array(typeof(HeroManager), "svList", 3)
+                .Inactive("HeroManager/svList1")
+                .Inactive("HeroManager/svList2")
                 .Refs(typeof(HeroManager), "selectViewList", "HeroSelectView", "RecruitSelectView", "TradeSelectView")
                 .Refs(typeof(HeroManager), "popupList", "HeroSelectView", "RecruitSelectView", "TradeSelectView", "HeroFireList")
-                .Set("HeroManager/ui_herolist_upgrade", typeof(UI_HeroList), "ItemType", HeroItemType.Upgrade)
-                .Refs(typeof(HeroSelectView), "heroList", "HeroManager/ui_herolist_hero")
-                .Refs(typeof(HeroFireList), "ui_heroList", "HeroManager/ui_herolist_hero")
-                .Refs(typeof(TradeSelectView), "ui_hero_list", "HeroManager/ui_herolist_upgrade")
+                .Set("HeroManager/svList2/ui_herolist_upgrade", typeof(UI_HeroList), "ItemType", HeroItemType.Upgrade)
+                .Under(typeof(HeroManager), "svList0", "ui_herolist_hero")
+                .Under(typeof(HeroManager), "svList2", "ui_herolist_upgrade")
+                .Refs(typeof(HeroSelectView), "heroList", "HeroManager/svList0/ui_herolist_hero")
+                .Refs(typeof(HeroFireList), "ui_heroList", "HeroManager/svList0/ui_herolist_hero")
+                .Refs(typeof(TradeSelectView), "ui_hero_list", "HeroManager/svList2/ui_herolist_upgrade")
                 .Set("PopUpTeamDetail/ui_hero_list", typeof(UI_HeroList), "ItemType", HeroItemType.Team)
                 // the team tab: a list of each kind of team, with the slots a team takes
                 .Array(typeof(TeamManager), "themeBackgrounds", 3)
-                .Array(typeof(TeamManager), "topMenuButtons", 3)
-                .Array(typeof(TeamManager), "topMenuToggle", 3)
+                .Array(typeof(TeamManager), "topMenuButtons", 3, typeof(UIToggle))
+                .Refs(typeof(TeamManager), "topMenuToggle", "TeamManager/topMenuButtons0", "TeamManager/topMenuButtons1", "TeamManager/topMenuButtons2")
                 .Child("TeamManager/list_battle", typeof(UI_TeamList))
                 .Child("TeamManager/list_trade", typeof(UI_TeamList))
                 .Child("TeamManager/list_explore", typeof(UI_TeamList))
@@ -108,6 +125,7 @@ namespace Start
                 .Part(typeof(TeamMyHeroSlot), "Sprite_Slot", typeof(UISprite))
                 .Part(typeof(TeamMyHeroSlot), "Sprite_Checkmark")
                 .Add(typeof(AnimatedShipBrowser))
+                .Under(typeof(SideMenuManager), "sideMenu", "btn_close")
                 .Array(typeof(AnimatedShipBrowser), "shipList", 3)
                 // a hero's slots and marks
                 .Array(typeof(HeroItem), "icon_skills", 2)
@@ -135,12 +153,24 @@ namespace Start
                 .Set("Popup_ServerSelect/serverobj/servertoggles1", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Korea)
                 .Set("Popup_ServerSelect/serverobj/servertoggles2", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Test_Internal)
                 .Set("Popup_ServerSelect/serverobj/servertoggles3", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Test_External);
+            // the toggles of a row are checked one at a time
+            Group(main, 1, "GameProc/bottomMenuButtons", 5);
+            Group(main, 2, "HeroManager/topMenuButtons", 3);
+            Group(main, 3, "TeamManager/topMenuButtons", 3);
+            Group(main, 4, "PopUp_LanguageSelect/toggles", 2);
+            Group(main, 5, "Popup_ServerSelect/serverobj/servertoggles", 4);
             foreach (string list in new[] { "list_battle", "list_trade", "list_explore" })
             {
                 for (int i = 0; i < 5; i++)
                     main.Child("TeamManager/" + list + "/parentLockTable/slot" + i, typeof(TeamItem));
             }
             return main;
+        }
+
+        static void Group(SceneDefinition scene, int group, string path, int count)
+        {
+            for (int i = 0; i < count; i++)
+                scene.Set(path + i, typeof(UIToggle), "group", group);
         }
     }
 }

@@ -63,10 +63,26 @@ static class Game
         Do("wait 1");
     }
 
+    // the player goes through the new account's tutorial, step by step as the screens report
+    public static void FinishTutorial()
+    {
+        for (int step = 1; step > 0; )
+        {
+            int next = Singleton<CSVDataManager>.instance.GetTutorialText(step).next_id;
+            Singleton<TutorialManager>.instance.Check(step);
+            step = next;
+        }
+        Do("wait 2");
+        Assert.False(Singleton<TutorialManager>.instance.isActive);
+    }
+
     // signs in with Google on the Global server and waits for the sync
     public static void SignIn()
     {
         ToLogin();
+        // the notices first
+        while (UnityEngine.Object.FindObjectOfType<PopupWebImageViewer>().isOpen)
+            Do("click PopupWebImageViewer.OnClickClose", "wait 1");
         Do("click AccountManager.Get_GoogleToken", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");
         Until(() => Singleton<TheLog_DataManager>.instance.Data_HeroList.HeroDic.Count > 0 && Singleton<TheLog_DataManager>.instance.Data_Ship.dicShips.Count > 0);
         Do("wait 3");

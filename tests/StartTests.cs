@@ -208,6 +208,7 @@ public class StartTests
     {
         Game.Boot();
         Game.ToLogin();
+        Game.Do("click PopupWebImageViewer.OnClickClose", "wait 1", "click PopupWebImageViewer.OnClickClose");
         PopUpDialogue.instance.AddDialogueParameter(new DialogueParameter { type = DIALOGUE_TYPE.CONFIRM_ONLY, message = "first" });
         // the guest route asks yes or no, and the answer goes to AccountManager.Request_GuestSignin
         Game.Do("click AccountManager.Connect_GuestSignin");
@@ -223,7 +224,8 @@ public class StartTests
         // the back key waits for the tutorial to be over
         Game.Do("click Popup_Mail.Request_Open", "wait 1", "key Escape", "wait 1");
         Assert.Contains("open popups (top first): Popup_Mail", Game.Screen());
-        Game.Do("click TutorialManager.Clear", "key Escape", "wait 1");
+        Game.FinishTutorial();
+        Game.Do("key Escape", "wait 1");
         Assert.DoesNotContain("open popups", Game.Screen());
 
         Game.Do("click Popup_Mail.Request_Open", "wait 1");

@@ -212,6 +212,8 @@ public class UIEventListener : MonoBehaviour
 
 public class UIToggle : UIWidgetContainer
 {
+    // toggles of one group (other than 0) are checked one at a time, as the scene sets them
+    public int group;
     [SerializeField] bool mValue;
 
     public bool value
@@ -223,13 +225,21 @@ public class UIToggle : UIWidgetContainer
     public void Set(bool state, bool notify = true)
     {
         mValue = state;
+        if (state && group != 0)
+        {
+            foreach (UIToggle other in FindObjectsOfType<UIToggle>())
+            {
+                if (other != this && other.group == group)
+                    other.mValue = false;
+            }
+        }
     }
 
-    // a touch checks or unchecks it
+    // a touch checks it, or unchecks it when it is in no group
     void OnClick()
     {
         if (enabled)
-            Set(!mValue);
+            Set(group != 0 || !mValue);
     }
 }
 

@@ -67,6 +67,11 @@ namespace GameServerStandin
                 await ServeDatabase(context, path);
                 return;
             }
+            if (Path.HasExtension(path))
+            {
+                await ServeFile(context, path);
+                return;
+            }
             MemoryStream body = new MemoryStream();
             await context.Request.Body.CopyToAsync(body);
             (int status, byte[] reply) = Dispatch(context.Request.Method, path, context.Request.Headers["authorization"].ToString(), body.ToArray());
@@ -81,6 +86,20 @@ namespace GameServerStandin
             string node = path.EndsWith(".json") ? path.Substring(0, path.Length - 5) : path;
             byte[] reply = Encoding.UTF8.GetBytes(data.Node(node)?.ToJsonString() ?? "null");
             context.Response.ContentType = "application/json";
+            await context.Response.Body.WriteAsync(reply, 0, reply.Length);
+        }
+
+        // the database's files beside it (the notice and help images)
+        async Task ServeFile(HttpContext context, string path)
+        {
+            string file = Paths.Find(Path.Combine("data", path));
+            if (file == null || !File.Exists(file))
+            {
+                context.Response.StatusCode = 404;
+                return;
+            }
+            byte[] reply = File.ReadAllBytes(file);
+            context.Response.ContentType = path.EndsWith(".png") ? "image/png" : "application/octet-stream";
             await context.Response.Body.WriteAsync(reply, 0, reply.Length);
         }
 

@@ -25,6 +25,8 @@ namespace GameServerStandin
             Post("user/checkSystemBonus", CheckSystemBonus);
             Get("user/player", c => c.account.player);
             Get("user/inventory", c => c.account.inventory);
+            Post("user/tutorial/complete", c => { c.account.user.isTutorialCompleted = true; return new Result(); });
+            Post("user/tutorial/reset", c => { c.account.user.isTutorialCompleted = false; return new Result(); });
         }
 
         static T Fail<T>(T reply, int result) where T : class
@@ -89,11 +91,14 @@ namespace GameServerStandin
             return new StringValue { value = account.token };
         }
 
-        // links a service to the signed-in account; -2 it is another account's already
+        // links a service to the signed-in account; -2 it is another account's already, -1 the
+        // request names no service
         object AddSignIn(Call c)
         {
             UserLogin login = c.Body<UserLogin>();
             Account a = c.account;
+            if (login.googleToken == null && login.facebookId == null && login.appleId == null)
+                return Fail(new StringValue(), -1);
             if (login.googleToken != null)
             {
                 if (!login.googleToken.StartsWith(GoogleTokenPrefix))

@@ -222,10 +222,13 @@ namespace UnityEngine.Standin
             }
         }
 
-        // the transforms of the objects a field holds
+        // the transforms of the objects a field holds; "field2" is element 2 of an array field
         static IEnumerable<Transform> Field(Component owner, string field)
         {
-            object value = owner.GetType().GetField(field).GetValue(owner);
+            FieldInfo f = owner.GetType().GetField(field);
+            string element = new string(field.Reverse().TakeWhile(char.IsDigit).Reverse().ToArray());
+            object value = f != null ? f.GetValue(owner)
+                : ((IList)owner.GetType().GetField(field.Substring(0, field.Length - element.Length)).GetValue(owner))[int.Parse(element)];
             IEnumerable<object> items = value is Array a ? a.Cast<object>() : new[] { value };
             return items.Select(v => (v as GameObject)?.transform ?? (v as Component)?.transform).Where(t => t != null).ToArray();
         }
@@ -394,7 +397,11 @@ namespace UnityEngine.Standin
                 Component c = target?.components.FirstOrDefault(v.component.IsInstanceOfType);
                 if (c == null)
                     throw new ArgumentException("scene " + buildIndex + " has no " + v.component.Name + " at " + v.path);
-                c.GetType().GetField(v.field).SetValue(c, v.value);
+                FieldInfo field = c.GetType().GetField(v.field);
+                if (field != null)
+                    field.SetValue(c, v.value);
+                else
+                    c.GetType().GetProperty(v.field).SetValue(c, v.value);
             }
             foreach (string path in definition.inactive)
             {
@@ -489,7 +496,8 @@ namespace UnityEngine.Standin
             return this;
         }
 
-        // the component at the path has this value in the field, as set in the scene file
+        // the component at the path has this value in the field (or property), as set in the
+        // scene file
         public SceneDefinition Set(string path, Type component, string field, object value)
         {
             values.Add((path, component, field, value));
