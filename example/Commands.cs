@@ -118,6 +118,9 @@ namespace Start
                 return Enum.Parse(type, text, true);
             if (type == typeof(string))
                 return text;
+            // an object is named by its path, as shown on the screen
+            if (type == typeof(GameObject))
+                return Scene.ActiveObjects().FirstOrDefault(o => PathOf(o) == text) ?? throw new ArgumentException("no active object " + text);
             return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
         }
 
@@ -216,13 +219,15 @@ namespace Start
             return sb.ToString().TrimEnd();
         }
 
-        // in a closed popup, or behind the login screen: while it shows, only it, the server
-        // picker and open popups are seen
+        // in a closed popup, folded away (scaled to nothing), or behind the login screen: while it
+        // shows, only it, the server picker and open popups are seen
         static bool Hidden(Transform t, bool loginShown)
         {
             bool onLogin = false;
             for (; t != null; t = t.parent)
             {
+                if (t.localScale.x == 0f || t.localScale.y == 0f)
+                    return true;
                 PopUpPanel popup = t.GetComponent<PopUpPanel>();
                 if (popup != null && !popup.isOpen)
                     return true;

@@ -65,6 +65,9 @@ namespace Start
                 .Add(typeof(PopUp_LanguageSelect))
                 .Add(typeof(PopUpWebView))
                 .Add(typeof(PopUpWebViewCommon))
+                .Add(typeof(PopUpWorldTimelineSender))
+                .Add(typeof(PopUpCustomMessanger))
+                .Add(typeof(WordFiltering))
                 // the language picker: a toggle for each language the game has
                 .Array(typeof(PopUp_LanguageSelect), "toggles", 2)
                 .Set("PopUp_LanguageSelect/toggles0", typeof(Language_ToggleButton), "language", UnityEngine.SystemLanguage.English)
@@ -142,6 +145,23 @@ namespace Start
                 .Array(typeof(TradeSelectView), "hsp", 3)
                 .Array(typeof(TradeSelectView), "te", 3)
                 .Array(typeof(TradeSelectView), "progress_tierrates", 5)
+                // the timeline tab: its local, world and hot issue pages (the last two start hidden),
+                // the rows' parts and the buttons the rows' prefabs wire
+                .Under(typeof(TimeLineManager), "TimeLine_Local", "TLLM_Local")
+                .Child("TimeLineManager/TimeLine_World", typeof(TimeLine_World))
+                .Refs(typeof(TimeLineManager), "TimeLine_World", "TimeLineManager/TimeLine_World")
+                .Inactive("TimeLineManager/TimeLine_World")
+                .Inactive("TimeLineManager/TimeLine_HotIssue")
+                .With(typeof(TimelineObject), typeof(UIWidget))
+                .Prefab(typeof(TLObj_SelectBtns), "btnprefab", typeof(UIButton), typeof(UILabel))
+                .OnClick(typeof(TLObj_Etc), "btn_share", typeof(TLContent_Item), "Upload_WorldTimeline")
+                .OnClick(typeof(TLObj_Etc), "btn_facebook", typeof(TLContent_Item), "ShareToFacebook")
+                .OnClick(typeof(TLObj_Etc), "btn_twitter", typeof(TLContent_Item), "ShareToTwitter")
+                .OnClick(typeof(TLObj_Etc), "btn_instagram", typeof(TLContent_Item), "ShareToInstagram")
+                .OnClick(typeof(TLObj_Etc), "btn_like", typeof(TLContent_Item), "OnClickLike")
+                .OnClick(typeof(TLObj_Etc), "btn_attack", typeof(TLContent_Item), "OnClickAttack")
+                .OnClick(typeof(TimeLine_WorldContentItem), "btn_like", typeof(TimeLine_WorldContentItem), "OnClickLike")
+                .OnClick(typeof(TimeLine_WorldContentItem), "btn_attack", typeof(TimeLine_WorldContentItem), "OnClickAttack")
                 // the login screen: sign-in and sign-up fields inside the login group
                 .Under(typeof(AccountManager), "login_group", "input_signin_id", "input_signin_password", "input_signup_Id", "input_signup_password", "input_signup_password_confirm", "googleSigninGroup", "facebookSigninGroup", "guestSigninGroup", "gamecenterSigninGroup", "Editor_Obj")
                 // the server picker: a toggle for each server

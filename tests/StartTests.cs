@@ -151,7 +151,7 @@ public class StartTests
         Assert.Single(Data.Data_TeamExplore.TeamDic);
         Assert.NotNull(Data.Data_PurchaseInfo.GetPurchaseInfo("com.example.thelog.dia_100"));
         Assert.Equal(GameProc.TAB.TIMELINE, Object.FindObjectOfType<GameProc>().Tab);
-        Assert.Contains("TimeLineManager/TLLM_Local", Game.Screen());
+        Assert.Contains("TimeLineManager/TimeLine_Local/TLLM_Local", Game.Screen());
         Assert.Empty(PlayerLoop.errors);
     }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// The personal timeline list. Its rows show the entries of TimeLineManager.curLocalData newest
 /// first: row 0 holds the entry at topIndex, row 1 the one before it, and so on, up to
 /// maxItemCount rows. Rows are filled through TimeLineManager.BuildTimeLineItem, so a row that
-/// moves to a newer entry settles the one it held (TimeLine_ContentItem.SetData), while paging
+/// moves to a newer entry settles the one it held (TLContent_Item.SetTimelineData), while paging
 /// down to older entries settles nothing.
 /// </summary>
 public class TimeLine_ListManager : MonoBehaviour
@@ -14,7 +14,7 @@ public class TimeLine_ListManager : MonoBehaviour
 	public TimeLineManager timeLineManager;
 	public TimeLineWrapContent table;
 	public UIScrollView scrollView;
-	public TimeLine_ContentItem itemPrefab;
+	public TLContent_Item itemPrefab;
 	public TimeLine_Loading topLoading;
 
 	/// <summary>
@@ -22,7 +22,7 @@ public class TimeLine_ListManager : MonoBehaviour
 	/// </summary>
 	public int maxItemCount = 20;
 
-	List<TimeLine_ContentItem> itemList = new List<TimeLine_ContentItem>();
+	List<TLContent_Item> itemList = new List<TLContent_Item>();
 	int topIndex = -1;
 
 	void Awake()
@@ -126,7 +126,7 @@ public class TimeLine_ListManager : MonoBehaviour
 
 		for (int i = 0; i < itemList.Count; i++)
 		{
-			TimeLine_ContentItem item = itemList[i];
+			TLContent_Item item = itemList[i];
 			if (i < rows)
 			{
 				item.gameObject.SetActive(true);
@@ -145,15 +145,14 @@ public class TimeLine_ListManager : MonoBehaviour
 		table.repositionNow = true;
 	}
 
-	TimeLine_ContentItem CreateItem()
+	TLContent_Item CreateItem()
 	{
-		TimeLine_ContentItem item = Instantiate(itemPrefab);
+		TLContent_Item item = Instantiate(itemPrefab);
 		item.transform.parent = table.transform;
 		item.transform.localScale = new Vector3(1f, 1f, 1f);
 		item.transform.localPosition = new Vector3(0f, 0f, 0f);
 		item.gameObject.SetActive(true);
 
-		item.timeLineManager = timeLineManager;
 		// A row whose content grows or shrinks (images, vote buttons) moves the rows below it.
 		item.resizeFunc = OnItemResized;
 		return item;

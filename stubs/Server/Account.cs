@@ -32,6 +32,12 @@ namespace GameServerStandin
         // store products bought, by sku
         public Dictionary<string, int> purchases = new Dictionary<string, int>();
         public bool systemBonusGiven;
+        // the timeline: rewards given and not yet claimed, open votes by id with when they close,
+        // teams back in port whose hold is not yet handed over, events waiting for a refresh
+        public Goods unclaimed = new Goods();
+        public Dictionary<int, long> votes = new Dictionary<int, long>();
+        public List<int> returnedTeams = new List<int>();
+        public List<Event> pending = new List<Event>();
         int lastId;
 
         // ids of heroes, ships, teams and the rest, unique within the account
@@ -84,22 +90,22 @@ namespace GameServerStandin
             a.user.id = accounts.Count + 1;
             a.user.nickName = "Captain" + a.user.id;
             a.user.symbolBgId = 1;
-            a.user.symbolFgId = 1;
+            a.user.symbolFgId = 19;
             a.user.lastVersion = data.ClientVersion;
             a.user.isTutorialCompleted = false;
 
             UserPlayer p = a.player;
             p.gold = 100000;
             p.diamond = 500;
-            p.maxRp = 10;
-            p.rp = p.maxRp;
-            p.rpConsumption = 1;
-            p.rpRechargedAt = Now();
             p.title = 1;
+            p.maxRp = GameData.Int(data.Row("title", "id", p.title), "max_rp_value");
+            p.rp = p.maxRp;
+            p.rpConsumption = 10;
+            p.rpRechargedAt = Now();
             p.heroMax = 20;
             p.shopRefreshedAt = Now();
 
-            foreach (int item in new[] { 41, 61, 70, 40, 100, 1 })
+            foreach (int item in new[] { 41, 61, 70, 40, 100, 101, 1 })
                 a.AddItem(item, item == 41 ? 5 : 1);
 
             List<JsonObject> named = data.Rows("hero_named").ToList();

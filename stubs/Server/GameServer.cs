@@ -188,6 +188,7 @@ namespace GameServerStandin
         {
             RegisterUserRoutes();
             RegisterSyncRoutes();
+            RegisterTimelineRoutes();
         }
 
         // server time: milliseconds since 1970, UTC

@@ -49,9 +49,10 @@ namespace UnityEngine.Standin
                 constructing = previous;
             }
             go.components.Add(c);
-            if (current.carried.TryGetValue(type, out Type[] carried))
+            // what the class, or a class it derives from, carries
+            for (Type k = type; k != null; k = k.BaseType)
             {
-                foreach (Type t in carried)
+                foreach (Type t in current.carried.TryGetValue(k, out Type[] carried) ? carried : Type.EmptyTypes)
                 {
                     if (!go.components.Any(x => x.GetType() == t))
                         Construct(go, t);
@@ -428,6 +429,7 @@ namespace UnityEngine.Standin
         internal readonly List<(Type owner, string parent, string[] fields)> placements = new List<(Type, string, string[])>();
         internal readonly List<(Type owner, string path, Type[] components)> parts = new List<(Type, string, Type[])>();
         internal readonly List<(string path, Type component, string field, object value)> values = new List<(string, Type, string, object)>();
+        internal readonly List<(Type owner, string field, Type target, string method)> clicks = new List<(Type, string, Type, string)>();
 
         // one root object carrying these components
         public SceneDefinition Add(params Type[] components)
@@ -444,7 +446,8 @@ namespace UnityEngine.Standin
             return this;
         }
 
-        // every object with this component carries these too, as its prefab or scene object does
+        // every object with this component (or one derived from it) carries these too, as its prefab
+        // or scene object does
         public SceneDefinition With(Type component, params Type[] components)
         {
             carried[component] = components;
@@ -493,6 +496,14 @@ namespace UnityEngine.Standin
         public SceneDefinition Refs(Type owner, string field, params string[] paths)
         {
             refs[owner.Name + "." + field] = paths;
+            return this;
+        }
+
+        // the button in the owner's field calls this method of the target component, the owner's
+        // own or the nearest one above it, as the prefab wires its click
+        public SceneDefinition OnClick(Type owner, string field, Type target, string method)
+        {
+            clicks.Add((owner, field, target, method));
             return this;
         }
 

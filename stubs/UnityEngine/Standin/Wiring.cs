@@ -151,10 +151,11 @@ namespace UnityEngine.Standin
             return f.DeclaringType.Name + "." + f.Name;
         }
 
-        // the fields the scene definition links to objects by path, once the scene's objects are
-        // all made
+        // the fields the scene definition links to objects by path, and the clicks it wires, once
+        // the scene's objects are all made
         internal static void Link(Component c)
         {
+            LinkClicks(c);
             for (Type t = c.GetType(); t != null && t.Assembly != engine; t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(Flags))
@@ -181,6 +182,20 @@ namespace UnityEngine.Standin
                     else
                         f.SetValue(c, found[0]);
                 }
+            }
+        }
+
+        // the clicks the scene definition wires to the buttons of the component's fields
+        static void LinkClicks(Component c)
+        {
+            foreach (var click in Scene.current.clicks.Where(x => x.owner.IsInstanceOfType(c)))
+            {
+                UIButton button = c.GetType().GetField(click.field)?.GetValue(c) as UIButton;
+                Component target = null;
+                for (Transform t = c.transform; t != null && target == null; t = t.parent)
+                    target = t.gameObject.components.FirstOrDefault(x => click.target.IsInstanceOfType(x) && !x.destroyed);
+                if (button != null && target != null)
+                    EventDelegate.Add(button.onClick, new EventDelegate((MonoBehaviour)target, click.method));
             }
         }
 
