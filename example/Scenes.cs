@@ -7,7 +7,7 @@ using UnityEngine.Standin;
 
 namespace Start
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         public static void Register()
         {
@@ -97,6 +97,8 @@ namespace Start
                 .Refs(typeof(GameProc), "tabManagers", "TimeLineManager", "HeroManager", "TeamManager", "ShopManager", "TreasureManager")
                 .Array(typeof(GameProc), "bottomMenuButtons", 5, typeof(UIToggle))
                 .Array(typeof(EnhanceFaceEffect), "objs", 3)
+                .With(typeof(HeroItem), typeof(UIButton))
+                .OnClick(typeof(HeroItem), null, typeof(HeroItem), "OnClickButton")
                 // the hero tab: its three pages (adventurers, recruiting, upgrade) and their lists
                 .Array(typeof(HeroManager), "topMenuButtons", 3, typeof(UIToggle))
                 .Refs(typeof(HeroManager), "topMenuToggle", "HeroManager/topMenuButtons0", "HeroManager/topMenuButtons1", "HeroManager/topMenuButtons2")
@@ -145,6 +147,16 @@ namespace Start
                 .Array(typeof(TradeSelectView), "hsp", 3)
                 .Array(typeof(TradeSelectView), "te", 3)
                 .Array(typeof(TradeSelectView), "progress_tierrates", 5)
+                // the dungeons: the manager with a screen of each kind, the skill buttons and the
+                // bard's wheel
+                .Add(typeof(AdventureManager))
+                .Child("AdventureManager/battle", typeof(AdventureBattle))
+                .Child("AdventureManager/trade", typeof(AdventureTrade))
+                .Child("AdventureManager/explore", typeof(AdventureExplore))
+                .Refs(typeof(AdventureManager), "advGames", "AdventureManager/battle", "AdventureManager/trade", "AdventureManager/explore")
+                .Array(typeof(AdventureSkillController), "skillBtnList", 3)
+                .Add(typeof(Bigwheel))
+                .Array(typeof(Bigwheel), "rewardItems", 6)
                 // the timeline tab: its local, world and hot issue pages (the last two start hidden),
                 // the rows' parts and the buttons the rows' prefabs wire
                 .Under(typeof(TimeLineManager), "TimeLine_Local", "TLLM_Local")
@@ -179,6 +191,10 @@ namespace Start
             Group(main, 3, "TeamManager/topMenuButtons", 3);
             Group(main, 4, "PopUp_LanguageSelect/toggles", 2);
             Group(main, 5, "Popup_ServerSelect/serverobj/servertoggles", 4);
+            BattleDungeon(main);
+            TradeDungeon(main);
+            ExplorationDungeon(main);
+            GateAdventure(main);
             foreach (string list in new[] { "list_battle", "list_trade", "list_explore" })
             {
                 for (int i = 0; i < 5; i++)
@@ -186,6 +202,12 @@ namespace Start
             }
             return main;
         }
+
+        // what each dungeon's screen holds, in the file of that dungeon
+        static partial void BattleDungeon(SceneDefinition main);
+        static partial void TradeDungeon(SceneDefinition main);
+        static partial void ExplorationDungeon(SceneDefinition main);
+        static partial void GateAdventure(SceneDefinition main);
 
         static void Group(SceneDefinition scene, int group, string path, int count)
         {

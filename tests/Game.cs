@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text.Json.Nodes;
 using GameServerStandin;
 using Start;
 using UnityEngine.Standin;
@@ -74,6 +75,31 @@ static class Game
         }
         Do("wait 2");
         Assert.False(Singleton<TutorialManager>.instance.isActive);
+    }
+
+    // the news a refresh can bring: only these events of event_list_client
+    public static Action<GameServer> Events(params int[] ids)
+    {
+        return s => s.data.Set("event_list_client", new JsonArray(s.data.Rows("event_list_client")
+            .Where(r => ids.Contains(GameData.Int(r, "id"))).Select(r => r.DeepClone()).ToArray()));
+    }
+
+    // the player puts a hero and the ship into the team of that kind (0 battle, 1 trade, 2
+    // exploration), sends it to sea, and takes it into the dungeon the timeline offers (a run
+    // that Boot prepared with Events(gate))
+    public static void EnterDungeon(int kind)
+    {
+        string list = "TeamManager/list_" + new[] { "battle", "trade", "explore" }[kind] + "/parentOpenTable/slot0";
+        Do("tap GameProc/bottomMenuButtons2", "wait 1", "tap TeamManager/topMenuButtons" + kind, "wait 1", "tap " + list, "wait 1");
+        int ship = Singleton<TheLog_DataManager>.instance.Data_Ship.dicShips.Keys.First();
+        if (UnityEngine.Object.FindObjectOfType<PopUpTeamDetail>().CurTeam.shipid != ship)
+            Do("click PopUpTeamDetail.SelectShip " + ship, "wait 1");
+        // the cheapest hero fits the ship
+        int cheapest = Singleton<TheLog_DataManager>.instance.Data_HeroList.HeroDic.Values.OrderBy(h => h.cost.Value).First().UID.Value;
+        Do("click PopUpTeamDetail.OnSelectHero " + cheapest, "wait 1", "click PopUpTeamDetail.OnClickBtnFunction", "wait 1", "click PopUpDialogue.OnClickYes", "wait 2");
+        Do("tap GameProc/bottomMenuButtons0", "wait 1", "click TimeLineManager.doAction Top", "wait 1");
+        Do("tap TimeLineManager/TimeLine_Local/TLLM_Local/table/itemPrefab(Clone)/tlobj_selectbtns/table/btnprefab(Clone)", "wait 1");
+        Do("click TimeLineManager.doAction Top", "wait 3");
     }
 
     // signs in with Google on the Global server and waits for the sync

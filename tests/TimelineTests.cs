@@ -30,13 +30,6 @@ public class TimelineTests
         return n == 0 ? Rows : Rows + "#" + (n + 1);
     }
 
-    // the news a refresh can bring: only these events of event_list_client
-    static Action<GameServer> Events(params int[] ids)
-    {
-        return s => s.data.Set("event_list_client", new JsonArray(s.data.Rows("event_list_client")
-            .Where(r => ids.Contains(GameData.Int(r, "id"))).Select(r => r.DeepClone()).ToArray()));
-    }
-
     static void SignedIn(Action<GameServer> prepare = null, bool sameServer = false)
     {
         Game.Boot(sameServer: sameServer, prepare: prepare);
@@ -53,7 +46,7 @@ public class TimelineTests
     [Fact]
     public void ARefreshSpendsRefreshPointsShowsTheNewsAndIsKeptOnTheDevice()
     {
-        SignedIn(Events(1));
+        SignedIn(Game.Events(1));
         int rp = Me.rp.Value;
         Refresh();
         Assert.Contains(Row(0) + "/tlobj_basicinfo/lbl_desc: \"The sea is calm today.", Game.Screen());
@@ -75,7 +68,7 @@ public class TimelineTests
     [Fact]
     public void EntriesSettleOnceAsNewerOnesPushThemDownAndTheServerPaysThem()
     {
-        SignedIn(Events(1, 3));
+        SignedIn(Game.Events(1, 3));
         long gold = Me.gold.Value;
         Refresh();
         Refresh();
@@ -94,7 +87,7 @@ public class TimelineTests
     [Fact]
     public void AnAnswerIsSentAndShownAndOneTheServerDoesNotKnowResets()
     {
-        SignedIn(Events(2));
+        SignedIn(Game.Events(2));
         Refresh();
         Refresh();
         string answers = Row(0) + "/tlobj_selectbtns/table/btnprefab(Clone)";
@@ -119,7 +112,7 @@ public class TimelineTests
     [Fact]
     public void AGreatEntryIsPostedToTheWorldAndSharedToSocialApps()
     {
-        SignedIn(Events(5));
+        SignedIn(Game.Events(5));
         Refresh();
         long gold = Me.gold.Value;
         Game.Do("tap " + Row(0) + "/tlobj_etc/btn_share", "wait 2");
@@ -139,7 +132,7 @@ public class TimelineTests
     [Fact]
     public void PostingNeedsFiftyThousandGoldAndAMemoAHomingPigeon()
     {
-        SignedIn(Events(5));
+        SignedIn(Game.Events(5));
         Refresh();
         Refresh();
         Refresh();
@@ -187,7 +180,7 @@ public class TimelineTests
     public void AnotherCaptainsPostIsLikedOnceAndAttackedOnceAMinute()
     {
         // the first captain posts two great entries
-        SignedIn(Events(5));
+        SignedIn(Game.Events(5));
         Refresh();
         Refresh();
         Game.Do("tap " + Row(0) + "/tlobj_etc/btn_share", "wait 2", "click PopUpDialogue.OnClickConfirm");

@@ -38,6 +38,9 @@ namespace GameServerStandin
         public Dictionary<int, long> votes = new Dictionary<int, long>();
         public List<int> returnedTeams = new List<int>();
         public List<Event> pending = new List<Event>();
+        // dungeons: the open invitations by team (the room and when it closes), the one under way
+        public Dictionary<int, (int gate, long closes)> invites = new Dictionary<int, (int, long)>();
+        public Dungeon dungeon;
         int lastId;
 
         // ids of heroes, ships, teams and the rest, unique within the account

@@ -189,6 +189,8 @@ namespace GameServerStandin
             RegisterUserRoutes();
             RegisterSyncRoutes();
             RegisterTimelineRoutes();
+            RegisterTeamRoutes();
+            RegisterAdventureRoutes();
         }
 
         // server time: milliseconds since 1970, UTC

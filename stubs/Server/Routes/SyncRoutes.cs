@@ -1,5 +1,5 @@
 // The server stand-in's lists that the client fetches after sign-in: heroes, recruits, trades,
-// ships, builds, teams, store products and the adventure under way.
+// ships, builds, teams and store products.
 using System.Collections.Generic;
 using System.Linq;
 using Log_ProtoBuf_Data;
@@ -20,7 +20,6 @@ namespace GameServerStandin
             Get("team/list", c => new UserTeamList { teams = c.account.teams });
             Get("team/{}", c => new UserTeamList { teams = c.Ids(0).Select(c.account.Team).Where(t => t != null).ToList() });
             Get("purchase/list", PurchaseList);
-            Get("adventure/status", c => new UserAdventure { data = new AdventureData() });
         }
 
         // every store product of shopitemlist, with how often this account bought it

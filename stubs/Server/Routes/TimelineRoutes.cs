@@ -66,6 +66,9 @@ namespace GameServerStandin
             RechargeRp(p);
             if (useRp && p.rp < p.rpConsumption)
                 return Fail(new EventList(), -1);
+            // the player is in a dungeon: the client goes back to it
+            if (useRp && a.dungeon != null)
+                return Fail(new EventList(), -2);
 
             EventList list = new EventList();
             list.events.AddRange(a.pending);
@@ -85,23 +88,30 @@ namespace GameServerStandin
             {
                 p.rp -= p.rpConsumption;
                 List<UserTeam> atSea = a.teams.Where(t => t.isSailing && !t.isSailingBack).ToList();
-                if (atSea.Count == 0)
-                    list.events.Add(ConditionEvent(a, null));
-                foreach (UserTeam team in atSea)
-                    list.events.Add(ConditionEvent(a, team));
+                foreach (UserTeam team in atSea.Count == 0 ? new List<UserTeam> { null } : atSea)
+                {
+                    Event news = ConditionEvent(a, team);
+                    if (news != null)
+                        list.events.Add(news);
+                }
             }
             return list;
         }
 
-        // an event of event_list_client (not a dungeon's) told by a team's hero, or by an NPC of
-        // the harbour: gold by its tier, now and then honor, evil or a found material, an artifact
-        // from a tier 5 event, and a vote when the event has answers. Honor and evil count at
-        // once (the client holds them apart until the entry is seen); gold, items and artifacts
-        // wait to be claimed, a team's in its hold until it is back in port.
+        // an event of event_list_client told by a team's hero, or by an NPC of the harbour (none
+        // when the table has no such event): a team may find a dungeon of its kind; otherwise
+        // gold by its tier, now and then honor, evil or a found material, an artifact from a tier
+        // 5 event, and a vote when the event has answers. Honor and evil count at once (the
+        // client holds them apart until the entry is seen); gold, items and artifacts wait to be
+        // claimed, a team's in its hold until it is back in port.
         Event ConditionEvent(Account a, UserTeam team)
         {
-            List<JsonObject> rows = data.Rows("event_list_client").Where(r => GameData.Int(r, "id") < 1000).ToList();
+            List<JsonObject> rows = data.Rows("event_list_client").Where(r => GameData.Int(r, "id") < 1000 || IsDungeonEvent(r, team)).ToList();
+            if (rows.Count == 0)
+                return null;
             JsonObject row = rows[random.Next(rows.Count)];
+            if (IsDungeonEvent(row, team))
+                return DungeonInvite(a, team, row);
             int tier = GameData.Int(row, "tier");
             List<int> npcs = data.Rows("npc").Select(r => int.Parse(GameData.Str(r, "id"))).Where(id => id != 9).ToList();
             Condition condition = new Condition { eventId = GameData.Int(row, "id"), tier = tier, team = team?.id ?? -1 };

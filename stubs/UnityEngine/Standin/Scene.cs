@@ -499,8 +499,9 @@ namespace UnityEngine.Standin
             return this;
         }
 
-        // the button in the owner's field calls this method of the target component, the owner's
-        // own or the nearest one above it, as the prefab wires its click
+        // the button in the owner's field (or, for none, on the owner's object) calls this method
+        // of the target component, the owner's own or the nearest one above it, as the prefab
+        // wires its click
         public SceneDefinition OnClick(Type owner, string field, Type target, string method)
         {
             clicks.Add((owner, field, target, method));

@@ -190,7 +190,7 @@ namespace UnityEngine.Standin
         {
             foreach (var click in Scene.current.clicks.Where(x => x.owner.IsInstanceOfType(c)))
             {
-                UIButton button = c.GetType().GetField(click.field)?.GetValue(c) as UIButton;
+                UIButton button = click.field == null ? c.GetComponent<UIButton>() : c.GetType().GetField(click.field)?.GetValue(c) as UIButton;
                 Component target = null;
                 for (Transform t = c.transform; t != null && target == null; t = t.parent)
                     target = t.gameObject.components.FirstOrDefault(x => click.target.IsInstanceOfType(x) && !x.destroyed);
