@@ -128,7 +128,7 @@ namespace GameServerStandin
         }
 
         // the bard's wheel: the slots of skill_Bard for the room's level ("kind:value:count:rate"),
-        // one drawn by its rate, its prize added to the haul
+        // one drawn by its rate, its prize the player's at once
         AdventureResult RollBard(Account a, Dungeon d, bool play)
         {
             AdventureResult result = new AdventureResult { state = BardOffer, nextState = DungeonOver };
@@ -153,7 +153,12 @@ namespace GameServerStandin
                 selected++;
             result.bardSkillResult.selected = selected;
             if (wheel.slots.Count > 0)
-                AddGoods(d.shown.result, wheel.slots[selected].value);
+            {
+                Goods prize = wheel.slots[selected].value;
+                a.player.gold += prize.gold;
+                foreach (var item in prize.items)
+                    a.AddItem(item.Key, item.Value);
+            }
             return result;
         }
 
