@@ -11,7 +11,20 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Vector3 localScale = Vector3.one;
-        public Vector3 localEulerAngles;
+        Vector3 angles;
+
+        // as the engine gives them back: each angle in [0, 360)
+        public Vector3 localEulerAngles
+        {
+            get { return angles; }
+            set { angles = new Vector3(Wrap(value.x), Wrap(value.y), Wrap(value.z)); }
+        }
+
+        static float Wrap(float angle)
+        {
+            angle %= 360f;
+            return angle < 0f ? angle + 360f : angle;
+        }
 
         public Transform parent
         {
