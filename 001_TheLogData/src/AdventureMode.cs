@@ -182,6 +182,7 @@ public class AdventureMode : MonoBehaviour
 		}
 
 		curGateId = data.gate;
+		DiceCount = (int)data.curStack;
 		panel.alpha = 1.0f;
 		// Removes the fade-out handler added on hide, so a fade-in never ends by hiding the panel.
 		taBg.onFinished.Clear();
@@ -364,6 +365,7 @@ public class AdventureMode : MonoBehaviour
 
 	public void Request_AdventureRoll()
 	{
+		LogNetworkController.instance.AdventureRoll( new AdventureRoll(), Response_AdventureRoll );
 	}
 
 	//--------------------------------------------------------------------------------

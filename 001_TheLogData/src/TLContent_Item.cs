@@ -198,8 +198,8 @@ public class TLContent_Item : MonoBehaviour {
 		{			
 			//3-1. 선장 공백의 경우 모험대에 대한 결과물을 업데이트 해준다.
 			if(cur_TimelineData.sender == "adv"){
-				TLManager.adventureManager.Adv_Compensation(cur_TimelineData);
-				// Adventure entries are settled entirely by the adventure manager; honor, evil,
+				TLManager.adventureMode.Adv_Compensation(cur_TimelineData);
+				// Adventure entries are settled entirely by the adventure mode; honor, evil,
 				// title, ship and vote handling below are skipped for them.
 				return;
 			}

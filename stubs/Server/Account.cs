@@ -108,7 +108,7 @@ namespace GameServerStandin
             p.heroMax = 20;
             p.shopRefreshedAt = Now();
 
-            foreach (int item in new[] { 41, 61, 70, 40, 100, 101, 1 })
+            foreach (int item in new[] { 41, 61, 70, 40, 100, 101, 1, 201, 205 })
                 a.AddItem(item, item == 41 ? 5 : 1);
 
             List<JsonObject> named = data.Rows("hero_named").ToList();

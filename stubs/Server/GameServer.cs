@@ -191,6 +191,8 @@ namespace GameServerStandin
             RegisterTimelineRoutes();
             RegisterTeamRoutes();
             RegisterAdventureRoutes();
+            RegisterItemRoutes();
+            RegisterGateRoutes();
         }
 
         // server time: milliseconds since 1970, UTC

@@ -104,8 +104,10 @@ namespace GameServerStandin
         {
             Account a = c.account;
             Dungeon d = a.dungeon;
-            if (d == null || d.kind == 0)
+            if (d == null)
                 return Fail(new AdventureResult(), -1);
+            if (d.kind == 0)
+                return RollGate(a, d);
             AdventureRoll roll = c.Body<AdventureRoll>();
             AdventureResult result;
             if (d.shown.data.state == BardOffer)
