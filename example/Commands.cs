@@ -188,7 +188,7 @@ namespace Start
             GameProc game = Object.FindObjectOfType<GameProc>();
             foreach (GameObject go in Scene.ActiveObjects())
             {
-                if (Hidden(go.transform, game != null && !game.isReady) || PanelAlpha(go.transform) <= 0f)
+                if (Hidden(go.transform, game != null && !game.isReady) || RectAlpha(go.transform) <= 0f)
                     continue;
                 UIWidget w = go.GetComponent<UIWidget>();
                 if (w != null && w.enabled && w.alpha > 0f)
@@ -236,20 +236,19 @@ namespace Start
             return loginShown && !onLogin;
         }
 
-        static float Alpha(UIWidget w)
-        {
-            return w.alpha * PanelAlpha(w.transform);
-        }
-
-        // the panels' above it (and its own); a disabled panel draws nothing
-        static float PanelAlpha(Transform t)
+        // the panels' and widgets' above it (and its own), as a widget's alpha carries down to
+        // what is below it; a disabled panel draws nothing
+        static float RectAlpha(Transform t)
         {
             float alpha = 1f;
             for (; t != null; t = t.parent)
             {
                 UIPanel panel = t.GetComponent<UIPanel>();
+                UIWidget widget = t.GetComponent<UIWidget>();
                 if (panel != null)
                     alpha *= panel.enabled ? panel.alpha : 0f;
+                if (widget != null)
+                    alpha *= widget.alpha;
             }
             return alpha;
         }

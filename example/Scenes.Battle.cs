@@ -1,5 +1,6 @@
 // The battle dungeon's screen: the monster icons with their death marks, the three reward cards
-// with their counts and auras, the roll button, and the effects the battle clones.
+// with their counts and auras in the reward panel, the roll button, and the effects the battle
+// clones.
 using UnityEngine.Standin;
 
 namespace Start
@@ -13,6 +14,7 @@ namespace Start
                 .Array(typeof(AdventureBattle), "lab_reward_counts", 3)
                 .Array(typeof(AdventureBattle), "tp_reward_selects", 3)
                 .Array(typeof(AdventureBattle), "jackpot_auras", 3)
+                .Under(typeof(AdventureBattle), "widget_reward", "lab_reward_name", "lab_reward_counts", "tp_reward_selects", "lab_reward_result", "jackpot_auras")
                 .OnClick(typeof(AdventureBattle), "btn_roll", typeof(AdventureBattle), "OnClick_Battle_Roll")
                 .Prefab(typeof(AdventureBattle), "fx_attack")
                 .Prefab(typeof(AdventureBattle), "fx_drop")

@@ -155,8 +155,15 @@ namespace Start
                 .Child("AdventureManager/explore", typeof(AdventureExplore))
                 .Refs(typeof(AdventureManager), "advGames", "AdventureManager/battle", "AdventureManager/trade", "AdventureManager/explore")
                 .Array(typeof(AdventureSkillController), "skillBtnList", 3)
+                .With(typeof(AdventureSkillController), typeof(UIPanel), typeof(TweenAlpha))
+                .Refs(typeof(AdventureSkillController), "ta", "AdventureManager/advSkillController")
+                .Set("AdventureManager/advSkillController", typeof(UIPanel), "alpha", 0f)
                 .Add(typeof(Bigwheel))
+                .With(typeof(Bigwheel), typeof(UIPanel))
+                .Refs(typeof(Bigwheel), "panel", "Bigwheel")
+                .Set("Bigwheel", typeof(UIPanel), "alpha", 0f)
                 .Array(typeof(Bigwheel), "rewardItems", 6)
+                .Array(typeof(Bigwheel), "obj_bgs", 2)
                 // the timeline tab: its local, world and hot issue pages (the last two start hidden),
                 // the rows' parts and the buttons the rows' prefabs wire
                 .Under(typeof(TimeLineManager), "TimeLine_Local", "TLLM_Local")

@@ -68,11 +68,11 @@ public class AdventureBattleTests
         for (int i = 0; i < 60 && !Game.Screen().Contains("lab_reward_name"); i++)
             Game.Do("tap " + Battle + "btn_roll", "wait 1");
         Game.Do("wait 2");
-        Assert.Contains(Battle + "lab_reward_counts1: \"?\"", Game.Screen());
+        Assert.Contains(Battle + "widget_reward/lab_reward_counts1: \"?\"", Game.Screen());
         Game.Do("click AdventureBattle.OnClick_SelectReward 2", "wait 2");
         Match reward = Regex.Match(Game.Screen(), "lab_reward_result: \"Reward: (.+) x([0-9]+)\"");
         Assert.True(reward.Success);
-        Assert.Contains(Battle + "lab_reward_counts1: \"[4CD2FFFF]" + reward.Groups[2].Value + "[-]\"", Game.Screen());
+        Assert.Contains(Battle + "widget_reward/lab_reward_counts1: \"[4CD2FFFF]" + reward.Groups[2].Value + "[-]\"", Game.Screen());
 
         // a touch closes the reward; the won battle brings the bard, who is turned away
         Game.Do("tap", "wait 1");
@@ -84,6 +84,30 @@ public class AdventureBattleTests
         // with the monsters' drops
         Match earned = Regex.Match(Game.Screen(), "Earned " + Regex.Escape(reward.Groups[1].Value) + " x([0-9]+)");
         Assert.True(earned.Success && int.Parse(earned.Groups[1].Value) >= int.Parse(reward.Groups[2].Value));
+    }
+
+    [Fact]
+    public void TheBardsWheelStopsOnTheSlotTheServerDrewAndItsPrizeIsThePlayers()
+    {
+        Enter();
+        for (int i = 0; i < 60 && !Game.Screen().Contains("lab_reward_name"); i++)
+            Game.Do("tap " + Battle + "btn_roll", "wait 1");
+        Game.Do("wait 2", "click AdventureBattle.OnClick_SelectReward 1", "wait 2", "tap", "wait 1", "click PopUpDialogue.OnClickYes", "wait 14");
+        Match prize = Regex.Match(Game.Screen(), "Bigwheel/curRewardItem/item/spr_icon \\[icon_(exchange_3|item([0-9]+))\\]\n.+lbl_value: \"x?([0-9,]+)\"");
+        Assert.True(prize.Success);
+        Assert.Contains("Bigwheel/rewardItems5/item/lbl_value", Game.Screen());
+        TheLogData.UserInfo me = Singleton<TheLog_DataManager>.instance.Data_UserInfo;
+        long gold = me.gold.Value;
+        int item = prize.Groups[2].Success ? int.Parse(prize.Groups[2].Value) : 0;
+        int count = item > 0 ? me.GetItemCount(item) : 0;
+
+        // a touch closes the wheel and brings back what it gave
+        Game.Do("tap Bigwheel", "wait 2");
+        Assert.DoesNotContain("Bigwheel/", Game.Screen());
+        long won = long.Parse(prize.Groups[3].Value.Replace(",", ""));
+        Assert.Equal(item > 0 ? gold : gold + won, me.gold.Value);
+        if (item > 0)
+            Assert.Equal(count + won, me.GetItemCount(item));
     }
 
     [Fact]
