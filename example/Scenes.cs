@@ -202,6 +202,10 @@ namespace Start
             TradeDungeon(main);
             ExplorationDungeon(main);
             GateAdventure(main);
+            HeroRoster(main);
+            HeroTraining(main);
+            Recruiting(main);
+            HeroTrading(main);
             foreach (string list in new[] { "list_battle", "list_trade", "list_explore" })
             {
                 for (int i = 0; i < 5; i++)
@@ -215,6 +219,11 @@ namespace Start
         static partial void TradeDungeon(SceneDefinition main);
         static partial void ExplorationDungeon(SceneDefinition main);
         static partial void GateAdventure(SceneDefinition main);
+        // and what the hero tab's parts hold, in their files
+        static partial void HeroRoster(SceneDefinition main);
+        static partial void HeroTraining(SceneDefinition main);
+        static partial void Recruiting(SceneDefinition main);
+        static partial void HeroTrading(SceneDefinition main);
 
         static void Group(SceneDefinition scene, int group, string path, int count)
         {

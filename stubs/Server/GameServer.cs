@@ -191,6 +191,10 @@ namespace GameServerStandin
             RegisterTimelineRoutes();
             RegisterTeamRoutes();
             RegisterAdventureRoutes();
+            RegisterHeroRoutes();
+            RegisterTrainingRoutes();
+            RegisterRecruitRoutes();
+            RegisterHeroTradeRoutes();
             RegisterItemRoutes();
             RegisterGateRoutes();
         }
