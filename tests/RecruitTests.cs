@@ -104,7 +104,7 @@ public class RecruitTests
     }
 
     [Fact]
-    public void ASkipCostsTheTimeLeftAndAWaitThatIsOverCostsNothing()
+    public void ASkipCostsTheTimeLeftAndAWaitThatIsOverEndsByItself()
     {
         OnRecruitPage((0, "delaysec", 1000), (2, "delaysec", 3));
         Recruit(0);
@@ -117,8 +117,9 @@ public class RecruitTests
         Game.Do("click PopUpDialogue.OnClickNo", "wait 1");
         Assert.Equal(4, Heroes);
 
+        // the server's clock: once the wait is over, the game asks for the heroes by itself
         Thread.Sleep(3000);
-        Recruit(2, "Skip");
+        Game.Do("wait 2");
         Assert.Equal(5, Heroes);
         Assert.Equal(100000 - 5000 - 20000, Me.gold.Value);
     }
