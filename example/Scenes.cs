@@ -206,6 +206,7 @@ namespace Start
             HeroTraining(main);
             Recruiting(main);
             HeroTrading(main);
+            Ships(main);
             foreach (string list in new[] { "list_battle", "list_trade", "list_explore" })
             {
                 for (int i = 0; i < 5; i++)
@@ -224,6 +225,8 @@ namespace Start
         static partial void HeroTraining(SceneDefinition main);
         static partial void Recruiting(SceneDefinition main);
         static partial void HeroTrading(SceneDefinition main);
+        // and the dock's
+        static partial void Ships(SceneDefinition main);
 
         static void Group(SceneDefinition scene, int group, string path, int count)
         {

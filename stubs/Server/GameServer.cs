@@ -195,6 +195,7 @@ namespace GameServerStandin
             RegisterTrainingRoutes();
             RegisterRecruitRoutes();
             RegisterHeroTradeRoutes();
+            RegisterShipRoutes();
             RegisterItemRoutes();
             RegisterGateRoutes();
         }
