@@ -125,6 +125,7 @@ namespace Start
                 .Set("TeamManager/list_trade", typeof(UI_TeamList), "teamType", TheLogData.HeroTeam_Type.Type_Trade)
                 .Set("TeamManager/list_explore", typeof(UI_TeamList), "teamType", TheLogData.HeroTeam_Type.Type_Explore)
                 .Refs(typeof(TeamManager), "tabsContents", "TeamManager/list_battle", "TeamManager/list_trade", "TeamManager/list_explore")
+                .Under(typeof(TeamItem), "objStateWait", "lblStateWait")
                 .Part(typeof(TeamItem), "Locked Group/Label", typeof(UILabel))
                 .Part(typeof(TeamItem), "Unlocked Group")
                 .Part(typeof(TeamMyHeroSlot), "Sprite_Slot", typeof(UISprite))

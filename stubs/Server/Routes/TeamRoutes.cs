@@ -1,6 +1,9 @@
-// The server stand-in's teams: their heroes and ship while in port, setting sail and sailing back.
+// The server stand-in's teams: their heroes, ship and name while in port, new team slots, setting
+// sail and sailing back, and ship repairs.
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.Json.Nodes;
 using Log_ProtoBuf_Data;
 
 namespace GameServerStandin
@@ -13,6 +16,60 @@ namespace GameServerStandin
             Post("team/modify/ship", ModifyTeamShip);
             Post("team/departure", c => TeamsAway(c, Depart));
             Post("team/return", c => TeamsAway(c, SailBack));
+            Post("team/slot/add", AddTeamSlot);
+            Put("team/setName", SetTeamName);
+            Post("ship/repair", RepairShip);
+        }
+
+        // the gold a new team of a kind costs, by how many there will be, as the client counts it
+        static readonly long[] TeamSlotCost = { 0, 0, 18000, 36000, 90000, 270000, 945000, 3780000, 17010000, 85050000, 510300000 };
+
+        // a new team of the slot's kind (1 battle, 2 trade, 4 exploration); -1 no such kind, -2
+        // too little gold
+        object AddTeamSlot(Call c)
+        {
+            Account a = c.account;
+            int slot = c.Body<Int32Value>().value;
+            int type = slot == 4 ? TeamExplore : slot;
+            if (type != TeamBattle && type != TeamTrade && type != TeamExplore)
+                return Fail(new Int32Value(), -1);
+            long cost = TeamSlotCost[Math.Min(a.teams.Count(t => t.type == type) + 1, TeamSlotCost.Length - 1)];
+            if (a.player.gold < cost)
+                return Fail(new Int32Value(), -2);
+            a.player.gold -= cost;
+            UserTeam team = new UserTeam { id = a.NextId(), type = type };
+            a.teams.Add(team);
+            UpdateTeam(a, team);
+            return new Int32Value { value = team.id };
+        }
+
+        // -1 no such team, or no name
+        object SetTeamName(Call c)
+        {
+            ModifyTeamName change = c.Body<ModifyTeamName>();
+            UserTeam team = c.account.Team(change.teamId);
+            if (team == null || string.IsNullOrWhiteSpace(change.name))
+                return Fail(new StringValue(), -1);
+            team.teamName = change.name.Trim();
+            return new StringValue { value = team.teamName };
+        }
+
+        // a ship back to full durability for its table's repair cost times the share of it lost
+        // (less the artifacts' repair share); -1 no such ship, -2 too little gold
+        object RepairShip(Call c)
+        {
+            Account a = c.account;
+            UserShip ship = a.Ship(c.Body<Int32Value>().value);
+            if (ship == null)
+                return Fail(new Int32Value(), -1);
+            JsonObject row = data.Row("ship", "id", ship.dataId);
+            long cost = (long)Math.Round(GameData.Int(row, "repair_cost") * 100 * ((ship.maxHp - ship.hp) / (float)ship.maxHp));
+            cost = (long)Math.Round(cost * (1 - a.player.artifactShipRepair));
+            if (a.player.gold < cost)
+                return Fail(new Int32Value(), -2);
+            a.player.gold -= cost;
+            ship.hp = ship.maxHp;
+            return new Int32Value { value = ship.id };
         }
 
         static bool InPort(UserTeam team)

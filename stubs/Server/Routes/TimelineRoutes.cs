@@ -101,9 +101,10 @@ namespace GameServerStandin
         // an event of event_list_client told by a team's hero, or by an NPC of the harbour (none
         // when the table has no such event): a team may find a dungeon of its kind; otherwise
         // gold by its tier, now and then honor, evil or a found material, an artifact from a tier
-        // 5 event, and a vote when the event has answers. Honor and evil count at once (the
-        // client holds them apart until the entry is seen); gold, items and artifacts wait to be
-        // claimed, a team's in its hold until it is back in port.
+        // 5 event, and a vote when the event has answers; a team's heroes gain experience and its
+        // ship takes wear. Honor and evil count at once (the client holds them apart until the
+        // entry is seen); gold, items and artifacts wait to be claimed, a team's in its hold until
+        // it is back in port.
         Event ConditionEvent(Account a, UserTeam team)
         {
             List<JsonObject> rows = data.Rows("event_list_client").Where(r => GameData.Int(r, "id") < 1000 || IsDungeonEvent(r, team)).ToList();
@@ -149,6 +150,18 @@ namespace GameServerStandin
                 a.unclaimed.gold += goods.gold;
             else
                 team.gold += goods.gold;
+            // a team's heroes learn at sea, and the sea wears its ship down, more in greater events
+            UserShip ship = team == null ? null : a.Ship(team.shipId);
+            if (team != null)
+            {
+                result.exp = 10 * tier;
+                team.exp += result.exp;
+            }
+            if (ship != null)
+            {
+                result.ship = -Math.Min(ship.hp, tier * random.Next(1, 6));
+                ship.hp += result.ship;
+            }
             foreach (var item in goods.items)
                 items[item.Key] = items.GetValueOrDefault(item.Key) + item.Value;
             if (result.artifact != 0)
@@ -223,7 +236,8 @@ namespace GameServerStandin
                 foreach (var artifact in team.artifacts)
                     a.inventory.artifacts[artifact.Key] = new Artifact { id = artifact.Key, grade = artifact.Value };
                 foreach (UserHero hero in team.heroIds.Select(a.Hero).Where(h => h != null))
-                    hero.exp += team.exp;
+                    GainExp(hero, team.exp);
+                UpdateTeam(a, team);
                 team.gold = 0;
                 team.exp = 0;
                 team.items.Clear();

@@ -49,9 +49,26 @@ namespace GameServerStandin
             return level == null ? 0 : GameData.Int(level, row == null ? "type_100" : GameData.Str(row, "exp_type"));
         }
 
-        // manuals spent for experience: each level reached adds the row's stat rises (1 each for
-        // an unnamed hero); what passes the max level is lost; -1 no such hero or not manuals,
-        // -2 too few manuals, -3 the hero is at its max level
+        // experience for the hero: each level reached adds the row's stat rises (1 each for an
+        // unnamed hero); what passes the max level is lost
+        void GainExp(UserHero hero, int exp)
+        {
+            JsonObject row = NamedRow(hero);
+            hero.exp += exp;
+            while (hero.level < MaxLevel(hero) && NeedExp(hero) > 0 && hero.exp >= NeedExp(hero))
+            {
+                hero.exp -= NeedExp(hero);
+                hero.level++;
+                hero.bp += row == null ? 1 : GameData.Int(row, "str_add");
+                hero.tp += row == null ? 1 : GameData.Int(row, "int_add");
+                hero.ep += row == null ? 1 : GameData.Int(row, "luck_add");
+            }
+            if (hero.level >= MaxLevel(hero))
+                hero.exp = 0;
+        }
+
+        // manuals spent for experience; -1 no such hero or not manuals, -2 too few manuals, -3
+        // the hero is at its max level
         object Train(Call c)
         {
             Account a = c.account;
@@ -64,18 +81,7 @@ namespace GameServerStandin
             if (hero.level >= MaxLevel(hero))
                 return Fail(new Int32Value(), -3);
             a.AddItem(TrainingManual, -train.itemCnt);
-            JsonObject row = NamedRow(hero);
-            hero.exp += train.itemCnt * ManualExp;
-            while (hero.level < MaxLevel(hero) && NeedExp(hero) > 0 && hero.exp >= NeedExp(hero))
-            {
-                hero.exp -= NeedExp(hero);
-                hero.level++;
-                hero.bp += row == null ? 1 : GameData.Int(row, "str_add");
-                hero.tp += row == null ? 1 : GameData.Int(row, "int_add");
-                hero.ep += row == null ? 1 : GameData.Int(row, "luck_add");
-            }
-            if (hero.level >= MaxLevel(hero))
-                hero.exp = 0;
+            GainExp(hero, train.itemCnt * ManualExp);
             UpdateHeroTeam(a, hero);
             return new Int32Value { value = hero.id };
         }
