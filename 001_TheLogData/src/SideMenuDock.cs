@@ -19,6 +19,7 @@ public class SideMenuDock : PopUpPanel
 	/// Ship entries are kept and reused between openings; the ones not needed are deactivated.
 	/// </summary>
 	private List<UIButton> items = new List<UIButton>();
+	private TheLogData.Team team;
 
 	void Awake()
 	{
@@ -26,18 +27,35 @@ public class SideMenuDock : PopUpPanel
 	}
 
 	/// <summary>
+	/// The side menu's dock: every ship, in browse mode, where a ship in no team can be scrapped.
+	/// </summary>
+	public void OpenBrowse()
+	{
+		OpenSelect(null, null);
+	}
+
+	/// <summary>
 	/// Lists the ships the team can take: free ones and the one it already has. Ships sailing
 	/// with other teams are left out, since the detail view would hand them over unchecked. The
-	/// requester gets the choice as a SelectShip(int) message.
+	/// requester gets the choice as a SelectShip(int) message. With no team, every ship is listed.
 	/// </summary>
 	public void OpenSelect(GameObject requester, TheLogData.Team team)
 	{
 		shipSelectView.SetSelectMode(requester, team);
+		this.team = team;
 
+		ListShips();
+
+		if (!isOpen)
+			Request_Open();
+	}
+
+	private void ListShips()
+	{
 		List<TheLogData.Ship> ships = new List<TheLogData.Ship>();
 		foreach (TheLogData.Ship ship in Singleton<TheLog_DataManager>.instance.Data_Ship.dicShips.Values)
 		{
-			if (ship.teamid == -1 || (team != null && ship.teamid == team.id.Value))
+			if (team == null || ship.teamid == -1 || ship.teamid == team.id.Value)
 			{
 				ships.Add(ship);
 			}
@@ -45,9 +63,14 @@ public class SideMenuDock : PopUpPanel
 		ships.Sort(new ShipComparer());
 
 		SetItems(ships);
+	}
 
-		if (!isOpen)
-			Request_Open();
+	/// <summary>
+	/// While open, the dock lists the ships again whenever they change (one scrapped or built).
+	/// </summary>
+	private void OnModifyShips(Dictionary<int, TheLogData.Ship> ships)
+	{
+		ListShips();
 	}
 
 	public override void Open_Panel()
@@ -55,6 +78,7 @@ public class SideMenuDock : PopUpPanel
 		base.Open_Panel();
 
 		panel.alpha = 1f;
+		Singleton<TheLog_DataManager>.instance.Data_Ship.onModifyData += OnModifyShips;
 	}
 
 	/// <summary>
@@ -70,6 +94,7 @@ public class SideMenuDock : PopUpPanel
 		base.Close_Panel(isEffect);
 
 		panel.alpha = 0f;
+		Singleton<TheLog_DataManager>.instance.Data_Ship.onModifyData -= OnModifyShips;
 	}
 
 	private void SetItems(List<TheLogData.Ship> ships)

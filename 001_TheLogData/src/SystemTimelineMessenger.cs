@@ -164,9 +164,9 @@ public class SystemTimelineMessenger : Singleton<SystemTimelineMessenger> {
 
 				data.sender = "shipbuild";
 				int shipTier = 0;
-				// Ranks e to a map to tiers 1 to 5. Any other rank, including uppercase, leaves
-				// the tier at 0.
-				switch(ship.rank)
+				// Ranks e to a map to tiers 1 to 5 (ShipList holds them in uppercase). Any other
+				// rank leaves the tier at 0.
+				switch(ship.rank.ToLower())
 				{
 					case "e":
 						shipTier = 1;
