@@ -208,6 +208,11 @@ namespace Start
             Recruiting(main);
             HeroTrading(main);
             Ships(main);
+            Inventory(main);
+            Shop(main);
+            Treasure(main);
+            Mail(main);
+            PlayerInfo(main);
             foreach (string list in new[] { "list_battle", "list_trade", "list_explore" })
             {
                 for (int i = 0; i < 5; i++)
@@ -228,6 +233,12 @@ namespace Start
         static partial void HeroTrading(SceneDefinition main);
         // and the dock's
         static partial void Ships(SceneDefinition main);
+        // the inventory's, the shop's, the treasure auction's, the mailbox's and the player info's
+        static partial void Inventory(SceneDefinition main);
+        static partial void Shop(SceneDefinition main);
+        static partial void Treasure(SceneDefinition main);
+        static partial void Mail(SceneDefinition main);
+        static partial void PlayerInfo(SceneDefinition main);
 
         static void Group(SceneDefinition scene, int group, string path, int count)
         {

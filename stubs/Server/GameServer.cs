@@ -196,6 +196,10 @@ namespace GameServerStandin
             RegisterRecruitRoutes();
             RegisterHeroTradeRoutes();
             RegisterShipRoutes();
+            RegisterShopRoutes();
+            RegisterTreasureRoutes();
+            RegisterMailRoutes();
+            RegisterPlayerRoutes();
             RegisterItemRoutes();
             RegisterGateRoutes();
         }
