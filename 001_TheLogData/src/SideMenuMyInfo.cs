@@ -2,11 +2,12 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The side menu's player info page: a row of tab buttons over one MyInfoItem_View per tab. ALL
-/// shows the team-wide totals, BATTLE, TRADE and EXPLORE one row per hero for that stat. Only the
-/// chosen tab's view is active, and it re-reads the player's data each time it is shown.
+/// The side menu's player info page: the player's symbol, name and title, a row of tab buttons
+/// over one MyInfoItem_View per tab, and the artifact collection. ALL shows the team-wide totals,
+/// BATTLE, TRADE and EXPLORE one row per hero for that stat. Only the chosen tab's view is active,
+/// and the page re-reads the player's data each time it opens.
 /// </summary>
-public class SideMenuMyInfo : MonoBehaviour
+public class SideMenuMyInfo : PopUpPanel
 {
 	/// <summary>
 	/// The order matters: MyInfoItem_View maps BATTLE to EXPLORE onto its stat types by
@@ -20,6 +21,12 @@ public class SideMenuMyInfo : MonoBehaviour
 		EXPLORE
 	}
 
+	public UIPanel panel;
+	public Symbol symbol;
+	public UILabel lab_name;
+	public UILabel lab_title;
+	public UserArtifactViewer artifactViewer;
+
 	/// <summary>
 	/// Indexed by Tab.
 	/// </summary>
@@ -27,10 +34,11 @@ public class SideMenuMyInfo : MonoBehaviour
 	public MyInfoItem_View[] views;
 
 	private Tab curTab = Tab.ALL;
-	private bool started = false;
 
 	void Awake()
 	{
+		panel.alpha = 0f;
+
 		for (int i = 0; i < btn_tabs.Length; i++)
 		{
 			QualalinLibrary.AddOnClickEvent(this, btn_tabs[i], "SelectTab", i, typeof(int));
@@ -38,24 +46,29 @@ public class SideMenuMyInfo : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The first fill waits for Start, so the stat views have built their rows in Awake.
+	/// Opening again keeps the last tab and refreshes it, since teams and heroes may have changed
+	/// meanwhile.
 	/// </summary>
-	void Start()
+	public override void Open_Panel()
 	{
-		started = true;
-		SelectTab((int)Tab.ALL);
+		base.Open_Panel();
+
+		panel.alpha = 1f;
+
+		TheLogData.UserInfo user = Singleton<TheLog_DataManager>.instance.Data_UserInfo;
+		symbol.SetSymbol(user.symbol_fg_id.Value, user.symbol_bg_id.Value);
+		lab_name.text = user.name.Value;
+		lab_title.text = user.GetTitleText();
+		artifactViewer.SetAllSlots();
+
+		SelectTab((int)curTab);
 	}
 
-	/// <summary>
-	/// Coming back to the page keeps the last tab and refreshes it, since teams and heroes may have
-	/// changed meanwhile.
-	/// </summary>
-	void OnEnable()
+	public override void Close_Panel(bool isEffect = true)
 	{
-		if (started)
-		{
-			SelectTab((int)curTab);
-		}
+		base.Close_Panel(isEffect);
+
+		panel.alpha = 0f;
 	}
 
 	private void SelectTab(int tab)

@@ -23,7 +23,7 @@ namespace GameServerStandin
             Get("user", c => c.account.user);
             Put("user/last_version", LastVersion);
             Post("user/checkSystemBonus", CheckSystemBonus);
-            Get("user/player", c => c.account.player);
+            Get("user/player", c => Player(c.account));
             Get("user/inventory", c => c.account.inventory);
             Post("user/tutorial/complete", c => { c.account.user.isTutorialCompleted = true; return new Result(); });
             Post("user/tutorial/reset", c => { c.account.user.isTutorialCompleted = false; return new Result(); });
