@@ -101,7 +101,8 @@ public class SessionTests
         Game.Boot();
         Game.SignIn();
         Game.FinishTutorial();
-        Game.Do("click Popup_Mail.Request_Open", "tap SideMenuManager/btn_menu", "wait 1");
+        // the welcome mail opened the mailbox
+        Game.Do("tap SideMenuManager/btn_menu", "wait 1");
         Assert.True(UnityEngine.Object.FindObjectOfType<SideMenuManager>().isOpen);
 
         Game.Do("key Escape", "wait 1");

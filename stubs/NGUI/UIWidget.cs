@@ -92,9 +92,10 @@ public class UISprite : UIBasicSprite
     [SerializeField] string mSpriteName = "";
     [SerializeField] bool mGray;
 
+    // a sprite of a scene or prefab has its atlas; here the blank one, unless the code sets another
     public UIAtlas atlas
     {
-        get { return mAtlas; }
+        get { return mAtlas != null ? mAtlas : (mAtlas = gameObject.AddComponent<UIAtlas>()); }
         set { mAtlas = value; }
     }
 

@@ -32,6 +32,8 @@ namespace GameServerStandin
         // store products bought, by sku
         public Dictionary<string, int> purchases = new Dictionary<string, int>();
         public bool systemBonusGiven;
+        // the coupon codes used
+        public List<string> coupons = new List<string>();
         // the timeline: rewards given and not yet claimed, open votes by id with when they close,
         // teams back in port whose hold is not yet handed over, events waiting for a refresh
         public Goods unclaimed = new Goods();
