@@ -36,7 +36,8 @@ namespace GameServerStandin
             random = new Random(seed);
             data = GameData.Load();
             RegisterRoutes();
-            WebApplicationBuilder builder = WebApplication.CreateBuilder();
+            // no settings files to watch: every setting comes from the environment
+            WebApplicationBuilder builder = WebApplication.CreateBuilder(new[] { "--hostBuilder:reloadConfigOnChange=false" });
             builder.Logging.ClearProviders();
             builder.WebHost.UseUrls("http://" + address);
             app = builder.Build();
@@ -55,6 +56,7 @@ namespace GameServerStandin
         public void Stop()
         {
             app.StopAsync().GetAwaiter().GetResult();
+            app.DisposeAsync().AsTask().GetAwaiter().GetResult();
         }
 
         async Task Serve(HttpContext context)
