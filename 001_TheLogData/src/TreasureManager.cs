@@ -92,8 +92,8 @@ public class TreasureManager : TabManager
 		}
 		// Sorted so that prev and next step through seasons in id order.
 		seasonIDList.Sort();
-		// num is a season id, but Request_SesonInfo treats its argument as a list position.
-		Request_SesonInfo(num);
+		// Request_SesonInfo takes a list position, so the active season's id is looked up in the list.
+		Request_SesonInfo(seasonIDList.IndexOf(num));
 	}
 
 	public void Request_SesonInfo(int id)

@@ -172,7 +172,7 @@ public class TreasureSelectView : PopUpPanel
 
 	/// <summary>
 	/// On success the player becomes the bidder at once, then the season is fetched again for the
-	/// new limit time; the player's data is reloaded for whatever the bid spent.
+	/// new limit time; the inventory is reloaded for the medal the bid spent.
 	/// </summary>
 	private void Response_BidArtifact(Result data)
 	{
@@ -186,7 +186,7 @@ public class TreasureSelectView : PopUpPanel
 
 				LogNetworkController.instance.GetSeason(curArtifact.season, Response_SeasonInfo, false);
 			}
-			Singleton<TheLog_DataManager>.instance.Request_GetUserPlayerData(false, null);
+			Singleton<TheLog_DataManager>.instance.Request_GetInventory(false);
 		}
 		else
 		{
