@@ -6,7 +6,8 @@ using Log_ProtoBuf_Data;
 /// <summary>
 /// The product list of one shop page: the exchange products, or the packages (start packages
 /// not yet bought first). Each slot shows the product's icon, name, price and the purchase bonus
-/// the store currently grants for it; tapping a slot opens the package contents popup.
+/// the store currently grants for it; tapping a slot opens the package contents popup, its buy
+/// button buys the product: for diamonds from the game server, for cash through the store.
 /// </summary>
 public class NewShop_ItemList : MonoBehaviour
 {
@@ -21,6 +22,7 @@ public class NewShop_ItemList : MonoBehaviour
 	public UILabel[] lbl_name;
 	public UILabel[] lbl_price;
 	public UILabel[] lbl_bonus;
+	public UIButton[] btn_buy;
 
 	/// <summary>
 	/// One row of the exchange, package or start package table, reduced to what a slot shows.
@@ -33,15 +35,26 @@ public class NewShop_ItemList : MonoBehaviour
 		public string icon;
 		public string price;
 		public int infourl;
+		// Diamond-priced exchange products are bought from the game server by their row id.
+		public int exchangeId;
+		public int diamond;
+		public bool startPackage;
 	}
 
 	private List<Product> products = new List<Product>();
+
+	private Product exchanging;
+	private IapResponse paidResponse;
 
 	void Awake()
 	{
 		for (int i = 0; i < btn_slot.Length; i++)
 		{
 			QualalinLibrary.AddOnClickEvent(this, btn_slot[i], "OnClickSlot", i, typeof(int));
+		}
+		for (int i = 0; i < btn_buy.Length; i++)
+		{
+			QualalinLibrary.AddOnClickEvent(this, btn_buy[i], "OnClickBuy", i, typeof(int));
 		}
 	}
 
@@ -121,6 +134,8 @@ public class NewShop_ItemList : MonoBehaviour
 				product.icon = row.iconname;
 				product.price = PriceText(row.price_dia, row.price_KRW, row.price_USD);
 				product.infourl = row.infourl;
+				product.exchangeId = row.id;
+				product.diamond = row.price_dia;
 				products.Add(product);
 			}
 		}
@@ -137,6 +152,7 @@ public class NewShop_ItemList : MonoBehaviour
 				product.name = row.name;
 				product.icon = row.iconname;
 				product.price = PriceText(row.price_dia, row.price_KRW, row.price_USD);
+				product.startPackage = true;
 				// The start package table keeps its info id as text; anything but a number opens
 				// nothing.
 				int.TryParse(row.infourl, out product.infourl);
@@ -218,5 +234,139 @@ public class NewShop_ItemList : MonoBehaviour
 		{
 			PopUpPackageItemInfo.instance.ShowPackageItemInfo(products[index].infourl);
 		}
+	}
+
+	/// <summary>
+	/// A diamond-priced exchange is confirmed first; without the diamonds the player is offered
+	/// the shop's diamonds instead. Everything else is bought through the store.
+	/// </summary>
+	private void OnClickBuy(int index)
+	{
+		if (index >= products.Count)
+			return;
+
+		Product product = products[index];
+		if (product.diamond <= 0)
+		{
+			IapBilling.Purchase(product.productId, Response_Purchase, Response_PurchaseFailed);
+			return;
+		}
+
+		if (!Singleton<TheLog_DataManager>.instance.HasDiamond(product.diamond))
+		{
+			PopUpDialogue.instance.AddDialogueParameter(PopUpDialogue.instance.DP_NED_SHOP);
+			return;
+		}
+
+		exchanging = product;
+		DialogueParameter param = new DialogueParameter();
+		param.type = DIALOGUE_TYPE.YES_OR_NO;
+		param.target = gameObject;
+		param.spriteName = "icon_exchange";
+		param.message = string.Format(Singleton<LocalizeSystem>.instance.GetSystemText("Msg_Desc_ExchangePopup"), product.diamond, product.name);
+		param.methodName = "OnExchangeAnswer";
+		PopUpDialogue.instance.AddDialogueParameter(param);
+	}
+
+	void OnExchangeAnswer(bool yes)
+	{
+		if (yes && exchanging != null)
+		{
+			LogNetworkController.instance.BuyItem(exchanging.exchangeId, 1, Response_Exchange);
+		}
+		exchanging = null;
+	}
+
+	/// <summary>
+	/// The gold and diamonds are fetched again; a refusal for want of diamonds offers the shop's
+	/// diamonds.
+	/// </summary>
+	private void Response_Exchange(ItemParm data)
+	{
+		if (data.response.result == (int)LOG_RESULT.RESULT_SUCCESS)
+		{
+			Singleton<SoundPool>.instance.PlayAudio(Singleton<SoundPool>.instance.snd_gold_inc);
+			Singleton<TheLog_DataManager>.instance.Request_GetUserPlayerData(false, null);
+		}
+		else if (data.response.result == (int)Define.RESULT_CODE.ERROR_3_0901)
+		{
+			PopUpDialogue.instance.AddDialogueParameter(PopUpDialogue.instance.DP_NED_SHOP);
+		}
+		else
+		{
+			ShowMessage("Msg_Desc_NetworkProcError");
+		}
+	}
+
+	/// <summary>
+	/// The store's answer to a paid purchase: the game server gives the purchase's payload, then
+	/// takes the store's receipt and grants the goods.
+	/// </summary>
+	public void Response_Purchase(IapResponse response)
+	{
+		if (response.products.Count == 0)
+			return;
+
+		paidResponse = response;
+		LogNetworkController.instance.GetPurchasePayload(response.products[0].id, Response_PurchasePayload);
+	}
+
+	/// <summary>
+	/// The store's answer when the purchase was not paid (cancelled or failed): nothing is granted.
+	/// </summary>
+	private void Response_PurchaseFailed(string productId)
+	{
+		ShowMessage("Msg_Desc_PurchaseFail");
+	}
+
+	private void Response_PurchasePayload(PayloadResult data)
+	{
+		if (data.response.result != (int)LOG_RESULT.RESULT_SUCCESS || paidResponse == null)
+		{
+			ShowMessage("Msg_Desc_PurchaseFail");
+			return;
+		}
+
+		LogNetworkController.instance.ApplyPurchase(PaymentType.GOOGLE, paidResponse.purchaseData, paidResponse.signature, false, Response_ApplyPurchase);
+	}
+
+	/// <summary>
+	/// The server answers the purchase list with the new purchase counted; the player's goods are
+	/// fetched again, a start package leaves the page, and the purchase is reported to analytics.
+	/// </summary>
+	private void Response_ApplyPurchase(PurchaseItemList data)
+	{
+		if (data.response.result != (int)LOG_RESULT.RESULT_SUCCESS)
+		{
+			ShowMessage("Msg_Desc_PurchaseFail");
+			return;
+		}
+
+		TheLog_DataManager dataMng = Singleton<TheLog_DataManager>.instance;
+		dataMng.Data_PurchaseInfo.SetInfoData(data);
+		string productId = paidResponse.products[0].id;
+		if (products.Exists(x => x.startPackage && x.productId == productId))
+		{
+			dataMng.Data_UserInfo.AddBtPkg(productId);
+		}
+		dataMng.Request_GetUserPlayerData(false, null);
+		dataMng.Request_GetInventory(false, null);
+
+		Singleton<Firebase_Manager>.instance.SendEvent_Purchase(paidResponse.products);
+		Singleton<AppsFlyer_Manager>.instance.PurchaseEvent(paidResponse.products);
+		paidResponse = null;
+
+		BuildProducts();
+		ShowProducts();
+		ShowMessage("Msg_Desc_PurchaseComplete");
+	}
+
+	private void ShowMessage(string key)
+	{
+		DialogueParameter param = new DialogueParameter();
+		param.type = DIALOGUE_TYPE.CONFIRM_ONLY;
+		param.spriteName = "icon_border";
+		param.message = Singleton<LocalizeSystem>.instance.GetSystemText(key);
+		PopUpDialogue.instance.AddDialogueParameter(param);
 	}
 }

@@ -7,7 +7,8 @@ using Log_ProtoBuf_Data;
 /// <summary>
 /// The shop tab. Its pages are the exchange products, the packages and the rotating stock of
 /// items bought with gold; the exchange and package pages fill themselves (NewShop_ItemList)
-/// when shown, the stock page is kept here.
+/// when shown, the stock page is kept here. The stock is drawn on the device; its hourly cycle
+/// and the restocks bought in it are the server's.
 /// </summary>
 public class ShopManager : TabManager
 {
@@ -25,9 +26,12 @@ public class ShopManager : TabManager
 	public UILabel[] lbl_stockPrice;
 	public UIButton[] btn_stock;
 	public UILabel lbl_refreshTimer;
+	public UIButton btn_refresh;
+	public UILabel lbl_refreshPrice;
 	public PopUpItemSellBuy popupBuy;
 
 	private STATE state = STATE.NONE;
+	private bool askingCycle = false;
 
 	void Awake()
 	{
@@ -42,6 +46,7 @@ public class ShopManager : TabManager
 		{
 			QualalinLibrary.AddOnClickEvent(this, btn_stock[i], "OnClickStock", i, typeof(int));
 		}
+		QualalinLibrary.AddOnClickEvent(this, btn_refresh, "OnClickRefresh");
 	}
 
 	/// <summary>
@@ -83,44 +88,139 @@ public class ShopManager : TabManager
 		if (state == STATE.ITEM)
 		{
 			ShowStock();
+			AskRestockTime();
 		}
 	}
 
 	/// <summary>
-	/// While the stock page is shown, counts down to the next restock and restocks when it is due.
+	/// While the stock page is shown, counts down to the end of the stock's cycle and then asks
+	/// the server, which starts the next one.
 	/// </summary>
 	void Update()
 	{
 		if (state != STATE.ITEM)
 			return;
 
-		TimeSpan rest = GetRestockTime();
+		TimeSpan rest = Singleton<TheLog_DataManager>.instance.Data_ShopItems.CheckUpdateCycle();
 		if (rest.Ticks <= 0L)
 		{
-			ShopItems shopItems = Singleton<TheLog_DataManager>.instance.Data_ShopItems;
-			shopItems.last_update_time.Value = DateTime.UtcNow.Ticks;
-			shopItems.PopulateItems();
-			ShowStock();
-			rest = GetRestockTime();
+			AskRestockTime();
+			rest = TimeSpan.Zero;
 		}
 
 		lbl_refreshTimer.text = string.Format("{0:D2}:{1:D2}:{2:D2}", (int)rest.TotalHours, rest.Minutes, rest.Seconds);
 	}
 
-	/// <summary>
-	/// Time left in the one-hour stock cycle, shortened by the player's artifact bonus
-	/// (milliseconds). The cycle start is not saved with the stock, so stock loaded from the
-	/// device starts a new cycle the first time it is looked at.
-	/// </summary>
-	private TimeSpan GetRestockTime()
+	private void AskRestockTime()
 	{
+		if (askingCycle)
+			return;
+
+		askingCycle = true;
+		LogNetworkController.instance.GetShopRefreshTime(Response_RestockTime);
+	}
+
+	/// <summary>
+	/// The server's end of the cycle (the artifact bonus already taken off), so the cycle is taken
+	/// to start an hour before it. When the cycle has moved on since the stock was drawn, the stock
+	/// is drawn again; stock loaded from the device is kept until its first cycle ends. A cycle
+	/// new to this run brings the server's restock count again, which starts from 0 in a new one.
+	/// </summary>
+	private void Response_RestockTime(Int64Value data)
+	{
+		askingCycle = false;
+		if (data.response.result != (int)LOG_RESULT.RESULT_SUCCESS)
+			return;
+
 		TheLog_DataManager dataMng = Singleton<TheLog_DataManager>.instance;
-		if (dataMng.Data_ShopItems.last_update_time.Value == 0L)
+		long start = data.value.JavaToCSharpUTC().Ticks - TimeSpan.FromHours(1).Ticks;
+		if (dataMng.Data_ShopItems.last_update_time.Value != start)
 		{
-			dataMng.Data_ShopItems.last_update_time.Value = DateTime.UtcNow.Ticks;
+			if (dataMng.Data_ShopItems.last_update_time.Value != 0L)
+			{
+				dataMng.Data_ShopItems.PopulateItems();
+			}
+			dataMng.Data_ShopItems.last_update_time.Value = start;
+			dataMng.Request_GetUserPlayerData(false, gameObject);
 		}
 
-		return dataMng.Data_ShopItems.CheckUpdateCycle() - TimeSpan.FromMilliseconds(dataMng.Data_UserInfo.artifactShopRefreshTime);
+		ShowStock();
+	}
+
+	/// <summary>
+	/// The player's data brings the server's restock count, which the price shows.
+	/// </summary>
+	void NotifyGetUserPlayerData()
+	{
+		if (state == STATE.ITEM)
+		{
+			ShowStock();
+		}
+	}
+
+	/// <summary>
+	/// The next restock bought in this cycle costs system_status's shop_refresh_price in
+	/// diamonds, once more for each restock bought before it.
+	/// </summary>
+	private long RefreshPrice()
+	{
+		system_statusTable.Row row = Singleton<CSVDataManager>.instance.GetSystemStatus("shop_refresh_price");
+		long price = row == null ? 0L : long.Parse(row.value);
+		return price * (Singleton<TheLog_DataManager>.instance.Data_ShopItems.refreshCount + 1);
+	}
+
+	/// <summary>
+	/// A restock is confirmed first; without the diamonds the player is offered the shop's diamonds.
+	/// </summary>
+	private void OnClickRefresh()
+	{
+		long price = RefreshPrice();
+		if (!Singleton<TheLog_DataManager>.instance.HasDiamond(price))
+		{
+			PopUpDialogue.instance.AddDialogueParameter(PopUpDialogue.instance.DP_NED_SHOP);
+			return;
+		}
+
+		DialogueParameter param = new DialogueParameter();
+		param.type = DIALOGUE_TYPE.YES_OR_NO;
+		param.target = gameObject;
+		param.spriteName = "icon_exchange";
+		param.message = string.Format(Singleton<LocalizeSystem>.instance.GetSystemText("Msg_Desc_ShopRefresh"), price);
+		param.methodName = "OnRefreshAnswer";
+		PopUpDialogue.instance.AddDialogueParameter(param);
+	}
+
+	void OnRefreshAnswer(bool yes)
+	{
+		if (yes)
+		{
+			LogNetworkController.instance.ShopRefresh((int)STATE.ITEM, Response_Refresh);
+		}
+	}
+
+	/// <summary>
+	/// A bought restock draws the stock again at once; the diamonds and the count are taken
+	/// locally, then fetched again from the server.
+	/// </summary>
+	private void Response_Refresh(Result data)
+	{
+		TheLog_DataManager dataMng = Singleton<TheLog_DataManager>.instance;
+		if (data.response.result == (int)LOG_RESULT.RESULT_SUCCESS)
+		{
+			dataMng.UpdateDiamond(-RefreshPrice());
+			dataMng.Data_ShopItems.refreshCount++;
+			dataMng.Data_ShopItems.PopulateItems();
+			ShowStock();
+			dataMng.Request_GetUserPlayerData(false, gameObject);
+		}
+		else if (data.response.result == (int)Define.RESULT_CODE.ERROR_3_0901)
+		{
+			PopUpDialogue.instance.AddDialogueParameter(PopUpDialogue.instance.DP_NED_SHOP);
+		}
+		else
+		{
+			PopUpDialogue.instance.NetworkError();
+		}
 	}
 
 	/// <summary>
@@ -155,6 +255,8 @@ public class ShopManager : TabManager
 				btn_stock[i].isEnabled = true;
 			}
 		}
+
+		lbl_refreshPrice.text = RefreshPrice().ToString("n0");
 	}
 
 	/// <summary>
@@ -212,6 +314,11 @@ public class ShopManager : TabManager
 			ShowStock();
 
 			dataMng.Request_GetUserPlayerData(false, null);
+		}
+		else if (data.response.result == -2)
+		{
+			// The quantity popup's Max can ask for more than the gold covers.
+			PopUpDialogue.instance.MoveToNegShop();
 		}
 		else
 		{

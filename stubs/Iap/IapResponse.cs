@@ -1,5 +1,8 @@
-// Stand-in for the store billing SDK's purchase response: the products of a purchase. Billing
-// answers unpaid here, so no response is ever made but by a test's own call.
+// Stand-in for the store billing SDK's purchase response: the store's receipt and signature of a
+// paid purchase and its products. Billing answers unpaid here, so no response is ever made but by
+// a test's own call.
+using System.Collections.Generic;
+
 public class IapResponse
 {
     public class Product
@@ -8,4 +11,8 @@ public class IapResponse
         public string type;
         public double price;
     }
+
+    public string purchaseData;
+    public string signature;
+    public List<Product> products = new List<Product>();
 }

@@ -67,7 +67,8 @@ namespace GameServerStandin
                 await ServeDatabase(context, path);
                 return;
             }
-            if (Path.HasExtension(path))
+            // a file beside the database (a path with a dot may be a route's, e.g. a product id)
+            if (Path.HasExtension(path) && Paths.Find(Path.Combine("data", path)) != null)
             {
                 await ServeFile(context, path);
                 return;
