@@ -52,7 +52,6 @@ public class TreasureTests
     public void TheTabShowsTheActiveSeasonABidTakesAMedalAndTheLeadAndTheSeasonBeforeIsClosed()
     {
         SignedIn();
-        Medals(1);
         Game.Do("tap GameProc/bottomMenuButtons4", "wait 2");
         Assert.Contains(View + "lblSeasonName: \"Season 2: The Captain's Hoard\"", Game.Screen());
         Assert.Contains(Fury + "lblDesc: \"The worn diary of the raging captain Fury. Hero BP +10%\"", Game.Screen());
@@ -81,18 +80,16 @@ public class TreasureTests
     public void AnotherCaptainOutbidsTheLeaderAndABidWithoutAMedalIsRefused()
     {
         SignedIn();
-        Medals(1);
         Game.Do("tap GameProc/bottomMenuButtons4", "wait 2");
         Bid(0);
 
-        // a second captain, on Facebook, with one medal
+        // a second captain, on Facebook, with the medal a new captain has
         Game.Boot(sameServer: true);
         Game.ToLogin();
         Game.Do("click AccountManager.Connect_Facebook", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");
         Game.Until(() => UnityEngine.Object.FindObjectOfType<GameProc>().isReady);
         Game.Do("wait 3");
         Game.FinishTutorial();
-        Medals(1);
         Game.Do("tap GameProc/bottomMenuButtons4", "wait 2");
         Assert.Contains(Fury + "lblDetector: \"Captain1\"", Game.Screen());
         Bid(0);
@@ -117,7 +114,7 @@ public class TreasureTests
     {
         // a bid holds a second
         SignedIn(s => s.data.Set("artifact_season/1/bid_time", 1.0));
-        Medals(2);
+        Medals(1);
         Game.Do("tap GameProc/bottomMenuButtons4", "wait 2");
         Bid(0);
         Thread.Sleep(1500);
