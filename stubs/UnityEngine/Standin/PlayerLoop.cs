@@ -85,7 +85,9 @@ namespace UnityEngine.Standin
             while (posted.TryDequeue(out action))
                 Guard(action);
 
-            foreach (MonoBehaviour mb in Scene.LiveBehaviours().ToArray())
+            // the behaviours live as the frame begins; each is checked again before each call
+            MonoBehaviour[] live = Scene.LiveBehaviours().ToArray();
+            foreach (MonoBehaviour mb in live)
             {
                 if (mb.awoken && mb.enabledState && !mb.startCalled && !mb.destroyed && mb.gameObject.activeInHierarchy)
                 {
@@ -93,7 +95,7 @@ namespace UnityEngine.Standin
                     Messages.Call(mb, "Start");
                 }
             }
-            Each("Update");
+            Each(live, "Update");
             foreach (Invocation inv in invokes.Where(i => i.at <= Time.time).ToArray())
             {
                 invokes.Remove(inv);
@@ -105,7 +107,7 @@ namespace UnityEngine.Standin
                 }
             }
             Resume(false);
-            Each("LateUpdate");
+            Each(live, "LateUpdate");
             Resume(true);
 
             while (destroyQueue.Count > 0)
@@ -128,9 +130,9 @@ namespace UnityEngine.Standin
             mouseDown = false;
         }
 
-        static void Each(string message)
+        static void Each(MonoBehaviour[] live, string message)
         {
-            foreach (MonoBehaviour mb in Scene.LiveBehaviours().ToArray())
+            foreach (MonoBehaviour mb in live)
             {
                 if (mb.startCalled && mb.enabledState && !mb.destroyed && mb.gameObject.activeInHierarchy)
                     Messages.Call(mb, message);
