@@ -49,6 +49,7 @@ namespace Start
                 .Add(typeof(TeamManager))
                 .Add(typeof(ShopManager))
                 .Add(typeof(TreasureManager))
+                .Add(typeof(Tab_Arena))
                 .Add(typeof(HeroSelectView))
                 .Add(typeof(HeroFireList))
                 .Add(typeof(RecruitSelectView))
@@ -94,8 +95,8 @@ namespace Start
                 .With(typeof(UserItemViewer), typeof(UIScrollView))
                 .With(typeof(Language_ToggleButton), typeof(UIToggle))
                 .With(typeof(ServerSelectToggle), typeof(UIToggle))
-                .Refs(typeof(GameProc), "tabManagers", "TimeLineManager", "HeroManager", "TeamManager", "ShopManager", "TreasureManager")
-                .Array(typeof(GameProc), "bottomMenuButtons", 5, typeof(UIToggle))
+                .Refs(typeof(GameProc), "tabManagers", "TimeLineManager", "HeroManager", "TeamManager", "ShopManager", "TreasureManager", "Tab_Arena")
+                .Array(typeof(GameProc), "bottomMenuButtons", 6, typeof(UIToggle))
                 .Array(typeof(EnhanceFaceEffect), "objs", 3)
                 .With(typeof(HeroItem), typeof(UIButton))
                 .OnClick(typeof(HeroItem), null, typeof(HeroItem), "OnClickButton")
@@ -194,7 +195,7 @@ namespace Start
                 .Set("Popup_ServerSelect/serverobj/servertoggles2", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Test_Internal)
                 .Set("Popup_ServerSelect/serverobj/servertoggles3", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Test_External);
             // the toggles of a row are checked one at a time
-            Group(main, 1, "GameProc/bottomMenuButtons", 5);
+            Group(main, 1, "GameProc/bottomMenuButtons", 6);
             Group(main, 2, "HeroManager/topMenuButtons", 3);
             Group(main, 3, "TeamManager/topMenuButtons", 3);
             Group(main, 4, "PopUp_LanguageSelect/toggles", 2);
@@ -213,6 +214,8 @@ namespace Start
             Treasure(main);
             Mail(main);
             PlayerInfo(main);
+            ArenaLobby(main);
+            ArenaBattle(main);
             foreach (string list in new[] { "list_battle", "list_trade", "list_explore" })
             {
                 for (int i = 0; i < 5; i++)
@@ -239,6 +242,9 @@ namespace Start
         static partial void Treasure(SceneDefinition main);
         static partial void Mail(SceneDefinition main);
         static partial void PlayerInfo(SceneDefinition main);
+        // the arena's lobby, season reward and ranking; its battles and replays
+        static partial void ArenaLobby(SceneDefinition main);
+        static partial void ArenaBattle(SceneDefinition main);
 
         static void Group(SceneDefinition scene, int group, string path, int count)
         {

@@ -43,6 +43,8 @@ namespace GameServerStandin
         // dungeons: the open invitations by team (the room and when it closes), the one under way
         public Dictionary<int, (int gate, long closes)> invites = new Dictionary<int, (int, long)>();
         public Dungeon dungeon;
+        // the arena record: score, battles, tickets and the season's reward
+        public PvpInfo pvp = new PvpInfo { ticket = 5 };
         int lastId;
 
         // ids of heroes, ships, teams and the rest, unique within the account

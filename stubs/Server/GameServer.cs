@@ -203,6 +203,8 @@ namespace GameServerStandin
             RegisterTreasureRoutes();
             RegisterMailRoutes();
             RegisterPlayerRoutes();
+            RegisterArenaRoutes();
+            RegisterArenaBattleRoutes();
             RegisterItemRoutes();
             RegisterGateRoutes();
         }
