@@ -77,7 +77,7 @@ namespace GameServerStandin
             }
             MemoryStream body = new MemoryStream();
             await context.Request.Body.CopyToAsync(body);
-            (int status, byte[] reply) = Dispatch(context.Request.Method, path, context.Request.Headers["authorization"].ToString(), body.ToArray());
+            (int status, byte[] reply) = Dispatch(context.Request.Method, path + context.Request.QueryString, context.Request.Headers["authorization"].ToString(), body.ToArray());
             context.Response.StatusCode = status;
             context.Response.ContentType = status == 200 ? "application/x-protobuf" : "text/plain";
             await context.Response.Body.WriteAsync(reply, 0, reply.Length);
@@ -125,7 +125,7 @@ namespace GameServerStandin
                     }
                     try
                     {
-                        object reply = route.handler(new Call(account, args, body));
+                        object reply = route.handler(new Call(account, args, body, path));
                         return (200, LogProtocol.serializeProtoObject(reply));
                     }
                     catch (Exception e)
@@ -216,24 +216,37 @@ namespace GameServerStandin
         }
     }
 
-    // one request: the signed-in account, the path's {} segments and the protobuf body
+    // one request: the signed-in account, the path's {} segments, its query and the protobuf body
     public sealed class Call
     {
         public readonly Account account;
         public readonly List<string> args;
         readonly byte[] body;
+        readonly string query;
 
-        public Call(Account account, List<string> args, byte[] body)
+        public Call(Account account, List<string> args, byte[] body, string path)
         {
             this.account = account;
             this.args = args;
             this.body = body;
+            query = path.Contains('?') ? path.Substring(path.IndexOf('?') + 1) : "";
         }
 
         public T Body<T>() where T : new()
         {
             T value = body.Length == 0 ? default(T) : LogProtocol.deserializeProtoObject<T>(body);
             return value == null ? new T() : value;
+        }
+
+        // a number of the query, e.g. start of "pvp/rank?start=1&limit=100", else the default
+        public int Query(string name, int otherwise)
+        {
+            foreach (string pair in query.Split('&'))
+            {
+                if (pair.StartsWith(name + "=") && int.TryParse(pair.Substring(name.Length + 1), out int n))
+                    return n;
+            }
+            return otherwise;
         }
 
         // a path segment of comma-separated ids, e.g. "3,7,12"
