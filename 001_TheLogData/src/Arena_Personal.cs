@@ -65,7 +65,11 @@ public class Arena_Personal : MonoBehaviour
 		}
 
 		myTeam = data;
-		LogNetworkController.instance.GetArenaMatch(Response_ArenaMatch);
+		// A team enters the arena, where others may meet it, when its captain first asks for a match.
+		if (!data.isRegistered)
+			LogNetworkController.instance.RegisterArena(registered => LogNetworkController.instance.GetArenaMatch(Response_ArenaMatch));
+		else
+			LogNetworkController.instance.GetArenaMatch(Response_ArenaMatch);
 	}
 
 	/// <summary>

@@ -704,7 +704,7 @@ public class Arena_Personal_Field : MonoBehaviour {
 
 			foreach(PvpDamage pvpdmg in pvpaction.skill.damages)
 			{
-				AdjustHeroHp(pvpaction.skill.targetHero, -pvpdmg.value);
+				AdjustHeroHp(pvpaction.skill.targetHero, pvpdmg.type == PvpDamage.DamageType.HEAL ? pvpdmg.value : -pvpdmg.value);
 
 				switch(pvpdmg.type)
 				{
@@ -864,13 +864,12 @@ public class Arena_Personal_Field : MonoBehaviour {
 			sb.Append(LocalizeSystem.instance.GetSystemText("Arena_Msg_HeroAction"));
 			
 			loglist.Add(sb.ToString(), attackername);
+			sb.Remove(0, sb.Length);
 
 			foreach(PvpDamage pvpdmg in pvpaction.effectDamage.damages)
 			{
-				// The row is looked up by statusEffect.id, so effect damage relies on statusEffect
-				// also being present on the same action.
 				arena_battledescriptiontable.Row statusdesc 
-					= CSVDataManager.instance.GetArenaBattleRow(   pvpaction.statusEffect.id
+					= CSVDataManager.instance.GetArenaBattleRow(   pvpaction.effectDamage.id
 					                                             , arena_battledescriptiontable.Flag_Type.status
 					                                             , arena_battledescriptiontable.Flag_BasicType.attack);
 				if(statusdesc == null)

@@ -1,10 +1,10 @@
 // Stands in for the references a scene file or prefab would hold. Every null serialized field
 // (public or [SerializeField], not [HideInInspector]/[NonSerialized]/static) of the project's
-// components is set: to a back-reference up the tree or the scene's object of that type if one
-// exists, else to a new child object of that type (wired the same way, to a bounded depth); a
-// GameObject field to a new child; a [Serializable] plain class to a new instance; an asset
-// (clip, texture) to a blank placeholder; arrays and lists to empty ones, or to the length the
-// scene definition gives. Instantiate copies the same fields.
+// components is set: to the object's part of the field's name, a back-reference up the tree or
+// the scene's object of that type if one exists, else to a new child object of that type (wired
+// the same way, to a bounded depth); a GameObject field to a new child; a [Serializable] plain
+// class to a new instance; an asset (clip, texture) to a blank placeholder; arrays and lists to
+// empty ones, or to the length the scene definition gives. Instantiate copies the same fields.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -94,6 +94,10 @@ namespace UnityEngine.Standin
             {
                 if (type.IsAbstract)
                     return null;
+                // a part the object has by the field's name, as its prefab holds it
+                Component part = owner.transform.FindChild(name)?.gameObject.components.FirstOrDefault(x => type.IsInstanceOfType(x) && !x.destroyed);
+                if (part != null)
+                    return part;
                 // a back-reference to a project object up the tree; a widget or an engine part
                 // always gets its own child
                 for (Transform t = owner.transform; t != null && type.Assembly != engine; t = t.parent)
