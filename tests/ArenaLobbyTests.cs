@@ -10,7 +10,7 @@ using Xunit;
 // once, and the ranking paged ten at a time.
 public class ArenaLobbyTests
 {
-    const string Info = "Tab_Arena/arena_personal/lobby/arenapersonalinfo/";
+    const string Info = "Tab_Arena/arena_personal/arenapersonalinfo/";
     const string Rank = "Tab_Arena/arena_personal/arenarank/";
 
     static UserInfo Me

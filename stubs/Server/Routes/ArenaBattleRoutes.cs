@@ -45,8 +45,6 @@ namespace GameServerStandin
             Post("pvp/battle", ArenaBattle);
             Get("pvp/history/list/{}", ArenaHistoryList);
             Get("pvp/history/{}", ArenaHistory);
-            // the record, until the lobby's routes answer it
-            Get("pvp/info", c => Record(c.account));
         }
 
         // the arena team: the heroes of the captain's first battle team with their stats and hit
