@@ -21,16 +21,8 @@ public class ArenaBattleTests
         return ((List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.server)).Single(a => a.user.id == id);
     }
 
-    // the captain's first three heroes in the battle team, as the team tab would put them (the
-    // ship's cost limit aside)
-    static void Crew(Account a)
-    {
-        UserTeam team = a.teams.First(t => t.type == 1);
-        team.heroIds = a.heroes.Take(3).Select(h => h.id).ToList();
-    }
-
     // Captain1 (Facebook) asks for a match first, meets nobody and stays registered; then Captain2
-    // (Google) opens the arena, both with a full battle team
+    // (Google) opens the arena, each with the three strongest of its heroes
     static void TwoCaptains()
     {
         Game.Boot();
@@ -39,14 +31,12 @@ public class ArenaBattleTests
         Game.Until(() => UnityEngine.Object.FindObjectOfType<GameProc>().isReady);
         Game.Do("wait 3");
         Game.FinishTutorial();
-        Crew(Captain(1));
         Game.Do("tap GameProc/bottomMenuButtons5", "wait 2", "tap " + Arena + "btn_match", "wait 2");
         Assert.Contains("PopUpDialogue/lblMessage: \"Could not load arena data.\"", Game.Screen());
 
         Game.Boot(sameServer: true);
         Game.SignIn();
         Game.FinishTutorial();
-        Crew(Captain(2));
         Game.Do("tap GameProc/bottomMenuButtons5", "wait 2");
     }
 
@@ -66,7 +56,7 @@ public class ArenaBattleTests
         Game.Do("tap " + Arena + "btn_match", "wait 1");
         Assert.Contains(Match + "lbl_challenger_name: \"Captain2\"", Game.Screen());
         Assert.Contains(Match + "lbl_opponent_name: \"Captain1\"", Game.Screen());
-        Assert.Contains(Match + "lbl_opponent_power: \"" + Captain(1).heroes.Take(3).Sum(h => 6 * (h.bp + h.tp + h.ep)).ToString("N0") + "\"", Game.Screen());
+        Assert.Contains(Match + "lbl_opponent_power: \"" + Captain(1).heroes.OrderByDescending(h => h.bp + h.tp + h.ep).Take(3).Sum(h => 6 * (h.bp + h.tp + h.ep)).ToString("N0") + "\"", Game.Screen());
 
         // the field takes over from the intro and the battle starts
         Game.Do("wait 12");

@@ -47,18 +47,17 @@ namespace GameServerStandin
             Get("pvp/history/{}", ArenaHistory);
         }
 
-        // the arena team: the heroes of the captain's first battle team with their stats and hit
-        // points (five times their stats' sum), and its ship; it goes by its captain's id
+        // the arena team: the captain's three strongest heroes (by their stats' sum) with their
+        // stats and hit points (five times that sum), and the ship of the first battle team; it
+        // goes by its captain's id
         PvpTeam ArenaTeam(Account a)
         {
             PvpTeam t = new PvpTeam { id = a.user.id, nick = a.user.nickName, isRegistered = arenaRegistered.Contains(a), symbolBgId = a.user.symbolBgId, symbolFgId = a.user.symbolFgId, tier = Record(a).tier };
-            UserTeam team = a.teams.FirstOrDefault(x => x.type == TeamBattle);
-            if (team == null)
-                return t;
-            foreach (UserHero h in team.heroIds.Select(a.Hero).Where(h => h != null))
+            foreach (UserHero h in a.heroes.OrderByDescending(h => h.bp + h.tp + h.ep).Take(ArenaHeroes))
                 t.heroes.Add(new PvpHero { id = h.id, dataId = h.dataId, bp = h.bp, tp = h.tp, ep = h.ep, skill = h.skill, level = h.level, hp = 5 * (h.bp + h.tp + h.ep) });
             t.hp = t.heroes.Sum(h => h.hp);
-            UserShip ship = a.Ship(team.shipId);
+            UserTeam team = a.teams.FirstOrDefault(x => x.type == TeamBattle);
+            UserShip ship = team == null ? null : a.Ship(team.shipId);
             if (ship != null)
                 t.ship = new PvpShip { id = ship.id, dataId = ship.dataId };
             return t;
