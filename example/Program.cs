@@ -1,6 +1,6 @@
 // The start: the engine's part as a console program. It brings up the server stand-in unless one
-// answers already, loads scene 0 as the engine does, runs the player loop, and reads typed lines
-// (see Commands) from the console.
+// answers already, loads scene 0 as the engine does (or the scene whose build index the command
+// line gives), runs the player loop, and reads typed lines (see Commands) from the console.
 using System;
 using System.Net.Sockets;
 using GameServerStandin;
@@ -14,7 +14,7 @@ namespace Start
         {
             GameServer server = Answers(HostMap.server) ? null : GameServer.Start();
             Scenes.Register();
-            PlayerLoop.Boot(0);
+            PlayerLoop.Boot(args.Length > 0 ? int.Parse(args[0]) : 0);
             PlayerLoop.Frame();
             Console.WriteLine(Commands.Help);
             string line;

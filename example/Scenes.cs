@@ -13,6 +13,7 @@ namespace Start
         {
             Scene.Register(0, Loading());
             Scene.Register(1, MainScene());
+            Prototypes();
         }
 
         // 0: the loading scene
@@ -216,6 +217,10 @@ namespace Start
             PlayerInfo(main);
             ArenaLobby(main);
             ArenaBattle(main);
+            Tutorial(main);
+            Ads(main);
+            Analytics(main);
+            Tester(main);
             foreach (string list in new[] { "list_battle", "list_trade", "list_explore" })
             {
                 for (int i = 0; i < 5; i++)
@@ -245,6 +250,13 @@ namespace Start
         // the arena's lobby, season reward and ranking; its battles and replays
         static partial void ArenaLobby(SceneDefinition main);
         static partial void ArenaBattle(SceneDefinition main);
+        // the tutorial and prologue's, the ads', the analytics and achievements', the tester
+        // missions'; and the prototype tools' own scenes, by their build indexes
+        static partial void Tutorial(SceneDefinition main);
+        static partial void Ads(SceneDefinition main);
+        static partial void Analytics(SceneDefinition main);
+        static partial void Tester(SceneDefinition main);
+        static partial void Prototypes();
 
         static void Group(SceneDefinition scene, int group, string path, int count)
         {

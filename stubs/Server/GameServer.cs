@@ -205,6 +205,7 @@ namespace GameServerStandin
             RegisterPlayerRoutes();
             RegisterArenaRoutes();
             RegisterArenaBattleRoutes();
+            RegisterTesterRoutes();
             RegisterItemRoutes();
             RegisterGateRoutes();
         }
