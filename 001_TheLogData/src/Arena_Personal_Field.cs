@@ -163,6 +163,7 @@ public class Arena_Personal_Field : MonoBehaviour {
 	public void SetBattle(int id)
 	{
 		Firebase_Manager.instance.SendEvent_ArenaEnter();
+		MobiFGT.instance.Mission_AddArenaEnter();
 
 		isReplay = false;
 

@@ -126,7 +126,8 @@ namespace GameServerStandin
                     try
                     {
                         object reply = route.handler(new Call(account, args, body, path));
-                        return (200, LogProtocol.serializeProtoObject(reply));
+                        // a text answer (the tester site's JSON) goes as it is
+                        return (200, reply is string text ? Encoding.UTF8.GetBytes(text) : LogProtocol.serializeProtoObject(reply));
                     }
                     catch (Exception e)
                     {
@@ -248,6 +249,17 @@ namespace GameServerStandin
                     return n;
             }
             return otherwise;
+        }
+
+        // a text of the query or of a form body, e.g. adid of "Tester.php?key=K&adid=A", else ""
+        public string Text(string name)
+        {
+            foreach (string pair in (query + "&" + Encoding.UTF8.GetString(body)).Split('&'))
+            {
+                if (pair.StartsWith(name + "="))
+                    return System.Net.WebUtility.UrlDecode(pair.Substring(name.Length + 1));
+            }
+            return "";
         }
 
         // a path segment of comma-separated ids, e.g. "3,7,12"
