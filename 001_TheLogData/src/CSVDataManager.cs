@@ -21,7 +21,7 @@ public class CSVDataManager : Singleton<CSVDataManager>
 
     /// <summary>
     /// Background parser for spreadsheet uploads. Only one runs at a time, and a newer upload
-    /// aborts the older one.
+    /// waits for the older one to finish.
     /// </summary>
     private System.Threading.Thread t;
     public int LoadStep;
@@ -313,12 +313,16 @@ public class CSVDataManager : Singleton<CSVDataManager>
                 // 기존 쓰레드가 있으면 중단시키고 새로 돌린다.
                 if (t != null && t.IsAlive)
                 {
-                    // Abort is used so that an earlier parse, which would otherwise keep writing
-                    // into the shared tables, stops first.
-                    t.Abort();
+                    // This runtime cannot abort a thread, so the earlier parse, which would
+                    // otherwise keep writing into the shared tables, is waited for; the 4 it
+                    // reports is not this upload's.
+                    t.Join();
+                    LoadStep = 2;
                 }
 
-                System.Threading.ThreadStart starter = this.ParseData;
+                // An exception in a table's parse ends the thread with the error logged, as the
+                // engine does, not the process.
+                System.Threading.ThreadStart starter = () => { try { ParseData(); } catch (System.Exception e) { Debug.LogException(e); } };
 
                 t = new System.Threading.Thread(starter);
                 t.IsBackground = true;
