@@ -19,8 +19,9 @@ static class Game
 {
     public static GameServer server;
 
-    // a new run of the program on a new device (empty local save); a new server unless kept
-    public static void Boot(bool sameDevice = false, bool sameServer = false, Action<GameServer> prepare = null)
+    // a new run of the program on a new device (empty local save); a new server unless kept; the
+    // scene of that build index first, as the start's command line gives it
+    public static void Boot(bool sameDevice = false, bool sameServer = false, Action<GameServer> prepare = null, int scene = 0)
     {
         PlayerLoop.Reset();
         // a new process: the popup stack is static
@@ -39,7 +40,7 @@ static class Game
         }
         prepare?.Invoke(server);
         Scenes.Register();
-        PlayerLoop.Boot(0);
+        PlayerLoop.Boot(scene);
     }
 
     public static string Do(params string[] lines)

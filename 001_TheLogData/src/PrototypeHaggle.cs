@@ -157,6 +157,7 @@ public class PrototypeHaggle : MonoBehaviour
         {
             return;
         }
+        canConfirm = false;
 
         switch (haggle_result)
         {
