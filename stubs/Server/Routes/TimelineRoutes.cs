@@ -139,6 +139,7 @@ namespace GameServerStandin
                 condition.isVote = 1;
                 condition.voteId = a.NextId();
                 a.votes[condition.voteId] = Now() + VoteOpenMs;
+                result.ad = OfferVideo(a, row, condition.voteId, goods.gold);
             }
 
             a.player.honor += result.honor;
@@ -253,6 +254,7 @@ namespace GameServerStandin
             if (!c.account.votes.TryGetValue(vote.voteId, out long closes) || closes < Now())
                 return Fail(new Int32Value(), -1);
             c.account.votes.Remove(vote.voteId);
+            AnswerVideo(c.account, vote);
             return new Int32Value { value = vote.vote };
         }
 
