@@ -153,7 +153,7 @@ public class TheLog_DataManager : Singleton<TheLog_DataManager>
         for (int i = 0; i < LogAchievements.TITLE.Length; i++)
         {
             // Achievement i is unlocked once honortitle is at least i + 2. For example, title 4
-            // unlocks indices 0, 1 and 2, while a title of 2 or less unlocks none. Unlocking is
+            // unlocks indices 0, 1 and 2, while a title of 1 unlocks none. Unlocking is
             // repeated on every call.
             if (i <= (Data_UserInfo.honortitle.Value - 2))
                 SA.Common.Pattern.Singleton<GooglePlayManager>.Instance.UnlockAchievementById(LogAchievements.TITLE[i]);
