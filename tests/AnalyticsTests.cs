@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using GameServerStandin;
 using TheLogData;
 using Xunit;
@@ -20,7 +19,7 @@ public class AnalyticsTests
 
     static Account Server
     {
-        get { return ((List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.server)).Single(); }
+        get { return Game.Accounts.Single(); }
     }
 
     // what the services were asked of that kind since the mark

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using GameServerStandin;
 using Log_ProtoBuf_Data;
 using Xunit;
@@ -18,7 +17,7 @@ public class ArenaBattleTests
     // the captain of that user id, on the server stand-in
     static Account Captain(int id)
     {
-        return ((List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.server)).Single(a => a.user.id == id);
+        return Game.Accounts.Single(a => a.user.id == id);
     }
 
     // Captain1 (Facebook) asks for a match first, meets nobody and stays registered; then Captain2
@@ -26,10 +25,7 @@ public class ArenaBattleTests
     static void TwoCaptains()
     {
         Game.Boot();
-        Game.ToLogin();
-        Game.Do("click AccountManager.Connect_Facebook", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");
-        Game.Until(() => UnityEngine.Object.FindObjectOfType<GameProc>().isReady);
-        Game.Do("wait 3");
+        Game.SignInWithFacebook();
         Game.FinishTutorial();
         Game.Do("tap GameProc/bottomMenuButtons5", "wait 2", "tap " + Arena + "btn_match", "wait 2");
         Assert.Contains("PopUpDialogue/lblMessage: \"Could not load arena data.\"", Game.Screen());
@@ -98,10 +94,8 @@ public class ArenaBattleTests
 
         // Captain1 comes back to the arena and finds Captain2's challenge
         Game.Boot(sameServer: true);
-        Game.ToLogin();
-        Game.Do("click AccountManager.Connect_Facebook", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");
-        Game.Until(() => UnityEngine.Object.FindObjectOfType<GameProc>().isReady);
-        Game.Do("wait 3", "tap GameProc/bottomMenuButtons5", "wait 2");
+        Game.SignInWithFacebook();
+        Game.Do("tap GameProc/bottomMenuButtons5", "wait 2");
         Assert.Contains(Row + "lbl_opponent: \"Captain2\"", Game.Screen());
         Assert.Contains(Row + "lbl_battleresult: \"" + (won ? "[00ff00]WIN[-]" : "[ff0000]LOSE[-]") + "\"", Game.Screen());
 

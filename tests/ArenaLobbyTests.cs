@@ -20,7 +20,7 @@ public class ArenaLobbyTests
 
     static List<Account> Accounts
     {
-        get { return (List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.server); }
+        get { return Game.Accounts; }
     }
 
     static void SignedIn()

@@ -103,6 +103,21 @@ static class Game
         Do("click TimeLineManager.doAction Top", "wait 3");
     }
 
+    // the accounts the server stand-in holds, in the order they came
+    public static List<Account> Accounts
+    {
+        get { return (List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server); }
+    }
+
+    // another captain signs in with Facebook on the Global server, once the game is ready
+    public static void SignInWithFacebook()
+    {
+        ToLogin();
+        Do("click AccountManager.Connect_Facebook", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");
+        Until(() => UnityEngine.Object.FindObjectOfType<GameProc>().isReady);
+        Do("wait 3");
+    }
+
     // signs in with Google on the Global server and waits for the sync
     public static void SignIn()
     {

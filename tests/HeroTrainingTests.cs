@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json.Nodes;
 using GameServerStandin;
 using Log_ProtoBuf_Data;
@@ -35,7 +34,7 @@ public class HeroTrainingTests
     // scrolls, a hero's grade)
     static Account Server
     {
-        get { return ((List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.server)).Single(); }
+        get { return Game.Accounts.Single(); }
     }
 
     static UserHero Hero

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using GameServerStandin;
 using Log_ProtoBuf_Data;
 using TheLogData;
@@ -23,7 +22,7 @@ public class InventoryTests
     // the player's account on the server stand-in, for items found elsewhere
     static Account Server
     {
-        get { return ((List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.server)).Single(); }
+        get { return Game.Accounts.Single(); }
     }
 
     // signed in, with these items found elsewhere, and the side menu open

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using GameServerStandin;
 using Log_ProtoBuf_Data;
 using TheLogData;
@@ -23,7 +22,7 @@ public class PlayerInfoTests
     // the player's account on the server stand-in, for the honor and artifacts voyages bring
     static Account Server
     {
-        get { return ((List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.server)).Single(); }
+        get { return Game.Accounts.Single(); }
     }
 
     static void SignedIn(bool again = false)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using GameServerStandin;
 using Log_ProtoBuf_Data;
@@ -25,7 +24,7 @@ public class ShipTests
     // the player's account on the server stand-in, for the materials a voyage would bring
     static Account Server
     {
-        get { return ((List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.server)).Single(); }
+        get { return Game.Accounts.Single(); }
     }
 
     static void SignedIn(Action<GameServer> prepare = null)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using GameServerStandin;
 using UnityEngine;
 using Xunit;
@@ -19,7 +18,7 @@ public class TesterTests
     // the captain of that user id on the server stand-in
     static Account Captain(int id)
     {
-        return ((List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.server)).Single(a => a.user.id == id);
+        return Game.Accounts.Single(a => a.user.id == id);
     }
 
     static void SignedIn(bool sameServer = false)
@@ -42,10 +41,7 @@ public class TesterTests
     {
         // Captain1 waits in the arena for an opponent
         Game.Boot();
-        Game.ToLogin();
-        Game.Do("click AccountManager.Connect_Facebook", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");
-        Game.Until(() => Object.FindObjectOfType<GameProc>().isReady);
-        Game.Do("wait 3");
+        Game.SignInWithFacebook();
         Game.FinishTutorial();
         Game.Do("tap GameProc/bottomMenuButtons5", "wait 2", "tap Tab_Arena/arena_personal/btn_match", "wait 2", "click PopUpDialogue.OnClickConfirm");
 

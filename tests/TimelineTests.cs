@@ -188,10 +188,7 @@ public class TimelineTests
 
         // a second captain, on Facebook, finds them on the world timeline
         Game.Boot(sameServer: true);
-        Game.ToLogin();
-        Game.Do("click AccountManager.Connect_Facebook", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");
-        Game.Until(() => UnityEngine.Object.FindObjectOfType<GameProc>().isReady);
-        Game.Do("wait 3");
+        Game.SignInWithFacebook();
         Game.FinishTutorial();
         Game.Do("click TimeLineManager.OnClick_World", "wait 2");
         string second = WorldRow + "#2";

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using GameServerStandin;
 using Log_ProtoBuf_Data;
@@ -23,7 +22,7 @@ public class TreasureTests
     // the account that signed in last, on the server stand-in
     static Account Server
     {
-        get { return ((List<Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game.server)).Last(); }
+        get { return Game.Accounts.Last(); }
     }
 
     static void SignedIn(Action<GameServer> prepare = null)
@@ -85,10 +84,7 @@ public class TreasureTests
 
         // a second captain, on Facebook, with the medal a new captain has
         Game.Boot(sameServer: true);
-        Game.ToLogin();
-        Game.Do("click AccountManager.Connect_Facebook", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");
-        Game.Until(() => UnityEngine.Object.FindObjectOfType<GameProc>().isReady);
-        Game.Do("wait 3");
+        Game.SignInWithFacebook();
         Game.FinishTutorial();
         Game.Do("tap GameProc/bottomMenuButtons4", "wait 2");
         Assert.Contains(Fury + "lblDetector: \"Captain1\"", Game.Screen());
