@@ -51,6 +51,9 @@ namespace Start
                 .Add(typeof(ShopManager))
                 .Add(typeof(TreasureManager))
                 .Add(typeof(Tab_Arena))
+                // the rewarded videos' mediation and the tester missions, which no screen holds
+                .Add(typeof(Log_AD_Mediation))
+                .Add(typeof(MobiFGT))
                 .Add(typeof(HeroSelectView))
                 .Add(typeof(HeroFireList))
                 .Add(typeof(RecruitSelectView))
@@ -218,9 +221,6 @@ namespace Start
             ArenaLobby(main);
             ArenaBattle(main);
             Tutorial(main);
-            Ads(main);
-            Analytics(main);
-            Tester(main);
             foreach (string list in new[] { "list_battle", "list_trade", "list_explore" })
             {
                 for (int i = 0; i < 5; i++)
@@ -250,12 +250,8 @@ namespace Start
         // the arena's lobby, season reward and ranking; its battles and replays
         static partial void ArenaLobby(SceneDefinition main);
         static partial void ArenaBattle(SceneDefinition main);
-        // the tutorial and prologue's, the ads', the analytics and achievements', the tester
-        // missions'; and the prototype tools' own scenes, by their build indexes
+        // the tutorial and prologue's; and the prototype tools' own scenes, by their build indexes
         static partial void Tutorial(SceneDefinition main);
-        static partial void Ads(SceneDefinition main);
-        static partial void Analytics(SceneDefinition main);
-        static partial void Tester(SceneDefinition main);
         static partial void Prototypes();
 
         static void Group(SceneDefinition scene, int group, string path, int count)

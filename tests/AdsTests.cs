@@ -30,10 +30,7 @@ public class AdsTests
     // a new player whose newest entry on the timeline is the sponsor's
     static void SponsorsEntry()
     {
-        Game.Boot();
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
+        Game.SignedIn();
         News(7);
         Game.Do("click TimeLineManager.doAction Top", "wait 3");
     }

@@ -23,14 +23,6 @@ public class ArenaLobbyTests
         get { return Game.Accounts; }
     }
 
-    static void SignedIn()
-    {
-        Game.Boot();
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
-    }
-
     // a captain of the server with a record of so many points, wins and battles
     static Account Fought(Account a, int score, int wins, int battles)
     {
@@ -49,7 +41,7 @@ public class ArenaLobbyTests
     [Fact]
     public void TheArenaTabShowsTheRecordTheTicketsAndTheSeason()
     {
-        SignedIn();
+        Game.SignedIn();
         Fought(Accounts[0], 250, 3, 4);
         Fought(Captain(), 400, 4, 4);
         Game.Do("tap GameProc/bottomMenuButtons5", "wait 2");
@@ -68,7 +60,7 @@ public class ArenaLobbyTests
     [Fact]
     public void TheRankingShowsTenCaptainsAPageByScore()
     {
-        SignedIn();
+        Game.SignedIn();
         for (int i = 1; i <= 24; i++)
             Fought(Captain(), 100 * i, i, i);
         Game.Do("tap GameProc/bottomMenuButtons5", "wait 2", "tap Tab_Arena/arena_personal/btn_rank", "wait 2");
@@ -95,7 +87,7 @@ public class ArenaLobbyTests
     [Fact]
     public void TheFinishedSeasonsRewardIsTakenOnce()
     {
-        SignedIn();
+        Game.SignedIn();
         Fought(Accounts[0], 250, 3, 4);
         // a week later the season is over
         FieldInfo begin = typeof(GameServer).GetField("seasonsBegin", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -127,7 +119,7 @@ public class ArenaLobbyTests
     [Fact]
     public void ATicketComesBackAnHourAfterTheLast()
     {
-        SignedIn();
+        Game.SignedIn();
         Accounts[0].pvp.ticket = 3;
         Accounts[0].pvp.lastTicketTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 70 * 60 * 1000;
         Game.Do("tap GameProc/bottomMenuButtons5", "wait 2");

@@ -118,6 +118,15 @@ static class Game
         Do("wait 3");
     }
 
+    // a new run signed in with Google, through the tutorial where it shows
+    public static void SignedIn(bool sameDevice = false, bool sameServer = false, Action<GameServer> prepare = null)
+    {
+        Boot(sameDevice, sameServer, prepare);
+        SignIn();
+        if (Singleton<TutorialManager>.instance.isActive)
+            FinishTutorial();
+    }
+
     // signs in with Google on the Global server and waits for the sync
     public static void SignIn()
     {

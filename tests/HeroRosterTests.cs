@@ -30,10 +30,7 @@ public class HeroRosterTests
 
     static void SignedIn(Action<GameServer> prepare = null, bool sameServer = false)
     {
-        Game.Boot(sameDevice: sameServer, sameServer: sameServer, prepare: prepare);
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
+        Game.SignedIn(sameDevice: sameServer, sameServer: sameServer, prepare: prepare);
     }
 
     // the player holds a finger on the hero's row for more than a second

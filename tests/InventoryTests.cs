@@ -28,10 +28,7 @@ public class InventoryTests
     // signed in, with these items found elsewhere, and the side menu open
     static void SignedIn(params (int id, int count)[] items)
     {
-        Game.Boot();
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
+        Game.SignedIn();
         foreach (var item in items)
             Server.AddItem(item.id, item.count);
         Singleton<TheLog_DataManager>.instance.Request_GetInventory(false);

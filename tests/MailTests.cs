@@ -12,14 +12,6 @@ public class MailTests
         get { return Singleton<TheLog_DataManager>.instance.Data_UserInfo; }
     }
 
-    static void SignedIn()
-    {
-        Game.Boot();
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
-    }
-
     // the player types a code into the coupon popup, opened from the settings, and confirms it
     static void Coupon(string code)
     {
@@ -30,7 +22,7 @@ public class MailTests
     public void TheWelcomeMailIsReceivedAndACouponsGiftComesAsMail()
     {
         // after the tutorial the system bonus's mail opens the mailbox by itself
-        SignedIn();
+        Game.SignedIn();
         Assert.Contains("open popups (top first): Popup_Mail", Game.Screen());
         Assert.Contains(Row + "/lbl_Title: \"Welcome, captain\"", Game.Screen());
         long gold = Me.gold.Value, diamond = Me.diamond.Value;
@@ -59,7 +51,7 @@ public class MailTests
     [Fact]
     public void AMailIsReceivedOnceThoughTheButtonIsPressedTwice()
     {
-        SignedIn();
+        Game.SignedIn();
         long gold = Me.gold.Value;
         Game.Do("tap " + Row, "click MailContent.OnClick_Recv", "click MailContent.OnClick_Recv", "wait 2");
         Assert.Contains("Gift received.", Game.Screen());
@@ -71,7 +63,7 @@ public class MailTests
     [Fact]
     public void ACodeWithABadCheckValueIsRefusedWithoutAskingTheServer()
     {
-        SignedIn();
+        Game.SignedIn();
         Game.Do("click Popup_Mail.Request_Close");
         Coupon("LAUNCHGIFTAABJBL");
         Assert.Contains("Please enter a valid coupon code.", Game.Screen());
@@ -82,7 +74,7 @@ public class MailTests
     [Fact]
     public void TheServerRefusesEachCouponItCannotGiveWithItsOwnMessage()
     {
-        SignedIn();
+        Game.SignedIn();
         Game.Do("click Popup_Mail.Request_Close");
         Coupon("LAUNCHGIFTAABJBK");
         Game.Do("click Popup_Mail.Request_Close");

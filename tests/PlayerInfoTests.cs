@@ -27,10 +27,7 @@ public class PlayerInfoTests
 
     static void SignedIn(bool again = false)
     {
-        Game.Boot(sameDevice: again, sameServer: again);
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
+        Game.SignedIn(sameDevice: again, sameServer: again);
     }
 
     // an artifact of that grade comes into the account, and the game syncs the inventory

@@ -20,10 +20,7 @@ public class RecruitTests
     // signed in on the recruiting page, values of recruititem's rows changed first
     static void OnRecruitPage(params (int row, string column, double value)[] changes)
     {
-        Game.Boot(prepare: s => { foreach (var c in changes) s.data.Set("recruititem/" + c.row + "/" + c.column, c.value); });
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
+        Game.SignedIn(prepare: s => { foreach (var c in changes) s.data.Set("recruititem/" + c.row + "/" + c.column, c.value); });
         Game.Do("tap GameProc/bottomMenuButtons1", "wait 1", "tap HeroManager/topMenuButtons1", "wait 1");
     }
 

@@ -27,14 +27,6 @@ public class ShipTests
         get { return Game.Accounts.Single(); }
     }
 
-    static void SignedIn(Action<GameServer> prepare = null)
-    {
-        Game.Boot(prepare: prepare);
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
-    }
-
     // what the server answers to a request the client sends
     static Int32Value Send(Action<Action<Int32Value>> request)
     {
@@ -65,7 +57,7 @@ public class ShipTests
     public void ABuiltShipComesWithItsTimelineEntryTakesTheTeamAndTheOldOneIsScrapped()
     {
         // the first ship row builds in a second, and every build comes out of rank A
-        SignedIn(s =>
+        Game.SignedIn(prepare: s =>
         {
             s.data.Set("ship/0/build_time", 1.0);
             for (int i = 0; i < 5; i++)
@@ -121,7 +113,7 @@ public class ShipTests
     [Fact]
     public void AShipInATeamIsNotScrapped()
     {
-        SignedIn();
+        Game.SignedIn();
         Ship ship = Data.Data_Ship.dicShips.Values.Single();
         Game.Do("click SideMenuDock.OpenBrowse", "wait 1", "tap " + Dock, "wait 1");
         Assert.Contains(View + "lblName: \"Dinghy[81FF9CFF] (At sea)[-]\"", Game.Screen());
@@ -136,7 +128,7 @@ public class ShipTests
     [Fact]
     public void ABuildTakesTheGoldAndTheMaterialsAndOneOfAKindAtATime()
     {
-        SignedIn();
+        Game.SignedIn();
         Assert.Equal(-3, Build().response.result);
         Materials();
         Server.player.gold = 9999;
@@ -156,7 +148,7 @@ public class ShipTests
     [Fact]
     public void TheSkipCostsTheRowsDiamondsAndTheResultWaitsForTheTime()
     {
-        SignedIn();
+        Game.SignedIn();
         Materials();
         int build = Build().value;
         Assert.Equal(-3, Send(r => LogNetworkController.instance.BuildShipResult(build, r)).response.result);

@@ -27,14 +27,6 @@ public class ShopTests
         get { return Game.Accounts.Single(); }
     }
 
-    static void SignedIn()
-    {
-        Game.Boot();
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
-    }
-
     static T Send<T>(Action<Action<T>> request) where T : class
     {
         T reply = null;
@@ -54,7 +46,7 @@ public class ShopTests
     [Fact]
     public void TheShopsPagesSellForGoldAndDiamondsAndTheStoreAnswersUnpaid()
     {
-        SignedIn();
+        Game.SignedIn();
         Assert.Contains("StartPackagePanel/lbl_name: \"Starter Package\"", Game.Screen());
 
         // the offer opens the package page; the store does not take the payment
@@ -99,7 +91,7 @@ public class ShopTests
     [Fact]
     public void ABuyNeedsTheGoldOrDiamondsItCosts()
     {
-        SignedIn();
+        Game.SignedIn();
         Game.Do("tap GameProc/bottomMenuButtons3", "wait 1", "tap ShopManager/topMenuButtons2", "wait 1");
 
         // the popup's Max asks for more than the gold covers: the server refuses, the gold shop is offered
@@ -136,7 +128,7 @@ public class ShopTests
     [Fact]
     public void EachRestockInACycleCostsMoreAndANewCycleBringsNewStockAndCountsAgain()
     {
-        SignedIn();
+        Game.SignedIn();
         Server.player.gold = 1000000;
         Game.Do("click TheLog_DataManager.Request_GetUserPlayerData", "tap GameProc/bottomMenuButtons3", "wait 1", "tap ShopManager/topMenuButtons2", "wait 1");
         SellOutFirst();
@@ -177,7 +169,7 @@ public class ShopTests
     [Fact]
     public void AnUnpaidPurchaseGrantsNothingAndAPaidOneOnlyOnce()
     {
-        SignedIn();
+        Game.SignedIn();
         Game.Do("tap GameProc/bottomMenuButtons3", "wait 1", "tap ShopManager/topMenuButtons1", "wait 1", "tap " + Package + "3/btn_buy3", "wait 1");
         Assert.Contains("PopUpDialogue/lblMessage: \"The purchase was not completed.\"", Game.Screen());
         Assert.Equal(100000, Server.player.gold);

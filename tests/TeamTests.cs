@@ -25,10 +25,7 @@ public class TeamTests
     // a run whose first ship sails (and comes back) in a second
     static void SignedIn(Action<GameServer> prepare = null)
     {
-        Game.Boot(prepare: s => { s.data.Set("ship/0/speed", 1.0); prepare?.Invoke(s); });
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
+        Game.SignedIn(prepare: s => { s.data.Set("ship/0/speed", 1.0); prepare?.Invoke(s); });
     }
 
     // the team tab, and the detail of the first team of that list

@@ -32,10 +32,7 @@ public class TimelineTests
 
     static void SignedIn(Action<GameServer> prepare = null, bool sameServer = false)
     {
-        Game.Boot(sameServer: sameServer, prepare: prepare);
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
+        Game.SignedIn(sameServer: sameServer, prepare: prepare);
     }
 
     static void Refresh()

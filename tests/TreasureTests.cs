@@ -25,14 +25,6 @@ public class TreasureTests
         get { return Game.Accounts.Last(); }
     }
 
-    static void SignedIn(Action<GameServer> prepare = null)
-    {
-        Game.Boot(prepare: prepare);
-        Game.SignIn();
-        if (Singleton<TutorialManager>.instance.isActive)
-            Game.FinishTutorial();
-    }
-
     // medals found at sea, which reach the client with the next sync of the inventory
     static void Medals(int count)
     {
@@ -50,7 +42,7 @@ public class TreasureTests
     [Fact]
     public void TheTabShowsTheActiveSeasonABidTakesAMedalAndTheLeadAndTheSeasonBeforeIsClosed()
     {
-        SignedIn();
+        Game.SignedIn();
         Game.Do("tap GameProc/bottomMenuButtons4", "wait 2");
         Assert.Contains(View + "lblSeasonName: \"Season 2: The Captain's Hoard\"", Game.Screen());
         Assert.Contains(Fury + "lblDesc: \"The worn diary of the raging captain Fury. Hero BP +10%\"", Game.Screen());
@@ -78,7 +70,7 @@ public class TreasureTests
     [Fact]
     public void AnotherCaptainOutbidsTheLeaderAndABidWithoutAMedalIsRefused()
     {
-        SignedIn();
+        Game.SignedIn();
         Game.Do("tap GameProc/bottomMenuButtons4", "wait 2");
         Bid(0);
 
@@ -109,7 +101,7 @@ public class TreasureTests
     public void OnceTheTimeIsUpTheLeaderHasTheArtifactAndALateBidIsRefused()
     {
         // a bid holds a second
-        SignedIn(s => s.data.Set("artifact_season/1/bid_time", 1.0));
+        Game.SignedIn(prepare: s => s.data.Set("artifact_season/1/bid_time", 1.0));
         Medals(1);
         Game.Do("tap GameProc/bottomMenuButtons4", "wait 2");
         Bid(0);
