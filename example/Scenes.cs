@@ -21,7 +21,9 @@ namespace Start
         {
             return new SceneDefinition()
                 .Add(typeof(DataLoadScene))
-                .Add(typeof(PopUpDialogue));
+                .Add(typeof(PopUpDialogue))
+                .Add(typeof(SoundPool))
+                .With(typeof(SoundPool), typeof(UnityEngine.AudioSource));
         }
 
         // 1: the main scene: the login panel and the game's screens

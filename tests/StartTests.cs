@@ -20,6 +20,14 @@ public class StartTests
         Game.Do("wait 3");
         Assert.Equal(0, Scene.loadedIndex);
         Assert.Contains("Please update the version.", Game.Screen());
+        // the dialogue closes with its sound; once the version is set back, the next check lets
+        // the loading go on and the main scene signs in
+        Game.Do("click PopUpDialogue.OnClickConfirm");
+        Game.server.data.Set("info/Versions/android", "1.3.0");
+        Game.ToLogin();
+        Game.Do("click AccountManager.Get_GoogleToken", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");
+        Game.Until(() => Object.FindObjectOfType<GameProc>().isReady);
+        Assert.Empty(PlayerLoop.errors);
 
         Game.Boot(prepare: s => s.data.Set("info/servermaintenance", true));
         Game.Do("wait 3");
