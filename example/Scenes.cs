@@ -191,9 +191,10 @@ namespace Start
                 .OnClick(typeof(TimeLine_WorldContentItem), "btn_attack", typeof(TimeLine_WorldContentItem), "OnClickAttack")
                 // the login screen: sign-in and sign-up fields inside the login group
                 .Under(typeof(AccountManager), "login_group", "input_signin_id", "input_signin_password", "input_signup_Id", "input_signup_password", "input_signup_password_confirm", "googleSigninGroup", "facebookSigninGroup", "guestSigninGroup", "gamecenterSigninGroup", "Editor_Obj")
-                // the server picker: a toggle for each server
+                // the server picker: a toggle for each server, and the chosen server's description
                 .Array(typeof(Popup_ServerSelect), "servertoggles", 4)
                 .Under(typeof(Popup_ServerSelect), "serverobj", "servertoggles")
+                .Child("Popup_ServerSelect/serverobj/ServerSelectInfoDesc", typeof(ServerSelectInfoDesc))
                 .Inactive("Popup_ServerSelect/serverobj")
                 .Inactive("Popup_ServerSelect/testserverobj")
                 .Set("Popup_ServerSelect/serverobj/servertoggles0", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Global)

@@ -77,6 +77,10 @@ public class StartTests
         Game.ToLogin();
         Game.Do("click AccountManager.Get_GoogleToken", "wait 1");
         Assert.Contains("Popup_ServerSelect/serverobj/servertoggles1 <toggle off>", Game.Screen());
+        // the picker describes the server chosen
+        Assert.Contains("ServerSelectInfoDesc/lbl_desc: \"Choose a server.\"", Game.Screen());
+        Game.Do("click ServerSelectInfoDesc.OnClick_ServerBtn Korea");
+        Assert.Contains("ServerSelectInfoDesc/lbl_desc: \"Korea server: play with captains in Korea.\"", Game.Screen());
         Game.Do("tap Popup_ServerSelect/serverobj/servertoggles1", "click Popup_ServerSelect.OnClick_ServerConnect");
         Game.Until(() => Object.FindObjectOfType<GameProc>().isReady);
         Assert.Equal(ClientInfo.SERVER.Korea, ClientInfo.instance.serverinfo);
