@@ -1,6 +1,6 @@
 // The arena's battles: the match intro with both teams' profiles and characters, the battle field
-// with its six characters, the heroes' bars, its sounds and the result, and the history's rows
-// that replay a battle on the same field.
+// with its six characters, the heroes' bars, its sounds, its buttons and the result, and the
+// history's rows that replay a battle on the same field.
 using System.Linq;
 using UnityEngine.Standin;
 
@@ -38,6 +38,13 @@ namespace Start
                 // a row of the history replays its battle when touched
                 .Prefab(typeof(Arena_Personal_HistoryList), "itemPrefab", typeof(Arena_Personal_HistoryItem), typeof(UIButton))
                 .OnClick(typeof(Arena_Personal_HistoryItem), null, typeof(Arena_Personal_HistoryItem), "OnClick_Replay");
+            // the field's buttons: faster, skip, exit and share
+            foreach (var (button, method) in new[] { ("btn_fast", "OnClick_SpeedFast"), ("btn_skip", "OnClick_Skip"), ("btn_exit", "OnClick_Exit"), ("btn_share", "OnClick_Share") })
+            {
+                main.Child(Root + "arenapersonalfield/" + button, typeof(UIButton))
+                    .Refs(typeof(Arena_Personal_Field), button, Root + "arenapersonalfield/" + button)
+                    .OnClick(typeof(Arena_Personal_Field), button, typeof(Arena_Personal_Field), method);
+            }
         }
     }
 }

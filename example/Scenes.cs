@@ -95,6 +95,7 @@ namespace Start
                 .With(typeof(TLContent_Item), typeof(UIWidget))
                 .With(typeof(TimeLine_ContentItem), typeof(UIWidget))
                 .With(typeof(TeamItem), typeof(UIButton))
+                .OnClick(typeof(TeamItem), "btnFunction", typeof(TeamItem), "OnClickFunction")
                 .With(typeof(TeamMyHeroSlot), typeof(UIButton))
                 .With(typeof(TreasureBox), typeof(UIWidget), typeof(UnityEngine.Animator), typeof(UnityEngine.AudioSource))
                 .With(typeof(UserArtifactViewer), typeof(UIScrollView))

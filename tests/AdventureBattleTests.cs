@@ -69,7 +69,7 @@ public class AdventureBattleTests
             Game.Do("tap " + Battle + "btn_roll", "wait 1");
         Game.Do("wait 2");
         Assert.Contains(Battle + "widget_reward/lab_reward_counts1: \"?\"", Game.Screen());
-        Game.Do("click AdventureBattle.OnClick_SelectReward 2", "wait 2");
+        Game.Do("tap " + Battle + "widget_reward/tp_reward_selects1", "wait 2");
         Match reward = Regex.Match(Game.Screen(), "lab_reward_result: \"Reward: (.+) x([0-9]+)\"");
         Assert.True(reward.Success);
         Assert.Contains(Battle + "widget_reward/lab_reward_counts1: \"[4CD2FFFF]" + reward.Groups[2].Value + "[-]\"", Game.Screen());

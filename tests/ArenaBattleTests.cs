@@ -77,7 +77,7 @@ public class ArenaBattleTests
         Assert.Contains(Field + "arenapersonalresult/lbl_Honor: \"" + (won ? 10 : 3) + "\"", result);
 
         // the lobby again, with the record and the battle in the history
-        Game.Do("tap " + Field + "arenapersonalresult", "click Arena_Personal_Field.OnClick_Exit", "wait 2");
+        Game.Do("tap " + Field + "arenapersonalresult", "tap " + Field + "btn_exit", "wait 2");
         Assert.DoesNotContain(Field, Game.Screen());
         Assert.Contains("lbl_ticketqty: \"4/5\"", Game.Screen());
         Assert.Contains(Row + "lbl_opponent: \"Captain1\"", Game.Screen());

@@ -91,7 +91,7 @@ public class TeamTests
         Assert.Contains("Rewards apply when the team sails back.", Game.Screen());
         long gold = Me.gold.Value;
 
-        Game.Do("tap GameProc/bottomMenuButtons2", "wait 1", "click TeamItem.OnClickFunction", "wait 1");
+        Game.Do("tap GameProc/bottomMenuButtons2", "wait 1", "tap " + Battle + "/btnFunction", "wait 1");
         Assert.Contains("Call the team back to port?", Game.Screen());
         Game.Do("click PopUpDialogue.OnClickYes", "wait 1");
         Thread.Sleep(1100);

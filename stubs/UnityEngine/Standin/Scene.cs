@@ -429,7 +429,7 @@ namespace UnityEngine.Standin
         internal readonly List<(Type owner, string parent, string[] fields)> placements = new List<(Type, string, string[])>();
         internal readonly List<(Type owner, string path, Type[] components)> parts = new List<(Type, string, Type[])>();
         internal readonly List<(string path, Type component, string field, object value)> values = new List<(string, Type, string, object)>();
-        internal readonly List<(Type owner, string field, Type target, string method)> clicks = new List<(Type, string, Type, string)>();
+        internal readonly List<(Type owner, string field, Type target, string method, object[] arguments)> clicks = new List<(Type, string, Type, string, object[])>();
 
         // one root object carrying these components
         public SceneDefinition Add(params Type[] components)
@@ -501,10 +501,11 @@ namespace UnityEngine.Standin
 
         // the button in the owner's field (or, for none, on the owner's object) calls this method
         // of the target component, the owner's own or the nearest one above it, as the prefab
-        // wires its click
-        public SceneDefinition OnClick(Type owner, string field, Type target, string method)
+        // wires its click; with the argument given, or for an array field each element's button
+        // with its own
+        public SceneDefinition OnClick(Type owner, string field, Type target, string method, params object[] arguments)
         {
-            clicks.Add((owner, field, target, method));
+            clicks.Add((owner, field, target, method, arguments));
             return this;
         }
 

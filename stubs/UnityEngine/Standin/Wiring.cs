@@ -155,11 +155,10 @@ namespace UnityEngine.Standin
             return f.DeclaringType.Name + "." + f.Name;
         }
 
-        // the fields the scene definition links to objects by path, and the clicks it wires, once
-        // the scene's objects are all made
+        // the fields the scene definition links to objects by path, then the clicks it wires (a
+        // click's button may sit in a linked field), once the scene's objects are all made
         internal static void Link(Component c)
         {
-            LinkClicks(c);
             for (Type t = c.GetType(); t != null && t.Assembly != engine; t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(Flags))
@@ -187,6 +186,7 @@ namespace UnityEngine.Standin
                         f.SetValue(c, found[0]);
                 }
             }
+            LinkClicks(c);
         }
 
         // the clicks the scene definition wires to the buttons of the component's fields
@@ -194,12 +194,21 @@ namespace UnityEngine.Standin
         {
             foreach (var click in Scene.current.clicks.Where(x => x.owner.IsInstanceOfType(c)))
             {
-                UIButton button = click.field == null ? c.GetComponent<UIButton>() : c.GetType().GetField(click.field)?.GetValue(c) as UIButton;
+                object value = click.field == null ? c : c.GetType().GetField(click.field)?.GetValue(c);
+                object[] items = value is Array a ? a.Cast<object>().ToArray() : new[] { value };
                 Component target = null;
                 for (Transform t = c.transform; t != null && target == null; t = t.parent)
                     target = t.gameObject.components.FirstOrDefault(x => click.target.IsInstanceOfType(x) && !x.destroyed);
-                if (button != null && target != null)
-                    EventDelegate.Add(button.onClick, new EventDelegate((MonoBehaviour)target, click.method));
+                for (int i = 0; i < items.Length; i++)
+                {
+                    // the button on the field's object
+                    UIButton button = items[i] is GameObject go ? go.GetComponent<UIButton>() : (items[i] as Component)?.GetComponent<UIButton>();
+                    if (button == null || target == null)
+                        continue;
+                    EventDelegate call = EventDelegate.Add(button.onClick, new EventDelegate((MonoBehaviour)target, click.method));
+                    if (i < click.arguments.Length)
+                        call.parameters[0].value = click.arguments[i];
+                }
             }
         }
 
