@@ -17,6 +17,8 @@ namespace Start
         public const string Help =
             "click <Type>.<Method> [args]   call that public method on the active instance\n" +
             "tap [<object path>]            touch that object (its OnClick), or the screen\n" +
+            "hold <object path> <seconds>   press that object, hold it that long, release it\n" +
+            "swipe left|right               swipe across the screen\n" +
             "type <Type>.<field> <text>     type text into that input field\n" +
             "key <KeyCode>                  press a key for one frame\n" +
             "wait <seconds>                 let that much game time pass\n" +
@@ -38,6 +40,13 @@ namespace Start
                         return Click(rest);
                     case "tap":
                         return Tap(rest);
+                    case "hold":
+                        int space = rest.LastIndexOf(' ');
+                        if (space <= 0)
+                            throw new FormatException("expected hold <object path> <seconds>");
+                        return Tap(rest.Substring(0, space), float.Parse(rest.Substring(space + 1), CultureInfo.InvariantCulture));
+                    case "swipe":
+                        return Swipe(rest);
                     case "type":
                         return Type(rest);
                     case "key":
@@ -147,7 +156,8 @@ namespace Start
             return parent == null ? name : PathOf(parent.gameObject) + "/" + name;
         }
 
-        static string Tap(string path)
+        // a touch; held, the finger stays down that much game time before it lifts
+        static string Tap(string path, float held = 0f)
         {
             if (path.Length > 0)
             {
@@ -157,12 +167,33 @@ namespace Start
                 UIButton button = go.GetComponent<UIButton>();
                 if (button != null && !button.isEnabled)
                     return path + " is disabled";
-                // a touch: pressed, released, clicked
+                // a touch: pressed, held, released, clicked
                 go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+                if (held > 0f)
+                    PlayerLoop.Run(held);
                 go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
                 go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             }
             PlayerLoop.Touch();
+            PlayerLoop.Frame();
+            return "";
+        }
+
+        // a fast swipe to the left (its angle 180 degrees) or to the right (0), as the gesture
+        // plugin reports it
+        static string Swipe(string direction)
+        {
+            if (direction != "left" && direction != "right")
+                throw new FormatException("expected swipe left or swipe right");
+            try
+            {
+                IT_Gesture.SwipeEnd(new SwipeInfo { angle = direction == "left" ? 180f : 0f, speed = 2000f });
+            }
+            catch (Exception e)
+            {
+                PlayerLoop.errors.Add(e);
+                Debug.LogException(e);
+            }
             PlayerLoop.Frame();
             return "";
         }

@@ -41,6 +41,10 @@ namespace Start
                 .Add(typeof(SideMenuManager))
                 .Add(typeof(CheckTime))
                 .Add(typeof(GestureSlide))
+                // a swipe turns the tab's page: the rows of the tabs' top-menu buttons
+                .Refs(typeof(GestureSlide), "heroBtns", "HeroManager/topMenuButtons0", "HeroManager/topMenuButtons1", "HeroManager/topMenuButtons2")
+                .Refs(typeof(GestureSlide), "teamBtns", "TeamManager/topMenuButtons0", "TeamManager/topMenuButtons1", "TeamManager/topMenuButtons2")
+                .Refs(typeof(GestureSlide), "shopBtns", "ShopManager/topMenuButtons0", "ShopManager/topMenuButtons1", "ShopManager/topMenuButtons2")
                 .Add(typeof(FloatingActionButton))
                 .Add(typeof(TutorialManager))
                 .Add(typeof(TimeLine_Notify))

@@ -33,17 +33,6 @@ public class HeroRosterTests
         Game.SignedIn(sameDevice: sameServer, sameServer: sameServer, prepare: prepare);
     }
 
-    // the player holds a finger on the hero's row for more than a second
-    static void Hold(int uid)
-    {
-        UnityEngine.GameObject row = UnityEngine.Object.FindObjectsOfType<HeroItem>().First(i => i.UID == uid && i.type == HeroItemType.Hero).gameObject;
-        row.SendMessage("OnPress", true);
-        Game.Do("wait 1.2");
-        row.SendMessage("OnPress", false);
-        row.SendMessage("OnClick", UnityEngine.SendMessageOptions.DontRequireReceiver);
-        Game.Do("wait 1");
-    }
-
     [Fact]
     public void TheTabListsTheHeroesOneOpensItsDetailIsLockedAndOnceUnlockedIsDismissed()
     {
@@ -61,6 +50,14 @@ public class HeroRosterTests
             Assert.DoesNotContain(Row(n) + "/tierMark/tiersprs" + h.tier.Value + " ", screen);
             Assert.Contains(Row(n) + "/icon_skills0 [" + Singleton<CSVDataManager>.instance.GetSkillInfo(h.skill.id.Value).icon + "]", screen);
         }
+
+        // with the welcome mail closed, a swipe to the left turns to the recruiting page, one to
+        // the right back
+        Game.Do("key Escape", "wait 1", "swipe left", "wait 1");
+        Assert.Contains("HeroManager/topMenuButtons1 <toggle on>", Game.Screen());
+        Assert.Contains("HeroManager/svList1/recruitItem0", Game.Screen());
+        Game.Do("swipe right", "wait 1");
+        Assert.Contains("HeroManager/topMenuButtons0 <toggle on>", Game.Screen());
 
         // the second hero's detail: name, level of its cap, stats, skill, unlocked
         Hero hero = listed[1];
@@ -100,7 +97,7 @@ public class HeroRosterTests
 
         // held, the first row opens the list with it; a tap adds the next, another takes it out
         // and a third adds it again
-        Hold(uids[0]);
+        Game.Do("hold " + Row(0) + " 1.2", "wait 1");
         Assert.Contains("HeroFireList/lblCount: \"Selected: [54FF63FF]1[-] heroes\"", Game.Screen());
         Game.Do("tap " + Row(1), "wait 1", "tap " + Row(2), "wait 1", "tap " + Row(2), "wait 1", "tap " + Row(2), "wait 1");
         Assert.Contains("HeroFireList/lblCount: \"Selected: [54FF63FF]3[-] heroes\"", Game.Screen());

@@ -1,5 +1,5 @@
 // Stand-in for the Input.Touches gesture plugin: its swipe event and tap charge mode. The touch
-// screen is typed lines here, which make no swipes, so the event is never raised.
+// screen is typed lines here: the start's typed swipe raises the event.
 using UnityEngine;
 
 public enum _ChargeMode
@@ -20,9 +20,13 @@ public class IT_Gesture : MonoBehaviour
 {
     public delegate void SwipeEndHandler(SwipeInfo sw);
 
-#pragma warning disable CS0067
     public static event SwipeEndHandler onSwipeEndE;
-#pragma warning restore CS0067
+
+    // a swipe ends: its listeners hear of it
+    public static void SwipeEnd(SwipeInfo sw)
+    {
+        onSwipeEndE?.Invoke(sw);
+    }
 }
 
 public class TapDetector : MonoBehaviour
