@@ -58,6 +58,9 @@ namespace Start
                         return "";
                     case "screen":
                         return Screen();
+                    case "quit":
+                        PlayerLoop.Quit();
+                        return "";
                     case "help":
                         return Help;
                     default:

@@ -20,8 +20,6 @@ namespace Start
             string line;
             while (!PlayerLoop.quit && (line = Console.ReadLine()) != null)
             {
-                if (line.Trim() == "quit")
-                    break;
                 string answer = Commands.Execute(line);
                 if (answer.Length > 0)
                     Console.WriteLine(answer);

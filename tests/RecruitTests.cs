@@ -54,6 +54,12 @@ public class RecruitTests
         Game.Do("tap GameProc/bottomMenuButtons0", "wait 2");
         Assert.Contains("lbl_desc: \"" + hero.subname.Value + " " + hero.name.Value + " " + new string('★', hero.tier.Value) + " joined the crew!", Game.Screen());
         Assert.Contains("lbl_subsender: \"@Harbor Tavern\"", Game.Screen());
+
+        // quitting saves the timeline: the next start on this device shows the entry again
+        Game.Do("quit");
+        Game.Boot(sameDevice: true, sameServer: true);
+        Game.SignIn();
+        Assert.Contains(" joined the crew!", Game.Screen());
     }
 
     [Fact]

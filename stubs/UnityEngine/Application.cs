@@ -45,7 +45,7 @@ namespace UnityEngine
         public static void Quit()
         {
             Record.Add("Quit", "");
-            PlayerLoop.quit = true;
+            PlayerLoop.Quit();
         }
     }
 

@@ -149,6 +149,15 @@ namespace UnityEngine.Standin
             }
         }
 
+        // the player quits: the live behaviours hear OnApplicationQuit, as the engine sends it, and
+        // the loop stops
+        public static void Quit()
+        {
+            quit = true;
+            foreach (MonoBehaviour mb in Scene.LiveBehaviours().ToArray())
+                Messages.Call(mb, "OnApplicationQuit");
+        }
+
         // runs frames for that much game time
         public static void Run(float seconds)
         {
