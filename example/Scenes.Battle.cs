@@ -1,6 +1,6 @@
 // The battle dungeon's screen: the monster icons with their death marks, the three reward cards
-// (card n picks reward n) with their counts and auras in the reward panel, the roll button, and the effects the battle
-// clones.
+// (card n picks reward n) with their counts and auras in the reward panel, the roll button, and
+// the effects the battle clones.
 using UnityEngine.Standin;
 
 namespace Start
