@@ -21,7 +21,9 @@ namespace Start
         {
             return new SceneDefinition()
                 .Add(typeof(DataLoadScene))
-                .Add(typeof(PopUpDialogue));
+                .Add(typeof(PopUpDialogue))
+                .Add(typeof(SoundPool))
+                .With(typeof(SoundPool), typeof(UnityEngine.AudioSource));
         }
 
         // 1: the main scene: the login panel and the game's screens
@@ -39,6 +41,10 @@ namespace Start
                 .Add(typeof(SideMenuManager))
                 .Add(typeof(CheckTime))
                 .Add(typeof(GestureSlide))
+                // a swipe turns the tab's page: the rows of the tabs' top-menu buttons
+                .Refs(typeof(GestureSlide), "heroBtns", "HeroManager/topMenuButtons0", "HeroManager/topMenuButtons1", "HeroManager/topMenuButtons2")
+                .Refs(typeof(GestureSlide), "teamBtns", "TeamManager/topMenuButtons0", "TeamManager/topMenuButtons1", "TeamManager/topMenuButtons2")
+                .Refs(typeof(GestureSlide), "shopBtns", "ShopManager/topMenuButtons0", "ShopManager/topMenuButtons1", "ShopManager/topMenuButtons2")
                 .Add(typeof(FloatingActionButton))
                 .Add(typeof(TutorialManager))
                 .Add(typeof(TimeLine_Notify))
@@ -93,6 +99,7 @@ namespace Start
                 .With(typeof(TLContent_Item), typeof(UIWidget))
                 .With(typeof(TimeLine_ContentItem), typeof(UIWidget))
                 .With(typeof(TeamItem), typeof(UIButton))
+                .OnClick(typeof(TeamItem), "btnFunction", typeof(TeamItem), "OnClickFunction")
                 .With(typeof(TeamMyHeroSlot), typeof(UIButton))
                 .With(typeof(TreasureBox), typeof(UIWidget), typeof(UnityEngine.Animator), typeof(UnityEngine.AudioSource))
                 .With(typeof(UserArtifactViewer), typeof(UIScrollView))
@@ -189,9 +196,10 @@ namespace Start
                 .OnClick(typeof(TimeLine_WorldContentItem), "btn_attack", typeof(TimeLine_WorldContentItem), "OnClickAttack")
                 // the login screen: sign-in and sign-up fields inside the login group
                 .Under(typeof(AccountManager), "login_group", "input_signin_id", "input_signin_password", "input_signup_Id", "input_signup_password", "input_signup_password_confirm", "googleSigninGroup", "facebookSigninGroup", "guestSigninGroup", "gamecenterSigninGroup", "Editor_Obj")
-                // the server picker: a toggle for each server
+                // the server picker: a toggle for each server, and the chosen server's description
                 .Array(typeof(Popup_ServerSelect), "servertoggles", 4)
                 .Under(typeof(Popup_ServerSelect), "serverobj", "servertoggles")
+                .Child("Popup_ServerSelect/serverobj/ServerSelectInfoDesc", typeof(ServerSelectInfoDesc))
                 .Inactive("Popup_ServerSelect/serverobj")
                 .Inactive("Popup_ServerSelect/testserverobj")
                 .Set("Popup_ServerSelect/serverobj/servertoggles0", typeof(ServerSelectToggle), "server", ClientInfo.SERVER.Global)

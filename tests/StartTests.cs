@@ -20,6 +20,14 @@ public class StartTests
         Game.Do("wait 3");
         Assert.Equal(0, Scene.loadedIndex);
         Assert.Contains("Please update the version.", Game.Screen());
+        // the dialogue closes with its sound; once the version is set back, the next check lets
+        // the loading go on and the main scene signs in
+        Game.Do("click PopUpDialogue.OnClickConfirm");
+        Game.server.data.Set("info/Versions/android", "1.3.0");
+        Game.ToLogin();
+        Game.Do("click AccountManager.Get_GoogleToken", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");
+        Game.Until(() => Object.FindObjectOfType<GameProc>().isReady);
+        Assert.Empty(PlayerLoop.errors);
 
         Game.Boot(prepare: s => s.data.Set("info/servermaintenance", true));
         Game.Do("wait 3");
@@ -69,6 +77,10 @@ public class StartTests
         Game.ToLogin();
         Game.Do("click AccountManager.Get_GoogleToken", "wait 1");
         Assert.Contains("Popup_ServerSelect/serverobj/servertoggles1 <toggle off>", Game.Screen());
+        // the picker describes the server chosen
+        Assert.Contains("ServerSelectInfoDesc/lbl_desc: \"Choose a server.\"", Game.Screen());
+        Game.Do("click ServerSelectInfoDesc.OnClick_ServerBtn Korea");
+        Assert.Contains("ServerSelectInfoDesc/lbl_desc: \"Korea server: play with captains in Korea.\"", Game.Screen());
         Game.Do("tap Popup_ServerSelect/serverobj/servertoggles1", "click Popup_ServerSelect.OnClick_ServerConnect");
         Game.Until(() => Object.FindObjectOfType<GameProc>().isReady);
         Assert.Equal(ClientInfo.SERVER.Korea, ClientInfo.instance.serverinfo);
