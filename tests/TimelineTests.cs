@@ -133,14 +133,12 @@ public class TimelineTests
         Refresh();
         Refresh();
         Refresh();
-        // a memo and the pigeon go with the second newest entry
+        // the entries' rewards claimed; a memo and the pigeon go with the second newest entry
+        Game.Do("wait 3");
         Game.Do("click PopUpWorldTimelineSender.Request_OpenWithTarget " + Row(1),
             "type PopUpWorldTimelineSender.input_memo Come and see", "click PopUpWorldTimelineSender.OnClick_Register", "wait 2");
         Assert.Contains("Posted to the world timeline.", Game.Screen());
-        // the inventory comes back with the next claim
         Game.Do("click PopUpDialogue.OnClickConfirm");
-        Refresh();
-        Game.Do("wait 3");
         Assert.False(Me.HasItem(100));
 
         // no pigeon left for another memo or a message

@@ -742,6 +742,8 @@ public class TLContent_Item : MonoBehaviour {
 			PopUpDialogue.instance.AddDialogueParameter(d);
 			
 			TheLog_DataManager.instance.Request_GetUserPlayerData(true, null);
+			// a memo post spends a homing pigeon
+			TheLog_DataManager.instance.Request_GetInventory(false);
 		}else if(data.response.result == -2){
 			
 		}else if(data.response.result == -3){
