@@ -145,7 +145,7 @@ public class AdventureBattleTests
         Assert.DoesNotContain("lab_player_hp: \"100 / 100\"", Roll());
         Game.Do("click AdventureSkillController.RequestUseSkill 0", "wait 3");
         string screen = Game.Screen();
-        Assert.Contains("lab_message: \"First Aid used!\"", screen);
+        Assert.Contains("lab_message: \"[807E83]First Aid[-] used!\"", screen);
         Assert.Matches("lab_log_damage: \"Recovered [1-9][0-9]* HP\"", screen);
         Assert.Contains(Battle + "lab_player_hp: \"100 / 100\"", screen);
 

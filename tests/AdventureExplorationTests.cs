@@ -116,7 +116,7 @@ public class AdventureExplorationTests
         AdventureExplore explore = Enter(7, skill: 174);
         int stamina = Stamina(explore);
         Game.Do("click AdventureSkillController.RequestUseSkill 0", "wait 1");
-        Assert.Contains("skillActive/lab_message: \"Shield Wall used!\"", Game.Screen());
+        Assert.Contains("skillActive/lab_message: \"[89F85E]Shield Wall[-] used!\"", Game.Screen());
 
         stamina -= Roll(explore);
         Assert.Contains(Explore + "/lab_log_effect: \"Trap blocked! Shields left: 0/1\"", Game.Screen());

@@ -172,11 +172,13 @@ public class HeroTrainingTests
         SignedIn(42);
         OpenTraining();
         Game.Do("click PopUpTraining.Request_SkillUp");
-        Assert.Contains("PopUpSkillChange/lblSkillName: \"Iron Hull (cost 100000 gold)\"", Game.Screen());
+        Assert.Contains("PopUpSkillChange/lblSkillName: \"[89F85E]Iron Hull[-] (cost 100000 gold)\"", Game.Screen());
         Game.Do("click PopUpSkillChange.OnClickYes", "wait 2");
         string screen = Game.Screen();
         Assert.DoesNotContain("PopUpSkillChange", screen);
-        Assert.DoesNotContain(Training + "lblSkillName: \"Iron Hull\"", screen);
+        Assert.DoesNotContain(Training + "lblSkillName: \"[89F85E]Iron Hull[-]\"", screen);
+        // the analytics hear of it with the skill's name between its colour tags
+        Assert.Matches("^스킬변경 히어로=.+ 변경전스킬=Iron Hull$", UnityEngine.Standin.Record.Of("Analytics").Last());
         Assert.Contains(Training + "lbl_SkillbookQty: \"0\"", screen);
         Assert.Equal(0, Singleton<TheLog_DataManager>.instance.Data_UserInfo.gold.Value);
         Game.Do("click PopUpTraining.Request_SkillUp");
