@@ -101,6 +101,21 @@ public class PlayerInfoTests
         Assert.Equal(130 + 10, Me.rpmax.Value);
         Game.Do("tap " + Page + "artifactViewer/table/prefab(Clone)/btn", "wait 1");
         Assert.Contains(Page + "artifactViewer/detailDescription: \"Gold earned on voyages +5.00%\"", Game.Screen());
+
+        // the heroes' and ships' artifacts (BP +10%, speed +10%, gold storage +5%), as the next
+        // sync of the lists brings them
+        Gain(1030, 100);
+        Gain(1027, 100);
+        Gain(1013, 100);
+        Singleton<TheLog_DataManager>.instance.Request_GetHeroList(false);
+        Singleton<TheLog_DataManager>.instance.Request_GetShipList(false);
+        Game.Do("wait 1", "key Escape", "wait 1", "click SideMenuMyInfo.Request_Open", "wait 1", "tap " + Page + "btn_tabs1", "wait 1");
+        string screen = Game.Screen();
+        foreach (UserHero hero in Server.heroes)
+            Assert.Contains("lab_artifactData: \"[54FF63FF]+" + Math.Round((hero.bp - hero.artifactBp) * 0.1) + "[-]\"", screen);
+        Game.Do("key Escape", "wait 1", "click PopUpAEDetail.Request_Open", "wait 1");
+        Assert.Contains(Bonus + "lab_bonusSpeed: \"10%\"", Game.Screen());
+        Assert.Contains(Bonus + "lab_bonusShipGoldLdg: \"" + (Server.ships.Single().maxGold / 20).ToString("N0") + "Gold\"", Game.Screen());
     }
 
     [Fact]

@@ -195,7 +195,8 @@ namespace GameServerStandin
             return s;
         }
 
-        // a team's sums: its heroes' stats and costs, and its ship's bonus, cost limit and tier
+        // a team's sums: its heroes' stats (their artifact bonuses apart too) and costs, and its
+        // ship's bonus, cost limit and tier
         void UpdateTeam(Account a, UserTeam team)
         {
             List<UserHero> members = team.heroIds.Select(a.Hero).Where(h => h != null).ToList();
@@ -203,6 +204,9 @@ namespace GameServerStandin
             team.bp = members.Sum(h => h.bp) + (ship?.addBp ?? 0);
             team.tp = members.Sum(h => h.tp) + (ship?.addTp ?? 0);
             team.ep = members.Sum(h => h.ep) + (ship?.addEp ?? 0);
+            team.artifactBp = members.Sum(h => h.artifactBp);
+            team.artifactTp = members.Sum(h => h.artifactTp);
+            team.artifactEp = members.Sum(h => h.artifactEp);
             team.cost = members.Sum(h => h.cost);
             team.maxCost = ship?.maxCost ?? 0;
             team.rankId = ship?.rank ?? 0;

@@ -1,5 +1,5 @@
 // The server stand-in's player's info: the artifacts' bonuses and the title in the player's
-// record, and the symbol.
+// record, the artifacts' bonuses to heroes, teams and ships, and the symbol.
 using System;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -43,6 +43,30 @@ namespace GameServerStandin
             return a.inventory.artifacts.Values.Select(owned => (row: data.Row("artifact", "id", owned.id), owned.grade))
                 .Where(o => o.row != null && GameData.Str(o.row, "effect") == effect)
                 .Sum(o => GameData.Float(o.row, "gradefactor") * o.grade);
+        }
+
+        // the owned artifacts' bonuses to the heroes (a share of a hero's own stat, within its bp,
+        // tp and ep as the client reads them), so to their teams, and to the ships (a share of
+        // speed, item places, gold of its hold's)
+        void ApplyArtifacts(Account a)
+        {
+            int Bonus(int stat, int old, string effect) => (int)Math.Round((stat - old) * ArtifactEffect(a, effect) / 100);
+            foreach (UserHero h in a.heroes)
+            {
+                int bp = Bonus(h.bp, h.artifactBp, "hero_bp"), tp = Bonus(h.tp, h.artifactTp, "hero_tp"), ep = Bonus(h.ep, h.artifactEp, "hero_ep");
+                h.bp += bp - h.artifactBp;
+                h.tp += tp - h.artifactTp;
+                h.ep += ep - h.artifactEp;
+                (h.artifactBp, h.artifactTp, h.artifactEp) = (bp, tp, ep);
+            }
+            foreach (UserTeam team in a.teams)
+                UpdateTeam(a, team);
+            foreach (UserShip s in a.ships)
+            {
+                s.artifactSpeed = (int)Math.Round(ArtifactEffect(a, "ship_speed"));
+                s.artifactItemStorage = (int)Math.Round(ArtifactEffect(a, "item_storage"));
+                s.artifactGoldStorage = (int)Math.Round(s.maxGold * ArtifactEffect(a, "gold_storage") / 100);
+            }
         }
 
         // the symbol row's part (its type, bg or fg) becomes the player's; -1 no such symbol

@@ -10,16 +10,23 @@ namespace GameServerStandin
     {
         void RegisterSyncRoutes()
         {
-            Get("hero/list", c => new UserHeroList { heroes = c.account.heroes });
-            Get("hero/{}", c => new UserHeroList { heroes = c.Ids(0).Select(c.account.Hero).Where(h => h != null).ToList() });
+            Get("hero/list", c => new UserHeroList { heroes = Artifacts(c).heroes });
+            Get("hero/{}", c => new UserHeroList { heroes = c.Ids(0).Select(Artifacts(c).Hero).Where(h => h != null).ToList() });
             Get("hero/recruit/list", c => new RecruitList { recruits = c.account.recruits });
             Get("hero/trade/list", c => new TradeList { trades = c.account.trades });
-            Get("ship/list", c => new UserShipList { ships = c.account.ships });
-            Get("ship/{}", c => new UserShipList { ships = c.Ids(0).Select(c.account.Ship).Where(s => s != null).ToList() });
+            Get("ship/list", c => new UserShipList { ships = Artifacts(c).ships });
+            Get("ship/{}", c => new UserShipList { ships = c.Ids(0).Select(Artifacts(c).Ship).Where(s => s != null).ToList() });
             Get("ship/build/list", c => new BuildList { builds = c.account.builds });
-            Get("team/list", c => new UserTeamList { teams = c.account.teams });
-            Get("team/{}", c => new UserTeamList { teams = c.Ids(0).Select(c.account.Team).Where(t => t != null).ToList() });
+            Get("team/list", c => new UserTeamList { teams = Artifacts(c).teams });
+            Get("team/{}", c => new UserTeamList { teams = c.Ids(0).Select(Artifacts(c).Team).Where(t => t != null).ToList() });
             Get("purchase/list", PurchaseList);
+        }
+
+        // the account, its heroes, teams and ships with the bonuses of the artifacts it owns now
+        Account Artifacts(Call c)
+        {
+            ApplyArtifacts(c.account);
+            return c.account;
         }
 
         // every store product of shopitemlist, with how often this account bought it
