@@ -1,10 +1,11 @@
 using System;
+using System.Linq;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// The battle dungeon: a room fought to its boss and its reward, a fallen team, a roll the server
-// refuses, and the team's battle skills.
+// The battle dungeon: a room fought to its boss and its reward, a fallen team (its heroes dead, and
+// revived), a roll the server refuses, and the team's battle skills.
 public class AdventureBattleTests
 {
     const string Battle = "AdventureManager/battle/";
@@ -123,6 +124,21 @@ public class AdventureBattleTests
         Assert.DoesNotContain("The bard", Game.Screen());
         Refresh();
         Assert.Contains("#Battle result", Game.Screen());
+
+        // the team's hero fell: dead for a day, as the next sync of the heroes shows, and revived
+        // for its grade's diamonds
+        GameServerStandin.Account server = Game.Accounts.Single();
+        Log_ProtoBuf_Data.UserHero fallen = server.heroes.Single(h => h.deadAt != 0);
+        long diamonds = server.player.diamond;
+        Singleton<TheLog_DataManager>.instance.Request_GetHeroList(false);
+        Game.Do("wait 1", "tap GameProc/bottomMenuButtons1", "wait 1");
+        UnityEngine.Object.FindObjectsOfType<HeroItem>().First(i => i.UID == fallen.id && i.type == HeroItemType.Hero).OnClickButton();
+        Game.Do("wait 1");
+        Assert.Matches("DeadTimer/lbl_time: \"23h 59m [0-9]+s\"", Game.Screen());
+        Assert.Contains("HeroSelectView/lbl_rebirthprice: \"10\"", Game.Screen());
+        Game.Do("click HeroSelectView.OnClickRebirth", "wait 1", "click PopUpDialogue.OnClickYes", "wait 2");
+        Assert.DoesNotContain("DeadTimer/lbl_time", Game.Screen());
+        Assert.Equal((0, diamonds - 10), (fallen.deadAt, server.player.diamond));
     }
 
     [Fact]

@@ -6,8 +6,8 @@ using TheLogData;
 using Xunit;
 
 // The hero tab's roster: the list of the player's heroes, a hero's detail, locking, dismissing
-// one or several (the fire list a long press starts), and buying more hero slots. Reviving is not
-// here: nothing in the game makes a hero dead (UserHero.deadAt is never set).
+// one or several (the fire list a long press starts), and buying more hero slots. Reviving is with
+// the battle that kills (AdventureBattleTests).
 public class HeroRosterTests
 {
     const string Rows = "HeroManager/svList0/ui_herolist_hero/parentTable/itemPrefab(Clone)";

@@ -55,7 +55,11 @@ namespace GameServerStandin
             if (state == BattleBegin || state == BattleMonsterDown)
                 Encounter(d, result);
             else if (state == BattleMonster || state == BattleBoss)
+            {
                 Strike(d, result);
+                if (result.nextState == BattleLost)
+                    FallTeam(a, d.team);
+            }
             else if (state == BattleBossDown)
                 DrawCards(d, result);
             else

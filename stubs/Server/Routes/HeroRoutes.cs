@@ -1,5 +1,6 @@
-// The server stand-in's hero roster and the hero slots: locking heroes, dismissing them, reviving
-// a dead one for diamonds (hero_upgrade) and buying more hero slots (heroslotextend).
+// The server stand-in's hero roster and the hero slots: locking heroes, dismissing them, the heroes
+// of a fallen team dead, reviving one for diamonds (hero_upgrade) and buying more hero slots
+// (heroslotextend).
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
@@ -9,8 +10,10 @@ namespace GameServerStandin
 {
     public sealed partial class GameServer
     {
-        // the slots one extension adds to heroMax
+        // the slots one extension adds to heroMax; how long a fallen hero can be revived (the
+        // client's dead timer then takes it off the list)
         const int HeroSlotsPerExtension = 5;
+        const long HeroDeadMs = 24 * 3600 * 1000;
 
         void RegisterHeroRoutes()
         {
@@ -45,6 +48,13 @@ namespace GameServerStandin
                 return Fail(new IntegerList { values = ids.values }, -2);
             c.account.heroes.RemoveAll(heroes.Contains);
             return new IntegerList { values = heroes.Select(h => h.id).ToList() };
+        }
+
+        // the heroes of a team that fell in a battle are dead
+        void FallTeam(Account a, UserTeam team)
+        {
+            foreach (UserHero hero in team.heroIds.Select(a.Hero).Where(h => h != null))
+                hero.deadAt = Now() + HeroDeadMs;
         }
 
         // a dead hero back to life for the resurrect_price of its grade; -1 no such hero, or not
