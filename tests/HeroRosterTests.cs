@@ -55,7 +55,7 @@ public class HeroRosterTests
         {
             Hero h = listed[n];
             Assert.Contains(Row(n) + "/lblName: \"" + h.name.Value + "\"", screen);
-            Assert.Contains(Row(n) + "/lblLv: \"1\"", screen);
+            Assert.Contains(Row(n) + "/lblLv: \"" + h.level.Value + "\"", screen);
             Assert.Contains(Row(n) + "/lblBp: \"" + h.bp.Value + "\"", screen);
             Assert.Contains(Row(n) + "/tierMark/tiersprs" + (h.tier.Value - 1) + " [icon_tier]", screen);
             Assert.DoesNotContain(Row(n) + "/tierMark/tiersprs" + h.tier.Value + " ", screen);

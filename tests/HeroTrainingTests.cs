@@ -42,6 +42,12 @@ public class HeroTrainingTests
         get { return Server.heroes.Single(); }
     }
 
+    // the welcome gift, received in the mailbox that opens after the tutorial
+    static void ReceiveGift()
+    {
+        Game.Do("tap Popup_Mail/mailList/ItemListTable/ItemPrefab(Clone)", "wait 1", "click MailContent.OnClick_Recv", "wait 2", "click PopUpDialogue.OnClickConfirm", "click Popup_Mail.Request_Close", "wait 1");
+    }
+
     // the server's items reach the client as its next sync of the inventory
     static void Sync()
     {
@@ -78,38 +84,40 @@ public class HeroTrainingTests
     }
 
     [Fact]
-    public void ManualsTrainTheHeroToItsMaxLevelAndAMedalTiersItUp()
+    public void ANewAccountsHeroAtItsMaxLevelTiersUpWithTheWelcomeMedalAndManualsTrainItAgain()
     {
+        // the new account's hero below tier 5 stands at its max level, and the welcome gift
+        // brings the medal of its tier
         SignedIn(42, maxLevel: 2);
+        ReceiveGift();
         OpenTraining();
-        Assert.Contains(Training + "lblLv: \"1 (Exp 0.0%)\"", Game.Screen());
-        Assert.Contains(Training + "lblTrainingBookCount: \"5\"", Game.Screen());
+        Assert.Contains(Training + "lblLv: \"2 (Max)\"", Game.Screen());
+        Assert.Contains(Training + "obj_tierup/lblTierUpItemCount: \"1\"", Game.Screen());
+        Game.Do("tap PopUpTraining/obj_tierup/btn_tierup");
+        Assert.Equal("PopUpDialogue/lblMessage: \"Tier up this hero?\"", Dialogue("OnClickYes"));
+        string screen = Game.Screen();
+        Assert.Contains(Training + "lblLv: \"1 (Exp 0.0%)\"", screen);
+        Assert.Contains(Training + "lblBp: \"25\"", screen);
+        Assert.Contains(Training + "obj_tierup/lblTierUpgradeDesc: \"Raises a tier 3 hero to tier 4.\"", screen);
+        Assert.Equal((3, 3, 0), (Hero.tier, Hero.cost, Server.ItemCount(43)));
+
         // three manuals: 300 of the 150 that level 1 takes (type_150), the rest lost at the max
+        Assert.Contains(Training + "lblTrainingBookCount: \"8\"", Game.Screen());
         Game.Do("tap PopUpTraining/btn_training", "tap PopUpLevelUp/btnPlus", "tap PopUpLevelUp/btnPlus");
         Assert.Contains("PopUpLevelUp/lblMessage: \"Use 3 training book(s)?\"", Game.Screen());
         Game.Do("click PopUpLevelUp.OnClickYes", "wait 2");
-        string screen = Game.Screen();
+        screen = Game.Screen();
         Assert.Contains(Training + "lblLv: \"2 (Max)\"", screen);
         Assert.Contains(Training + "lblBp: \"29\"", screen);
-        Assert.Contains(Training + "lblTrainingBookCount: \"2\"", screen);
+        Assert.Contains(Training + "lblTrainingBookCount: \"5\"", screen);
         Assert.Contains(Training + "lblTrainingDesc: \"This hero is at max level.\"", screen);
         Assert.DoesNotContain("PopUpLevelUp", screen);
-
-        Server.AddItem(43, 1);
-        Sync();
-        Game.Do("tap PopUpTraining/obj_tierup/btn_tierup");
-        Assert.Equal("PopUpDialogue/lblMessage: \"Tier up this hero?\"", Dialogue("OnClickYes"));
-        screen = Game.Screen();
-        Assert.Contains(Training + "lblLv: \"1 (Exp 0.0%)\"", screen);
-        Assert.Contains(Training + "lblBp: \"29\"", screen);
-        Assert.Contains(Training + "obj_tierup/lblTierUpgradeDesc: \"Raises a tier 3 hero to tier 4.\"", screen);
-        Assert.Equal((3, 3, 0), (Hero.tier, Hero.cost, Server.ItemCount(43)));
     }
 
     [Fact]
     public void ManualsAreNeededNoMoreThanHeldAreSpentAndAHeroAtItsMaxLevelIsNotTrained()
     {
-        SignedIn(42, maxLevel: 2);
+        SignedIn(45, maxLevel: 2);
         Server.AddItem(41, -5);
         Sync();
         OpenTraining();
@@ -139,7 +147,10 @@ public class HeroTrainingTests
     [Fact]
     public void ATierUpTakesANamedHeroAtItsMaxLevelBelowTier5AndItsMedal()
     {
+        // the new account's hero below tier 5 back at level 1
         SignedIn(42);
+        Hero.level = 1;
+        Singleton<TheLog_DataManager>.instance.Request_GetHero(Hero.id);
         Server.AddItem(43, 1);
         Sync();
         OpenTraining();
@@ -198,15 +209,10 @@ public class HeroTrainingTests
         Assert.Equal(-1, Answer(r => LogNetworkController.instance.ChangeHeroSkill(Hero.id, r)));
     }
 
-    // a tier 5 hero at grade 30: the first of its empty option slots is open
+    // a new account's tier 5 hero, at grade 30: the first of its empty option slots is open
     static void Graded()
     {
         SignedIn(45);
-        Hero.grade = 30;
-        for (int i = 0; i < 3; i++)
-            Hero.gradOptions.options.Add(new HeroGradeOption());
-        Singleton<TheLog_DataManager>.instance.Request_GetHero(Hero.id);
-        Game.Do("wait 1");
     }
 
     [Fact]
@@ -220,7 +226,8 @@ public class HeroTrainingTests
         Game.Do("click PopUp_HeroOptionChange.OnClick_Option 1", "click PopUp_HeroOptionChange.OnClick_OptionChange");
         Assert.Equal("PopUpDialogue/lblMessage: \"Not enough option change items.\"", Dialogue());
 
-        Server.AddItem(71, 1);
+        // the welcome gift's scroll
+        ReceiveGift();
         Server.AddItem(72, 1);
         Sync();
         // a closed slot, and an empty one's value

@@ -88,8 +88,10 @@ namespace GameServerStandin
         // server team types: battle, trade, exploration
         const int TeamBattle = 1, TeamTrade = 2, TeamExplore = 3;
 
-        // a new account starts with resources, a few heroes drawn from hero_named, a ship of the
-        // lowest tier in its battle team, one team of each kind and some items
+        // a new account starts with resources, a few heroes drawn from hero_named (the first below
+        // tier 5 at its max level, its stats as drawn; the first of tier 5 at the grade that opens
+        // its first option slot, its slots empty), a ship of the lowest tier in its battle team,
+        // one team of each kind and some items
         Account NewAccount()
         {
             Account a = new Account();
@@ -121,6 +123,15 @@ namespace GameServerStandin
                 JsonObject row = named[random.Next(named.Count)];
                 named.Remove(row);
                 a.heroes.Add(NewHero(a, row));
+            }
+            UserHero trained = a.heroes.FirstOrDefault(h => h.tier < 5);
+            if (trained != null)
+                trained.level = MaxLevel(trained);
+            UserHero graded = a.heroes.FirstOrDefault(h => h.tier == 5);
+            if (graded != null)
+            {
+                graded.grade = SlotGrades[0];
+                graded.gradOptions.options.AddRange(SlotGrades.Select(_ => new HeroGradeOption()));
             }
 
             foreach (int type in new[] { TeamBattle, TeamTrade, TeamExplore })

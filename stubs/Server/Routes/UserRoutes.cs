@@ -138,8 +138,9 @@ namespace GameServerStandin
             return new StringValue { value = c.account.user.lastVersion };
         }
 
-        // the first check after the account is made puts a welcome gift into the mailbox and says
-        // so; later checks find nothing new
+        // the first check after the account is made puts a welcome gift into the mailbox (with a
+        // medal of each tier and an option change scroll) and says so; later checks find nothing
+        // new
         object CheckSystemBonus(Call c)
         {
             Account a = c.account;
@@ -148,6 +149,9 @@ namespace GameServerStandin
             a.systemBonusGiven = true;
             Goods gift = new Goods { gold = 10000, diamond = 100 };
             gift.items[41] = 3;
+            for (int medal = TrainingManual + 1; medal <= TrainingManual + 4; medal++)
+                gift.items[medal] = 1;
+            gift.items[OptionScroll] = 1;
             a.mails.Add(new UserMail { id = a.NextId(), title = "Welcome, captain", description = "A gift for your first voyage.", goods = gift, limit = Now() + 7L * 24 * 3600 * 1000 });
             return new BoolValue { value = true };
         }
