@@ -48,6 +48,12 @@ public class GateAdventureTests
         return entries.Skip(seen).ToList();
     }
 
+    // what the panel shows earned
+    static long Earned()
+    {
+        return long.Parse(Mode.lbl_gold.text, System.Globalization.NumberStyles.AllowThousands);
+    }
+
     // the dice left are rolled, and once more, which offers the chance; what the rolls cost
     static long RollToTheChance()
     {
@@ -89,7 +95,10 @@ public class GateAdventureTests
         Assert.Contains(Newest + "#4/tlobj_basicinfo/lbl_desc: \"The adventure at Sunken Gate begins!", screen);
         Assert.Contains(Newest + "#3/tlobj_basicinfo/lbl_desc: \"Each roll of the dice costs 1,000 gold.", screen);
         Assert.Contains(Panel + "/lbl_dicecount: \"5\"", screen);
-        Game.Do("click AdventureMode.DoAction", "wait 1");
+        // a roll's face and the gold it brought (half the roll pay a pip) come as an entry
+        TimelineData rolled = Told("click AdventureMode.DoAction", "wait 1").Single();
+        Assert.Matches("^You rolled [1-6]\\.$", rolled.desc);
+        Assert.Equal(500 * (rolled.desc[11] - '0'), rolled.result_gold);
         Assert.Contains(Panel + "/lbl_dicecount: \"4\"", Game.Screen());
         long paid = 1000 + RollToTheChance();
         Assert.Contains("A chance appears! You may bet your earnings.", Game.Screen());
@@ -111,9 +120,8 @@ public class GateAdventureTests
             won = Decided().FirstOrDefault(e => e.effectId == 1);
         }
         Assert.Equal("You won " + won.result_gold.ToString("N0") + " gold!", won.desc);
-        screen = Game.Screen();
-        Assert.Contains(Newest + "/tlobj_basicinfo/lbl_desc: \"2 chances left. Keep going?", screen);
-        Assert.Contains(Panel + "/lbl_gold: \"" + won.result_gold.ToString("N0") + "\"", screen);
+        Assert.Contains(Newest + "/tlobj_basicinfo/lbl_desc: \"2 chances left. Keep going?", Game.Screen());
+        long earned = Earned();
 
         // the player leaves with the earnings, paid by the server
         Game.Do("click AdventureMode.Request_AdventureChanceAgree 0", "wait 2");
@@ -121,7 +129,7 @@ public class GateAdventureTests
         Assert.Contains(Newest + "/tlobj_basicinfo/lbl_desc: \"You keep your earnings and leave.", screen);
         Assert.DoesNotContain(Panel, screen);
         Refresh();
-        Assert.Equal(gold - paid + won.result_gold, Me.gold.Value);
+        Assert.Equal(gold - paid + earned, Me.gold.Value);
     }
 
     [Fact]
@@ -135,7 +143,7 @@ public class GateAdventureTests
             long paid = RollToTheChance();
             Game.Do("click AdventureMode.Request_AdventureChanceAgree 1", "wait 1");
             // each win is told as what it added, the second as much as there was: doubled
-            long earned = 0;
+            long earned = Earned();
             int wins = 0;
             List<TimelineData> told;
             while ((told = Decided()).Any(e => e.effectId == 1))

@@ -380,6 +380,15 @@ public class AdventureMode : MonoBehaviour
 			// A successful roll spends one die and the gate's roll pay.
 			DiceCount -= 1;
 			EarningGold -= rollpay;
+
+			// The face thrown and what it brought (its slot of the die the server sends as a wheel)
+			// come as an entry, whose gold and item go into the earnings when it is settled.
+			WheelSlot face = data.bardSkillResult.wheel.slots[ data.bardSkillResult.selected ];
+			TimelineData roll = Gen_AdvEvent( "ADV_Chance_09", false, data.bardSkillResult.selected + 1 );
+			roll.result_gold = face.value.gold;
+			foreach( int item in face.value.items.Keys )
+				roll.result_item = item;
+			TL_Mng.AddTimeLineDatas( roll );
 		}
 		else if( data.response.result == -1 )
 		{

@@ -51,9 +51,10 @@ namespace GameServerStandin
         }
 
         // a roll (adventure/roll in a gate adventure): the roll pay from the player's gold, a die
-        // thrown for roll pay × face / 2 gold and, on a six, an adventure item; with no die left
-        // the chance is offered (-2); -1 the chance taken, -3 no die left after the offer and -4
-        // too little gold for the roll pay, both ending the adventure
+        // thrown for roll pay × face / 2 gold and, on a six, an adventure item; the die is told as
+        // a wheel of its six faces with what each brings (bardSkillResult), stopped at the face
+        // thrown; with no die left the chance is offered (-2); -1 the chance taken, -3 no die left
+        // after the offer and -4 too little gold for the roll pay, both ending the adventure
         AdventureResult RollGate(Account a, Dungeon d)
         {
             AdventureResult result = new AdventureResult();
@@ -74,13 +75,17 @@ namespace GameServerStandin
             a.player.gold -= pay;
             d.shown.curStack--;
             int face = random.Next(1, 7);
-            d.shown.result.gold += pay * face / 2;
+            Wheel die = result.bardSkillResult.wheel;
+            for (int f = 1; f <= 6; f++)
+                die.slots.Add(new WheelSlot { type = 2, value = new Goods { gold = pay * f / 2 }, multi = 1, rate = 1 });
+            result.bardSkillResult.selected = face - 1;
+            Goods earned = die.slots[face - 1].value;
             if (face == 6)
             {
                 JsonObject[] items = data.Rows("item").Where(r => GameData.Str(r, "type") == "adventure").ToArray();
-                int item = GameData.Int(items[random.Next(items.Length)], "id");
-                d.shown.result.items[item] = d.shown.result.items.GetValueOrDefault(item) + 1;
+                earned.items[GameData.Int(items[random.Next(items.Length)], "id")] = 1;
             }
+            AddGoods(d.shown.result, earned);
             return result;
         }
 
