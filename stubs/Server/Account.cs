@@ -88,8 +88,10 @@ namespace GameServerStandin
         // server team types: battle, trade, exploration
         const int TeamBattle = 1, TeamTrade = 2, TeamExplore = 3;
 
-        // a new account starts with resources, a few heroes drawn from hero_named, a ship of the
-        // lowest tier in its battle team, one team of each kind and some items
+        // a new account starts with resources, a few heroes drawn from hero_named (the first below
+        // tier 5 at its max level, its stats as drawn; the first of tier 5 at the grade that opens
+        // its first option slot, its slots empty), a ship of the lowest tier in its battle team,
+        // one team of each kind and some items
         Account NewAccount()
         {
             Account a = new Account();
@@ -121,6 +123,15 @@ namespace GameServerStandin
                 JsonObject row = named[random.Next(named.Count)];
                 named.Remove(row);
                 a.heroes.Add(NewHero(a, row));
+            }
+            UserHero trained = a.heroes.FirstOrDefault(h => h.tier < 5);
+            if (trained != null)
+                trained.level = MaxLevel(trained);
+            UserHero graded = a.heroes.FirstOrDefault(h => h.tier == 5);
+            if (graded != null)
+            {
+                graded.grade = SlotGrades[0];
+                graded.gradOptions.options.AddRange(SlotGrades.Select(_ => new HeroGradeOption()));
             }
 
             foreach (int type in new[] { TeamBattle, TeamTrade, TeamExplore })
@@ -195,7 +206,8 @@ namespace GameServerStandin
             return s;
         }
 
-        // a team's sums: its heroes' stats and costs, and its ship's bonus, cost limit and tier
+        // a team's sums: its heroes' stats (their artifact bonuses apart too) and costs, and its
+        // ship's bonus, cost limit and tier
         void UpdateTeam(Account a, UserTeam team)
         {
             List<UserHero> members = team.heroIds.Select(a.Hero).Where(h => h != null).ToList();
@@ -203,6 +215,9 @@ namespace GameServerStandin
             team.bp = members.Sum(h => h.bp) + (ship?.addBp ?? 0);
             team.tp = members.Sum(h => h.tp) + (ship?.addTp ?? 0);
             team.ep = members.Sum(h => h.ep) + (ship?.addEp ?? 0);
+            team.artifactBp = members.Sum(h => h.artifactBp);
+            team.artifactTp = members.Sum(h => h.artifactTp);
+            team.artifactEp = members.Sum(h => h.artifactEp);
             team.cost = members.Sum(h => h.cost);
             team.maxCost = ship?.maxCost ?? 0;
             team.rankId = ship?.rank ?? 0;
