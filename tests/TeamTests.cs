@@ -145,7 +145,11 @@ public class TeamTests
 
         SetSail();
         Refresh();
-        Game.Do("tap GameProc/bottomMenuButtons2", "wait 1", "click TeamItem.OnClickFunction", "wait 1", "click PopUpDialogue.OnClickYes", "wait 1");
+        // called back from the team's detail, which shows it sailing back
+        OpenTeam();
+        Game.Do("click PopUpTeamDetail.OnClickBtnFunction", "wait 1", "click PopUpDialogue.OnClickYes", "wait 1");
+        Assert.Contains("PopUpTeamDetail/lbl_Function: \"Sailing Back\"", Game.Screen());
+        Game.Do("click PopUpTeamDetail.Request_Close", "wait 1");
         Thread.Sleep(1100);
         Refresh();
         Refresh();

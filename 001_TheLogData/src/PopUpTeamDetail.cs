@@ -782,6 +782,7 @@ public class PopUpTeamDetail : PopUpPanel
 		if (data.response.result == 0)
 		{
 			Singleton<SoundPool>.instance.PlayAudio(Singleton<SoundPool>.instance.snd_team_sailback);
+			Singleton<TheLog_DataManager>.instance.Request_GetTeam(data.values);
 		}
 	}
 
