@@ -121,11 +121,20 @@ public class SessionTests
     }
 
     [Fact]
-    public void QuitAsksForAReviewOnceWhenTheTitleIsThreeOrMore()
+    public void TheStepToTitleThreeAndQuitFromThereAskForAReviewOnce()
     {
         Game.Boot();
         Game.SignIn();
         GameProc game = UnityEngine.Object.FindObjectOfType<GameProc>();
+        // the player data brings the step from title 2 to 3
+        Singleton<TheLog_DataManager>.instance.Data_UserInfo.honortitle.Value = 2;
+        Game.Accounts.Single().player.title = 3;
+        Singleton<TheLog_DataManager>.instance.Request_GetUserPlayerData(false);
+        Game.Do("wait 1");
+        Assert.Contains("Enjoying the game?", Game.Screen());
+        Game.Do("click PopUpDialogue.OnClickNo");
+        PlayerPrefs.DeleteKey("requestreview");
+
         Singleton<TheLog_DataManager>.instance.Data_UserInfo.honortitle.Value = 3;
         Assert.True(game.CheckReview(true));
         Assert.Contains("review", Game.Screen());

@@ -408,10 +408,11 @@ public class TheLog_DataManager : Singleton<TheLog_DataManager>
             Data_UserInfo.heromax.Value = data.heroMax;
             Data_UserInfo.heroslotextendcount.Value = data.heroExtension;
 
-            // This must run before honortitle is overwritten below. It fires only on the step from
-            // title 2 to 3 or higher.
+            // It fires only on the step from title 2 to 3 or higher, read before honortitle is
+            // overwritten below; the new title is set first, as CheckReview asks only from title 3.
             if (Data_UserInfo.honortitle.Value == 2 && data.title >= 3)
             {
+                Data_UserInfo.honortitle.Value = data.title;
                 var gameProc = GameObject.FindObjectOfType<GameProc>();
                 if(gameProc != null)
                     gameProc.CheckReview(false);
