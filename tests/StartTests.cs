@@ -115,8 +115,8 @@ public class StartTests
         Assert.Contains("already", Game.Screen());
         Game.Do("click PopUpDialogue.OnClickConfirm");
 
-        // the sign-up's account takes the constant password
-        Game.Do("type AccountManager.input_signin_id me@example.com", "type AccountManager.input_signin_password 123", "click AccountManager.RequestSignIn");
+        // the sign-up's account takes the typed password
+        Game.Do("type AccountManager.input_signin_id me@example.com", "type AccountManager.input_signin_password a", "click AccountManager.RequestSignIn");
         Game.Until(() => Object.FindObjectOfType<GameProc>().isReady);
     }
 

@@ -276,9 +276,7 @@ public class AccountManager : MonoBehaviour
 			return;
 		}
 		
-		// Only the id field and a constant password are sent; the entered password is only
-		// compared with its confirmation.
-		StartCoroutine (networkController.SignUp (input_signup_Id.value, "123", ResponseSignUp, null));
+		StartCoroutine (networkController.SignUp (input_signup_Id.value, input_signup_password.value, ResponseSignUp, null));
 	}
 	
 	public void ResponseSignUp(Log_ProtoBuf_Data.Result data)
