@@ -80,6 +80,9 @@ public class ShopTests
         Assert.Equal(150000 - info.pricevalue * left, Server.player.gold);
         Assert.Equal(owned + left, Server.ItemCount(info.id));
         Assert.Contains(Stock + "btn_stock0/lbl_stockPrice0: \"Sold out\"", Game.Screen());
+        // the side menu's inventory shows them at once
+        Game.Do("tap SideMenuManager/btn_menu", "wait 1");
+        Assert.Matches(@"/sprItem \[" + info.icon + @"\]\n\S+/lblCount: ""x" + (owned + left) + @"""", Game.Screen());
 
         // the device keeps the stock until its cycle ends
         Game.Boot(sameDevice: true, sameServer: true);

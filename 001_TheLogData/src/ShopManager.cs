@@ -284,7 +284,7 @@ public class ShopManager : TabManager
 
 	/// <summary>
 	/// On success the gold, inventory and stock are updated locally at once (the stock is saved
-	/// with the rest of the shop data), then the player's data is fetched again from the server.
+	/// with the rest of the shop data), then the player's data and inventory are fetched again.
 	/// </summary>
 	private void Result_BuyItem(ItemParm data)
 	{
@@ -314,6 +314,7 @@ public class ShopManager : TabManager
 			ShowStock();
 
 			dataMng.Request_GetUserPlayerData(false, null);
+			dataMng.Request_GetInventory(false, null);
 		}
 		else if (data.response.result == -2)
 		{
