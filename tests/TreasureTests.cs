@@ -87,7 +87,7 @@ public class TreasureTests
         // no medal left for the next artifact
         Game.Do("tap " + Fury + "btn", "wait 1");
         Bid(1);
-        Assert.Contains("PopUpDialogue/lblMessage: \"Network error. Please try again.\"", Game.Screen());
+        Assert.Contains("PopUpDialogue/lblMessage: \"Not enough items.\"", Game.Screen());
         Assert.Contains(View + "treasureItemList1/lblDetector: \"No bidder\"", Game.Screen());
 
         // the first captain sees the lead gone

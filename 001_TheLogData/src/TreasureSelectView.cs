@@ -193,7 +193,9 @@ public class TreasureSelectView : PopUpPanel
 			DialogueParameter param = new DialogueParameter();
 			param.type = DIALOGUE_TYPE.CONFIRM_ONLY;
 			param.spriteName = "icon_negative";
-			param.message = Singleton<LocalizeSystem>.instance.GetSystemText("Msg_Desc_NetworkProcError");
+			// -2 the bidding has closed, -4 no medal to bid with
+			param.message = Singleton<LocalizeSystem>.instance.GetSystemText(data.response.result == -2 ? "Treasure_BidComplete"
+				: data.response.result == -4 ? "Msg_Desc_NotHaveItem" : "Msg_Desc_NetworkProcError");
 			PopUpDialogue.instance.AddDialogueParameter(param);
 		}
 	}
