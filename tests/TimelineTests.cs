@@ -82,6 +82,21 @@ public class TimelineTests
     }
 
     [Fact]
+    public void AnEntryThatComesWhileAnotherTabShowsIsDrawnAndTheOneItPushesDownIsClaimed()
+    {
+        SignedIn(Game.Events(1));
+        Refresh();
+        // a recruit finishes on the hero tab
+        Game.Do("tap GameProc/bottomMenuButtons1", "wait 1", "tap HeroManager/topMenuButtons1", "wait 1", "tap HeroManager/svList1/recruitItem0", "wait 1",
+            "click RecruitSelectView.OnClickRecruit_Gold", "wait 1", "click PopUpDialogue.OnClickYes", "wait 1",
+            "click RecruitSelectView.OnClickRecruit_Skip", "wait 1", "click PopUpDialogue.OnClickYes");
+        Game.Until(() => Game.Accounts.Single().unclaimed.gold == 0);
+        Game.Do("tap GameProc/bottomMenuButtons0", "wait 1");
+        Assert.Contains(Row(0) + "/tlobj_basicinfo/lbl_subsender: \"@Harbor Tavern\"", Game.Screen());
+        Assert.Contains(Row(1) + "/tlobj_basicinfo/lbl_desc: \"The sea is calm today.", Game.Screen());
+    }
+
+    [Fact]
     public void AnAnswerIsSentAndShownAndOneTheServerDoesNotKnowResets()
     {
         SignedIn(Game.Events(2));

@@ -31,7 +31,9 @@ public class TLContent_Item : MonoBehaviour {
 	private TimeLineManager TLManager{
 		get{
 			if(tlmanager == null){
-				tlmanager = FindObjectOfType<TimeLineManager>();
+				// Through GameProc, as a row may be drawn while another tab shows and FindObjectOfType
+				// finds no inactive TimeLineManager.
+				tlmanager = FindObjectOfType<GameProc>().TLMng;
 			}
 			return tlmanager;
 		}
