@@ -122,6 +122,10 @@ public class GateAdventureTests
         Assert.DoesNotContain(Panel, screen);
         Refresh();
         Assert.Equal(gold - paid + won.result_gold, Me.gold.Value);
+
+        // the next adventure starts from its own earnings
+        Game.Do("click AdventureMode.Request_AdventureBegin", "wait 1");
+        Assert.Contains(Panel + "/lbl_gold: \"0\"", Game.Screen());
     }
 
     [Fact]

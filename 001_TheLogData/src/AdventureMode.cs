@@ -183,6 +183,11 @@ public class AdventureMode : MonoBehaviour
 
 		curGateId = data.gate;
 		DiceCount = (int)data.curStack;
+		// The earnings and items are the adventure's own (none for a new one), and no guard is up.
+		EarningGold = data.result.gold;
+		ItemCount = 0;
+		foreach( var item in data.result.items ) ItemCount += item.Value;
+		bGuardItem = false;
 		panel.alpha = 1.0f;
 		// Removes the fade-out handler added on hide, so a fade-in never ends by hiding the panel.
 		taBg.onFinished.Clear();
