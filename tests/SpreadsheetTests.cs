@@ -114,6 +114,13 @@ public class SpreadsheetTests
         Assert.Equal(4, Data.LoadStep);
         Assert.Equal(1, Data.GetHeroCount());
         Assert.Equal("Finn the Second", Data.GetHero(41).name);
+
+        // the manager going away waits for a parse still running
+        CSVDataManager data = Data;
+        Upload(CloudConnectorCore.QueryType.getAllTables, new Dictionary<string, string> { { "hero_named", many } });
+        UnityEngine.Object.DestroyImmediate(data.gameObject);
+        Assert.Empty(PlayerLoop.errors);
+        Assert.Equal(4, data.LoadStep);
     }
 
     [Fact]

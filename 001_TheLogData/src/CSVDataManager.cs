@@ -361,10 +361,10 @@ public class CSVDataManager : Singleton<CSVDataManager>
 
     private void OnDestroy()
     {
-        // 로딩 쓰레드가 구동중이라면, 쓰레드를 강제로 종료시킨다.
+        // A running parse is waited for, as this runtime cannot abort a thread.
         if (t != null && t.IsAlive)
         {
-            t.Abort();
+            t.Join();
         }
     }
 
