@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.Json.Nodes;
 using UnityEngine;
 using UnityEngine.Standin;
 using Xunit;
@@ -73,13 +74,25 @@ public class SessionTests
     {
         Game.Boot();
         Game.SignIn();
-        Game.Do("click PopUp_LanguageSelect.Request_Open");
+        Game.Do("click PopUpSettings.Request_Open", "click PopUp_LanguageSelect.Request_Open");
         Assert.Contains("PopUp_LanguageSelect/toggles0 <toggle on>", Game.Screen());
         Game.Do("tap PopUp_LanguageSelect/toggles1", "click PopUp_LanguageSelect.OnClick_Change");
         Game.ToLogin();
         Assert.Equal(SystemLanguage.Korean, ClientInfo.instance.GetLanguage());
-        Assert.True(ES2.Exists("gamedatabase_Korean"));
         Game.Until(() => UnityEngine.Object.FindObjectOfType<GameProc>().isReady);
+        Game.Do("wait 1", "click GameProc.RequestLogout");
+        Assert.Contains("TutorialManager/lbl_Text: \"선장님, 승선을 환영합니다!\"", Game.Screen());
+        Assert.Contains("PopUpDialogue/lblMessage: \"게임에서 로그아웃하시겠습니까?\"", Game.Screen());
+        // each language's cache holds its own database
+        Assert.Equal("Welcome aboard, Captain!", (string)JsonNode.Parse(ES2.Load<string>("gamedatabase_English"))["tutorial_text"][0]["text"]);
+        Assert.Equal("선장님, 승선을 환영합니다!", (string)JsonNode.Parse(ES2.Load<string>("gamedatabase_Korean"))["tutorial_text"][0]["text"]);
+
+        // and back to English, from its cache
+        Game.Do("click PopUpDialogue.OnClickNo", "click PopUpSettings.Request_Open", "click PopUp_LanguageSelect.Request_Open", "tap PopUp_LanguageSelect/toggles0", "click PopUp_LanguageSelect.OnClick_Change");
+        Game.ToLogin();
+        Game.Until(() => UnityEngine.Object.FindObjectOfType<GameProc>().isReady);
+        Game.Do("wait 1");
+        Assert.Contains("TutorialManager/lbl_Text: \"Welcome aboard, Captain!\"", Game.Screen());
     }
 
     [Fact]

@@ -47,10 +47,13 @@ public class ClientInfo : Singleton<ClientInfo>
 	}
 
 	/// <summary>
-	/// The game database's host, the same for every server.
+	/// The game database of the chosen language, the same for every server: Korean has its own under
+	/// ko/, every other language reads the English one, as LocalizeSystem.ChangeLanguage loads them.
 	/// </summary>
 	public string GetDBUrl()
 	{
+		if (GetLanguage() == SystemLanguage.Korean)
+			return "game-data.example/ko";
 		return "game-data.example";
 	}
 

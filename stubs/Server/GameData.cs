@@ -1,4 +1,5 @@
-// The game database the stand-in serves (data/database.json), and the tables its answers read.
+// The game database the stand-in serves (data/database.json), and the tables its answers read;
+// the Korean database is the English one with the tables of data/database_ko.json in their place.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,10 +12,12 @@ namespace GameServerStandin
     public sealed class GameData
     {
         readonly JsonNode root;
+        readonly JsonObject korean;
 
-        GameData(JsonNode root)
+        GameData(JsonNode root, JsonObject korean)
         {
             this.root = root;
+            this.korean = korean;
         }
 
         public static GameData Load()
@@ -22,13 +25,31 @@ namespace GameServerStandin
             string file = Paths.Find("data/database.json");
             if (file == null)
                 throw new FileNotFoundException("data/database.json not found above " + Directory.GetCurrentDirectory());
-            return new GameData(JsonNode.Parse(File.ReadAllText(file)));
+            return new GameData(JsonNode.Parse(File.ReadAllText(file)), (JsonObject)JsonNode.Parse(File.ReadAllText(Paths.Find("data/database_ko.json"))));
         }
 
         // the node at a path of keys (and list positions), or null
         public JsonNode Node(string path)
         {
-            JsonNode node = root;
+            return Node(root, path);
+        }
+
+        // the node at a path of keys in the Korean database: its own tables, the rest the English
+        public JsonNode KoreanNode(string path)
+        {
+            string table = path.Split('/')[0];
+            if (table == "")
+            {
+                JsonObject whole = (JsonObject)root.DeepClone();
+                foreach (KeyValuePair<string, JsonNode> t in korean)
+                    whole[t.Key] = t.Value.DeepClone();
+                return whole;
+            }
+            return Node(korean.ContainsKey(table) ? korean : root, path);
+        }
+
+        static JsonNode Node(JsonNode node, string path)
+        {
             foreach (string key in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 if (node is JsonObject o)

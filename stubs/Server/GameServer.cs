@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
@@ -83,11 +84,13 @@ namespace GameServerStandin
             await context.Response.Body.WriteAsync(reply, 0, reply.Length);
         }
 
-        // the JSON database: GET /<path>.json answers the JSON at that path, or null
+        // the JSON database: GET /<path>.json answers the JSON at that path, or null; the Korean
+        // database under ko/
         async Task ServeDatabase(HttpContext context, string path)
         {
             string node = path.EndsWith(".json") ? path.Substring(0, path.Length - 5) : path;
-            byte[] reply = Encoding.UTF8.GetBytes(data.Node(node)?.ToJsonString() ?? "null");
+            JsonNode value = node == "ko" || node.StartsWith("ko/") ? data.KoreanNode(node.Substring(2).TrimStart('/')) : data.Node(node);
+            byte[] reply = Encoding.UTF8.GetBytes(value?.ToJsonString() ?? "null");
             context.Response.ContentType = "application/json";
             await context.Response.Body.WriteAsync(reply, 0, reply.Length);
         }
