@@ -140,6 +140,8 @@ namespace Start
                 .Under(typeof(TeamItem), "objStateWait", "lblStateWait")
                 .Part(typeof(TeamItem), "Locked Group/Label", typeof(UILabel))
                 .Part(typeof(TeamItem), "Unlocked Group")
+                .Under(typeof(TeamItem), "Unlocked Group", "btnFunction")
+                .Under(typeof(TeamItem), "btnFunction", "sprBtnFunction", "lblFunction")
                 .Part(typeof(TeamMyHeroSlot), "Sprite_Slot", typeof(UISprite))
                 .Part(typeof(TeamMyHeroSlot), "Sprite_Checkmark")
                 .Add(typeof(AnimatedShipBrowser))

@@ -67,6 +67,8 @@ public class TeamTests
         Game.Do("click PopUpTeamDetail.SelectShip " + ship, "wait 2", "click PopUpTeamDetail.Request_Close", "wait 1");
         Assert.Contains("TeamManager/list_trade/parentOpenTable/slot0/sprShipIcon [icon_ship_01]", Game.Screen());
 
+        // a locked slot shows its price, not an open team's button
+        Assert.DoesNotMatch("TeamManager/list_trade/parentLockTable/slot1/.*btnFunction", Game.Screen());
         Game.Do("tap TeamManager/list_trade/parentLockTable/slot1", "wait 1");
         Assert.Contains("Open a new team slot?", Game.Screen());
         Game.Do("click PopUpDialogue.OnClickYes", "wait 2");
@@ -85,13 +87,13 @@ public class TeamTests
     {
         SignedIn(Game.Events(1));
         SetSail();
-        Assert.Contains(Battle + "/lblFunction: \"Sail Back\"", Game.Screen());
+        Assert.Contains(Battle + "/Unlocked Group/btnFunction/lblFunction: \"Sail Back\"", Game.Screen());
         Refresh();
         Refresh();
         Assert.Contains("Rewards apply when the team sails back.", Game.Screen());
         long gold = Me.gold.Value;
 
-        Game.Do("tap GameProc/bottomMenuButtons2", "wait 1", "tap " + Battle + "/btnFunction", "wait 1");
+        Game.Do("tap GameProc/bottomMenuButtons2", "wait 1", "tap " + Battle + "/Unlocked Group/btnFunction", "wait 1");
         Assert.Contains("Call the team back to port?", Game.Screen());
         Game.Do("click PopUpDialogue.OnClickYes", "wait 1");
         Thread.Sleep(1100);
@@ -107,7 +109,7 @@ public class TeamTests
         long news = Singleton<TheLog_DataManager>.instance.Data_Timeline.dataList.Where(e => e.issuedAt > since && e.isProceed).Sum(e => e.result_gold);
         Assert.Equal(gold + haul + news, Me.gold.Value);
         Game.Do("tap GameProc/bottomMenuButtons2", "wait 2");
-        Assert.Contains(Battle + "/lblFunction: \"Set Sail\"", Game.Screen());
+        Assert.Contains(Battle + "/Unlocked Group/btnFunction/lblFunction: \"Set Sail\"", Game.Screen());
     }
 
     [Fact]

@@ -371,7 +371,7 @@ namespace UnityEngine.Standin
             {
                 foreach (Component owner in made.SelectMany(Tree).SelectMany(g => g.components).Where(under.owner.IsInstanceOfType).ToArray())
                 {
-                    Transform parent = Field(owner, under.parent).First();
+                    Transform parent = owner.transform.FindChild(under.parent) ?? Field(owner, under.parent).First();
                     foreach (string field in under.fields)
                     {
                         foreach (Transform t in Field(owner, field))
@@ -461,7 +461,8 @@ namespace UnityEngine.Standin
             return this;
         }
 
-        // the objects of these fields sit below the object of the parent field, as in the scene
+        // the objects of these fields sit below the object of the parent field (or the owner's part
+        // at that path), as in the scene
         public SceneDefinition Under(Type owner, string parent, params string[] fields)
         {
             placements.Add((owner, parent, fields));
