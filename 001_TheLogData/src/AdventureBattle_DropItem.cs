@@ -35,6 +35,7 @@ public class AdventureBattle_DropItem : MonoBehaviour {
         spr_item.spriteName = itemInfo.icon;
         ta.value = 1f;
         rb2D.gravityScale = 1f;
+        rb2D.velocity = new Vector2(0f, 0f);
         transform.localPosition = initPos;
         // The force is fixed at 200 each drop, overriding any inspector value; the direction is
         // normalised so only this sets speed.
