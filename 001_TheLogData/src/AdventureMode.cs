@@ -475,6 +475,7 @@ public class AdventureMode : MonoBehaviour
 
 				// chance mod flag
 				isChance = true;
+				bGuardItem = false;
 
 				AdventureItemRefresh();
 			}
