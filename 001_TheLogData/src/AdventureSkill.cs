@@ -166,6 +166,13 @@ public class AdventureSkill : MonoBehaviour {
     {
         spr_skill.spriteName = "icon_skill0";
         tier_edge.DisableEdge();
+        if (onPressCoroutine != null)
+        {
+            StopCoroutine(onPressCoroutine);
+            onPressCoroutine = null;
+        }
+        curData = null;
+        curIndex = -1;
     }
 
     private void CheckBtnState()
