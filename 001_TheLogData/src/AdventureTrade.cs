@@ -868,17 +868,15 @@ public class AdventureTrade : AdventureGame {
 		}
 
 		// With a special-treatment skill the fee is waived and only its label is zeroed. Any other
-		// skill result also skips the fee.
-		if(data.generalSkillResult != null) {
-			if (155 <= data.generalSkillResult.skill && data.generalSkillResult.skill <= 158) {
-				ParticleSystem ps = Instantiate(fx_specialTreatment);
-				ps.transform.parent = lab_haggle_pay.transform;
-				ps.transform.localPosition = new Vector3(-50f, 0f, 0f);
-				ps.Play();
-				
-				SoundPool.instance.PlayAudio(SoundPool.instance.snd_skill_specialTreatment);
-				lab_haggle_pay.SetValue(0, 0.0f, 0.5f);
-			}
+		// case charges the fee.
+		if(data.generalSkillResult != null && 155 <= data.generalSkillResult.skill && data.generalSkillResult.skill <= 158) {
+			ParticleSystem ps = Instantiate(fx_specialTreatment);
+			ps.transform.parent = lab_haggle_pay.transform;
+			ps.transform.localPosition = new Vector3(-50f, 0f, 0f);
+			ps.Play();
+			
+			SoundPool.instance.PlayAudio(SoundPool.instance.snd_skill_specialTreatment);
+			lab_haggle_pay.SetValue(0, 0.0f, 0.5f);
 		}
 		else {
 			SoundPool.instance.PlayAudio(SoundPool.instance.snd_gold_dec);
