@@ -63,10 +63,15 @@ public class AdventureTrade_Torch : MonoBehaviour
 	{
 		ParticleSystem[] targets = null;
 
-		// Only the Real types assign targets. A Fake type leaves targets null, and the foreach
-		// below then throws.
+		// The Real types pick the emphasised torch. A Fake type lights every torch as it is.
 		switch( type )
 		{
+			default :
+			{
+				targets = torches;
+			}
+			break;
+
 			case IllusionType.Real_01 :
 			{
 				//		center << left << right
