@@ -131,6 +131,7 @@ public class AnimatedShip : MonoBehaviour
 			//	when : right to left
 			//	why : bidirectional
 			direction = 1;
+			tm.localScale = new Vector3( Mathf.Abs( tm.localScale.x ), tm.localScale.y, tm.localScale.z );
 			// Flip after setting direction to 1, so the result is always -1 whatever the previous
 			// direction was.
 			Flip(); // dockIndex == 1, direction = -1
