@@ -69,14 +69,14 @@ public class Arena_HeroInfo : MonoBehaviour
     }
 
     /// <summary>
-    /// Negative values deal damage and positive values heal. Returns false only when HP falls below
-    /// zero.
+    /// Negative values deal damage and positive values heal. Returns false only when HP falls to
+    /// zero or below.
     /// </summary>
     public bool Adjust_HP(int value)
     {
         curhp += value;
 
-        if (curhp < 0)
+        if (curhp <= 0)
         {
             curhp = 0;
             herocharacter.SetGrayScale(true);
