@@ -698,7 +698,10 @@ public class Arena_Personal_Field : MonoBehaviour {
 				= CSVDataManager.instance.GetArenaBattleRow(   pvpaction.skill.id
 				                                             , arena_battledescriptiontable.Flag_Type.skill
 				                                             , arena_battledescriptiontable.Flag_BasicType.attack);
-			audiofx.PlayAudio(skilldesc.audiofx);
+			if(skilldesc != null)
+			{
+				audiofx.PlayAudio(skilldesc.audiofx);
+			}
 
 			string s_skilname = skillrow.name;
 			string s_defendername = GetHeroName(pvpdata, pvpaction.skill.targetHero);
