@@ -183,8 +183,8 @@ public class CountdownTimer : MonoBehaviour
     {
         this.targetTime = targetTime;
         this.notifyTarget = go;
-        // On an inactive object only the target is stored and no coroutine starts. OnEnable
-        // resumes only a countdown that was already created earlier.
+        // On an inactive object the target and the new countdown are stored but no coroutine
+        // starts; OnEnable starts the stored countdown.
         if (base.gameObject.activeInHierarchy)
         {
             if (this.CurTimer != null)
@@ -193,6 +193,10 @@ public class CountdownTimer : MonoBehaviour
             }
             this.CurTimer = this.Loop_Timer();
             base.StartCoroutine(this.CurTimer);
+        }
+        else
+        {
+            this.CurTimer = this.Loop_Timer();
         }
     }
 
@@ -209,6 +213,10 @@ public class CountdownTimer : MonoBehaviour
             this.CurTimer = this.Loop_DeadTimer();
             base.StartCoroutine(this.CurTimer);
         }
+        else
+        {
+            this.CurTimer = this.Loop_DeadTimer();
+        }
     }
 
     public void CountTreasureBid(long targetTime, GameObject go = null)
@@ -223,6 +231,10 @@ public class CountdownTimer : MonoBehaviour
             }
             this.CurTimer = this.Loop_Timer_TreasureBid();
             base.StartCoroutine(this.CurTimer);
+        }
+        else
+        {
+            this.CurTimer = this.Loop_Timer_TreasureBid();
         }
     }
 
@@ -240,6 +252,10 @@ public class CountdownTimer : MonoBehaviour
             this.CurTimer = this.Loop_Timer_MinSec();
             base.StartCoroutine(this.CurTimer);
         }
+        else
+        {
+            this.CurTimer = this.Loop_Timer_MinSec();
+        }
     }
 
     public void CountShilbuild(long targetTime, GameObject go = null)
@@ -254,6 +270,10 @@ public class CountdownTimer : MonoBehaviour
             }
             this.CurTimer = this.Loop_Timer_Shilbuild();
             base.StartCoroutine(this.CurTimer);
+        }
+        else
+        {
+            this.CurTimer = this.Loop_Timer_Shilbuild();
         }
     }
 }
