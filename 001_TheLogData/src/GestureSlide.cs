@@ -80,6 +80,11 @@ public class GestureSlide : MonoBehaviour
         IT_Gesture.onSwipeEndE -= new IT_Gesture.SwipeEndHandler(this.OnSwipe);
     }
 
+    private void OnDestroy()
+    {
+        this.DisableSlide();
+    }
+
     public void ThemeViewPress()
     {
         this.DisableSlide();
