@@ -40,8 +40,8 @@ public class LogNetworkController : JsonWWWHelper {
 		}
 		else {
 			// defaultToken is set here rather than in its declaration so that the value assigned
-			// in the Inspector to defaultToken_android is the one that gets used.
-			defaultToken = defaultToken_android;
+			// in the Inspector to defaultToken_ios or defaultToken_android is the one that gets used.
+			defaultToken = (Application.platform == RuntimePlatform.IPhonePlayer) ? defaultToken_ios : defaultToken_android;
 			_instance = this;
 			// Keeping the object across scene loads keeps accountToken after sign-in. Without
 			// this, the next scene would start with an empty token.

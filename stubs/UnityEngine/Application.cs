@@ -17,6 +17,12 @@ namespace UnityEngine
 
         public static int targetFrameRate { get; set; } = -1;
 
+        // the stand-in runs as an Android player
+        public static RuntimePlatform platform
+        {
+            get { return RuntimePlatform.Android; }
+        }
+
         // THELOG_DATA_PATH, else userdata/ in the working folder
         public static string persistentDataPath
         {
@@ -47,6 +53,12 @@ namespace UnityEngine
             Record.Add("Quit", "");
             PlayerLoop.Quit();
         }
+    }
+
+    public enum RuntimePlatform
+    {
+        IPhonePlayer = 8,
+        Android = 11
     }
 
     public enum SystemLanguage
