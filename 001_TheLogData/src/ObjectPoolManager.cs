@@ -35,6 +35,6 @@ public class ObjectPoolManager : MonoBehaviour {
 	void OnDestroy()
 	{
 		this.coinPool.Dispose ();
-		singleton = null;
+		if(singleton == this) singleton = null;
 	}
 }
