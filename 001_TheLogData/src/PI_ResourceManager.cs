@@ -30,6 +30,7 @@ public class PI_ResourceManager {
         data.img.LoadImage(asset.bytes);
 
         data.usecount++;
+        dic_datas[path] = data;
 
         return data.img;
     }
