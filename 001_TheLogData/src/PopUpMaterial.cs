@@ -42,7 +42,8 @@ public class PopUpMaterial : PopUpPanel {
 
 	public override void Request_Open ()
 	{
-		base.Request_Open ();
+		if(!isOpen)
+			base.Request_Open ();
 		sprBg.alpha = 1f;
 
 		// Reopening restarts the four-second timer instead of running two timers.
