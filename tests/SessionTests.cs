@@ -124,6 +124,12 @@ public class SessionTests
         Game.Do("key Escape");
         Assert.DoesNotContain("open popups", Game.Screen());
 
+        // an item's info that closes by itself leaves the popup opened over it on top
+        Game.Do("click PopUpMaterial.ShowItemMaterialInfo 700 1", "click Popup_Mail.Request_Open", "wait 5");
+        Assert.Contains("open popups (top first): Popup_Mail", Game.Screen());
+        Game.Do("key Escape");
+        Assert.DoesNotContain("open popups", Game.Screen());
+
         // one press with nothing open only counts; the second asks
         Game.Do("key Escape");
         Assert.DoesNotContain("Quit the game?", Game.Screen());

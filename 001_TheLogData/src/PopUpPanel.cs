@@ -46,14 +46,23 @@ public abstract class PopUpPanel : DataPanel_Base {
 	public override void Close_Panel(bool isEffect = true)
 	{
 		isOpen = false;
-		// Pops whatever is on top, not necessarily this panel; a popup closed out of order removes
-		// another entry.
-		if (popUpPanels.Count > 0)
+		// Removes this panel's own entry, wherever it sits in the stack.
+		if (popUpPanels.Count > 0 && popUpPanels.Contains(this))
 		{
-			popUpPanels.Pop();
+			RemoveFromStack(this);
 
 			SoundPool.instance.PlayAudio(SoundPool.instance.snd_popup_close);
 		}
+	}
+
+	private static void RemoveFromStack(PopUpPanel panel)
+	{
+		List<PopUpPanel> items = new List<PopUpPanel>(popUpPanels);
+		items.Remove(panel);
+		items.Reverse();
+		popUpPanels.Clear();
+		foreach (PopUpPanel item in items)
+			popUpPanels.Push(item);
 	}
 
 	public virtual void Request_Open()
