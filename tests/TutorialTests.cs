@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using GameServerStandin;
@@ -119,5 +120,16 @@ public class TutorialTests
         Assert.False(viewer.isOpen);
         Game.Do("click Tutorial_WebImage.Check_FirstTutorial Dungeon_Trade", "wait 1");
         Assert.True(viewer.isOpen);
+    }
+
+    [Fact]
+    public void HelpImagesShowWhileTheNoticesAreHiddenForTheDay()
+    {
+        Game.Boot(prepare: Game.Events(1001));
+        UnityEngine.PlayerPrefs.SetString("nonshow", DateTime.UtcNow.Ticks.ToString());
+        Game.SignIn();
+        Game.FinishTutorial();
+        Game.EnterDungeon(0);
+        Assert.True(UnityEngine.Object.FindObjectOfType<PopupWebImageViewer>().isOpen);
     }
 }

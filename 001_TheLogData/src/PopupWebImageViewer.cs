@@ -40,8 +40,9 @@ public class PopupWebImageViewer : PopUpPanel
         {
             // Items are taken from the front of the queue, so they show in the order they were
             // added.
-            ImageOpen(datas[0].target, datas[0].link, datas[0].notify);
+            WebImageData data = datas[0];
             datas.RemoveAt(0);
+            ImageOpen(data.target, data.link, data.notify);
         }
     }
 
@@ -62,8 +63,8 @@ public class PopupWebImageViewer : PopUpPanel
                 TimeSpan timediff = new TimeSpan(DateTime.UtcNow.Ticks - load);
                 if (timediff.TotalHours <= 24)
                 {
-                    // Returning here opens nothing, so a skipped notify image ends the chain until
-                    // the next Open call.
+                    // A skipped notify image moves on to the next queued image.
+                    Open();
                     return;
                 }
                 else
@@ -73,8 +74,8 @@ public class PopupWebImageViewer : PopUpPanel
             }
 
             // The opt-out button only appears when this notify image was the last one queued (its
-            // entry is still in the list at this point).
-            if(datas.Count == 1)
+            // entry has already been removed from the list at this point).
+            if(datas.Count == 0)
             {
                 btn_notifynonshow.SetActive(true);
             }
