@@ -56,7 +56,8 @@ public class PrototypeDealerEdit : MonoBehaviour
 		if (input_dungeon_tp.value != string.Empty)
 			manager.dungeon_tp = int.Parse(input_dungeon_tp.value);
 
-		manager.gold_pot = long.Parse(input_gold_pot.value);
+		if (input_gold_pot.value != string.Empty)
+			manager.gold_pot = long.Parse(input_gold_pot.value);
 		// Tax is 5% of the pot, truncated toward zero, so a pot of 1,000 gives 50.
 		manager.tax = (long)((float)manager.gold_pot * 0.05f);
 		
