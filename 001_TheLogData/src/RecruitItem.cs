@@ -127,6 +127,11 @@ public class RecruitItem : MonoBehaviour
 		Singleton<TheLog_DataManager>.instance.Data_UserInfo.onUpdateItem += Refresh;
 	}
 	
+	void OnDestroy ()
+	{
+		Singleton<TheLog_DataManager>.instance.Data_UserInfo.onUpdateItem -= Refresh;
+	}
+	
 	void Start () 
 	{
 	}
