@@ -13,10 +13,10 @@ namespace TheLogData
 
         public int Compare(Hero x, Hero y)
         {
-            // Returns 0 unless x has the key attribute, so heroes of other attributes compare as
-            // equal.
+            // When x lacks the key attribute, a y that has it comes first; heroes of other
+            // attributes compare as equal.
             if (key != x.attribute)
-                return 0;
+                return key == y.attribute ? 1 : 0;
 
             // Puts x, which has the key attribute, ahead of a y that does not.
             if (x.attribute != y.attribute)
