@@ -700,13 +700,14 @@ namespace TheLogData
 
 		/// <summary>
 		/// Marks every entry processed without ProceedData, so nothing is auto-shared. Entries
-		/// already in the highlight lists get added again.
+		/// that were already processed are not added to the highlight lists again.
 		/// </summary>
 		public void ProeedAll()
 		{
 			foreach(var data in dataList)
 			{
 				data.isNewData = false;
+				if(data.isProceed) continue;
 				data.isProceed = true;
 				AddHotIssueData(data);
 			}
