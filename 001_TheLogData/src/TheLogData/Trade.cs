@@ -60,7 +60,7 @@ namespace TheLogData
 			}
 		}
 		/// <summary>
-		/// Replaces the whole list. onModifyData fires once per trade added, not once overall.
+		/// Replaces the whole list. onModifyData fires once per trade added, or once if the new list is empty.
 		/// </summary>
 		public void SetTradeData(List<Log_ProtoBuf_Data.Trade> datas)
 		{
@@ -81,6 +81,11 @@ namespace TheLogData
 				trade.finishtime.Value = QualalinLibrary.JavaToCSharpUTC(data.tradeAt).Ticks;
 
 				AddTrade(trade);
+			}
+
+			if(tradeList.Count == 0 && onModifyData != null)
+			{
+				onModifyData(tradeList);
 			}
 		}
 		public Client_Trade GetTradeData(int id)
