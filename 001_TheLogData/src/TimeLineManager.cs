@@ -652,7 +652,7 @@ public class TimeLineManager : TabManager
 		text_timelineTable.Row t_row = Singleton<CSVDataManager>.instance.GetTimelineText("TLM_Summary");
 
 		timelineData.desc = string.Format(t_row.description, 
-			team.teamname.Value, 
+			team != null ? team.teamname.Value : string.Empty, 
 			eventdata.summary.gold,
 			eventdata.summary.ship.maxGold,
 			eventdata.summary.items.Count + eventdata.summary.artifacts.Count,
@@ -669,11 +669,13 @@ public class TimeLineManager : TabManager
 		};
 
 		// colorCodes is indexed by tier - 1, so hero tiers 1 to 5 map to the five colors.
-		for (int i=0;i < team.heroID_Array.Length;i++)
+		for (int i=0;team != null && i < team.heroID_Array.Length;i++)
 		{
 			if( team.heroID_Array[i].Value != -1 )
 			{
 				Hero hero = Singleton<TheLog_DataManager>.instance.GetHeroData((int)team.heroID_Array[i].Value);
+				if( hero == null )
+					continue;
 
 				timelineData.desc += string.Format(Singleton<LocalizeSystem>.instance.GetSystemText("TimelineDesc_Sailback_Exp"), 
 					colorCodes[ hero.tier.Value-1 ],
@@ -745,6 +747,7 @@ public class TimeLineManager : TabManager
                 timelineData.teamname = string.Format("[FFB800FF]@{0}[-]", npcTable_Row.from);
 
                 Team team = Singleton<TheLog_DataManager>.instance.GetTeamData(eventdata.condition.team);
+                if (team != null)
                 switch (team._type)
                 {
                 case HeroTeam_Type.Type_Battle:
@@ -1027,6 +1030,8 @@ public class TimeLineManager : TabManager
 				if( team.heroID_Array[i].Value != -1 )
 				{
 					Hero hero = Singleton<TheLog_DataManager>.instance.GetHeroData((int)team.heroID_Array[i].Value);
+					if( hero == null )
+						continue;
 
 					timelineData.desc += string.Format(Singleton<LocalizeSystem>.instance.GetSystemText("TimelineDesc_Sailback_Exp"),
 						colorCodes[ hero.tier.Value-1 ],
