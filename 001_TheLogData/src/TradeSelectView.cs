@@ -121,9 +121,10 @@ public class TradeSelectView : PopUpPanel {
             if( i < hsp.Length && hero != null ) {
                 hsp[ i ].SetProfile(i, hero.character_parts, hero.tier.Value, hero.name.Value, hero.enhance.Value);
             }
-            // This runs even when hero is null or i exceeds the slot arrays, unlike the profile
-            // set just above.
-            te[ i ].SetTierEdge(hero.tier.Value);
+            // The edge is set under the same hero and slot conditions as the profile just above.
+            if( i < te.Length && hero != null ) {
+                te[ i ].SetTierEdge(hero.tier.Value);
+            }
         }
         for( int i=0;i<tradeInfo.rates.Count;i++ ) {
             // Server rates are rounded to whole percent for the bars. Only as many bars as there
@@ -151,7 +152,7 @@ public class TradeSelectView : PopUpPanel {
             float totalsec = count.TotalSeconds > float.MaxValue ? float.MaxValue : (float)count.TotalSeconds;
             // The skip cost is seconds squared times 2, so 60 s left shows 7,200. This must stay
             // in step with Request_Trade.
-            lbl_cost.text = ( (int)(Mathf.Pow( totalsec, 2f ) * 2f) ).ToString( "n0" );
+            lbl_cost.text = ( (long)(Mathf.Pow( totalsec, 2f ) * 2f) ).ToString( "n0" );
 
            
             
@@ -334,7 +335,7 @@ public class TradeSelectView : PopUpPanel {
             float totalsec = count.TotalSeconds > float.MaxValue ? float.MaxValue : (float)count.TotalSeconds;
             // Same formula as the CountTime label: 60 s remaining gives 7,200. It is stored so
             // Response_SkipTime checks gold against this value.
-            skipcost.Value = (int)(Mathf.Pow(totalsec, 2f) * 2f);
+            skipcost.Value = (long)(Mathf.Pow(totalsec, 2f) * 2f);
 
             DialogueParameter param = new DialogueParameter();
             param.message = Singleton<LocalizeSystem>.instance.GetSystemText("Msg_Desc_TradeSkip");
