@@ -66,6 +66,14 @@ public class UI_TeamList : DataPanel_Base
         DataBind();
     }
 
+    void OnDestroy()
+    {
+        if (curData != null)
+        {
+            curData.onAddTeam -= AddTeamData;
+        }
+    }
+
     public override void DataBind()
     {
         StartCoroutine(RefreshData());
