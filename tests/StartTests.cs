@@ -20,9 +20,11 @@ public class StartTests
         Game.Do("wait 3");
         Assert.Equal(0, Scene.loadedIndex);
         Assert.Contains("Please update the version.", Game.Screen());
-        // the dialogue closes with its sound; once the version is set back, the next check lets
-        // the loading go on and the main scene signs in
-        Game.Do("click PopUpDialogue.OnClickConfirm");
+        // the checks that follow ask no more while it is open; it closes with its sound
+        Game.Do("wait 10", "click PopUpDialogue.OnClickConfirm", "wait 1");
+        Assert.DoesNotContain("Please update the version.", Game.Screen());
+        // once the version is set back, the next check lets the loading go on and the main scene
+        // signs in
         Game.server.data.Set("info/Versions/android", "1.3.0");
         Game.ToLogin();
         Game.Do("click AccountManager.Get_GoogleToken", "wait 1", "tap Popup_ServerSelect/serverobj/servertoggles0", "click Popup_ServerSelect.OnClick_ServerConnect");

@@ -83,7 +83,9 @@ public class VersionCheck : Singleton<VersionCheck>
         if (f == true)
         {
             // Once Problem is set, a later passing response sets Pass again; a dialogue is queued
-            // on every failing poll.
+            // only when a failing poll first sets Problem.
+            if (VersionFlag == CheckFlag.Problem)
+                return;
             VersionFlag = CheckFlag.Problem;
 
             DialogueParameter dp = new DialogueParameter();
@@ -111,6 +113,7 @@ public class VersionCheck : Singleton<VersionCheck>
 
     public void OnClick_VersionUpdate()
     {
+        VersionFlag = CheckFlag.PreCheck;
     }
 
     void GetVersion_Failed(SimpleFirebaseUnity.Firebase sender, FirebaseError err)
@@ -135,9 +138,11 @@ public class VersionCheck : Singleton<VersionCheck>
         sender.OnGetFailed -= GetMaintenance_Failed;
 
         // A true value at the maintenance path blocks play, and confirming the dialogue quits the
-        // app.
+        // app. The dialogue is queued only when a poll first sets Problem.
         if (snapshot.Value<bool>() == true)
         {
+            if (MaintenanceFlag == CheckFlag.Problem)
+                return;
             MaintenanceFlag = CheckFlag.Problem;
 
             DialogueParameter dp = new DialogueParameter();
