@@ -38,8 +38,8 @@ public class artifactTable : TableLoader
 			row.tier = string.IsNullOrEmpty(grid[i][3]) ? 0 : System.Convert.ToInt32(grid[i][3]);
 			row.description = grid[i][4];
 			row.effect = grid[i][5];
-			// The current culture decides the decimal separator. An empty cell gives 0f.
-			row.gradefactor = string.IsNullOrEmpty(grid[i][6]) ? 0f : System.Convert.ToSingle(grid[i][6]);
+			// The decimal separator is always a point, whatever the current culture. An empty cell gives 0f.
+			row.gradefactor = string.IsNullOrEmpty(grid[i][6]) ? 0f : System.Convert.ToSingle(grid[i][6], System.Globalization.CultureInfo.InvariantCulture);
 			
 			rowList.Add(row);
 		}
@@ -64,6 +64,8 @@ public class artifactTable : TableLoader
 			
 			rowList.Add (newRow);
 		}
+		
+		isLoaded = true;
 	}
 	
 	public int NumRows() {
