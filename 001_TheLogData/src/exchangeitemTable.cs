@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using C2TPro;
 using LitJson;
@@ -40,9 +41,9 @@ public class exchangeitemTable : TableLoader
 			row.desc = array[j][2];
 			row.amount = (string.IsNullOrEmpty(array[j][3]) ? 0 : Convert.ToInt32(array[j][3]));
 			row.price_KRW = (string.IsNullOrEmpty(array[j][4]) ? 0 : Convert.ToInt32(array[j][4]));
-			// Convert.ToSingle uses the current culture, so a value like "0.99" reads differently
+			// Convert.ToSingle is given the invariant culture, so a value like "0.99" reads the same
 			// where the decimal separator is a comma.
-			row.price_USD = (string.IsNullOrEmpty(array[j][5]) ? 0 : Convert.ToSingle(array[j][5]));
+			row.price_USD = (string.IsNullOrEmpty(array[j][5]) ? 0 : Convert.ToSingle(array[j][5], CultureInfo.InvariantCulture));
 			row.price_JPY = (string.IsNullOrEmpty(array[j][6]) ? 0 : Convert.ToInt32(array[j][6]));
 			row.iconname = array[j][7];
 			row.android = array[j][8];
