@@ -52,9 +52,9 @@ public class hero_namedTable :TableLoader
 			row.description = grid[i][4];
 			row.skill = string.IsNullOrEmpty(grid[i][5]) ? 0 : System.Convert.ToInt32(grid[i][5]);
 			row.attribute = grid[i][6];
-			// Convert.ToSingle uses the current culture, so the decimal separator in the sheet
-			// must match it.
-			row.rate = string.IsNullOrEmpty(grid[i][7]) ? 0 : System.Convert.ToSingle(grid[i][7]);
+			// Convert.ToSingle uses the invariant culture, so the sheet must use a period as the
+			// decimal separator.
+			row.rate = string.IsNullOrEmpty(grid[i][7]) ? 0 : System.Convert.ToSingle(grid[i][7], System.Globalization.CultureInfo.InvariantCulture);
 			row.tier = string.IsNullOrEmpty(grid[i][8]) ? 0 : System.Convert.ToInt32(grid[i][8]);
 			row.exp_type = grid[i][9];
 			row.max_lv = string.IsNullOrEmpty(grid[i][10]) ? 0 : System.Convert.ToInt32(grid[i][10]);
