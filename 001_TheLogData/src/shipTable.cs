@@ -74,6 +74,8 @@ public class shipTable : TableLoader
 
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 
     // 엑셀의 행개수만큼
