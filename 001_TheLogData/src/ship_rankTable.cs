@@ -51,7 +51,7 @@ public class ship_rankTable : TableLoader{
             row.ep_add = (String.IsNullOrEmpty(grid[i][9])? 0f: System.Convert.ToSingle(grid[i][9]));
             rowList.Add(row);
         }
-        // Set only after every row parses; Load_FBDB never sets it.
+        // Set only after every row parses.
         isLoaded = true;
     }
 
@@ -61,6 +61,7 @@ public class ship_rankTable : TableLoader{
         // JsonUtility can fill fields by name, and keys absent from a record leave that field at
         // its default.
         List<System.Object> itemList = (List<System.Object>)datas;
+        isLoaded = false;
         rowList.Clear();
         for (var i = 0; i < itemList.Count; i++)
         {
@@ -69,6 +70,7 @@ public class ship_rankTable : TableLoader{
             row = JsonUtility.FromJson<Row>(jsonData);
             rowList.Add(row);
         }
+        isLoaded = true;
     }
     public int NumRows() {
         return rowList.Count;
