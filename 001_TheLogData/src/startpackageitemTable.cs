@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Serialization;
 using C2TPro;
 using UnityEngine;
@@ -46,9 +47,9 @@ public class startpackageitemTable : TableLoader
  			row.desc = grid[y][2];
  			row.amount = grid[y][3];
  			row.price_KRW = string.IsNullOrEmpty(grid[y][4]) ? default(int) : Convert.ToInt32( grid[y][4] );
- 			// Convert.ToSingle uses the current culture, so "0.99" may parse differently on a
- 			// device whose decimal separator is a comma.
- 			row.price_USD = string.IsNullOrEmpty(grid[y][5]) ? default(Single) : Convert.ToSingle( grid[y][5] );
+ 			// Convert.ToSingle uses the invariant culture, so "0.99" parses the same on every
+ 			// device, whatever its decimal separator.
+ 			row.price_USD = string.IsNullOrEmpty(grid[y][5]) ? default(Single) : Convert.ToSingle( grid[y][5], CultureInfo.InvariantCulture );
  			row.price_JPY = string.IsNullOrEmpty(grid[y][6]) ? default(int) : Convert.ToInt32( grid[y][6] );
  			row.iconname = grid[y][7];
  			row.sku = grid[y][8];
