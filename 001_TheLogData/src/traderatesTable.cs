@@ -66,6 +66,8 @@ public class traderatesTable : TableLoader
 			r = JsonUtility.FromJson<Row >(json);
 			rowList.Add(r);
 		}
+
+		isLoaded = true;
 	}
 
 	public int NumRows()
