@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using C2TPro;
 using UnityEngine;
 using LitJson;
+using System.Globalization;
 
 public class adv01_gateTable : TableLoader
 {
@@ -26,10 +27,10 @@ public class adv01_gateTable : TableLoader
 			row.type = string.IsNullOrEmpty(grid[i][1])? 0 : Convert.ToInt32(grid[i][1]);
 			row.name =				grid[i][2]; 
 			row.ratetier = string.IsNullOrEmpty(grid[i][3])? 0 : Convert.ToInt32(grid[i][3]);
-			// Parsed with the current culture, so "0.5" reads as 5 where the comma is the decimal
+			// Parsed with the invariant culture, so "0.5" stays 0.5 whatever the device's decimal
 			// separator.
-			row.win_threshold = string.IsNullOrEmpty(grid[i][4])? 0f : Convert.ToSingle(grid[i][4]);
-			row.lose__threshold = string.IsNullOrEmpty(grid[i][5])? 0f : Convert.ToSingle(grid[i][5]);
+			row.win_threshold = string.IsNullOrEmpty(grid[i][4])? 0f : Convert.ToSingle(grid[i][4], CultureInfo.InvariantCulture);
+			row.lose__threshold = string.IsNullOrEmpty(grid[i][5])? 0f : Convert.ToSingle(grid[i][5], CultureInfo.InvariantCulture);
 			row.herotier =				grid[i][6]; 
 			row.roll_pay = string.IsNullOrEmpty(grid[i][7])? 0 : Convert.ToInt32(grid[i][7]);
 			row.dice = string.IsNullOrEmpty(grid[i][8])? 0 : Convert.ToInt32(grid[i][8]);

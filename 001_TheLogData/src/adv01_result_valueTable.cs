@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using C2TPro;
 using UnityEngine;
 using LitJson;
+using System.Globalization;
 
 public class adv01_result_valueTable : TableLoader
 {
@@ -25,9 +26,9 @@ public class adv01_result_valueTable : TableLoader
 			row.id = string.IsNullOrEmpty(grid[i][0])? 0 : Convert.ToInt32(grid[i][0]);
 			row.result =				grid[i][1]; 
 			row.rate = string.IsNullOrEmpty(grid[i][2])? 0 : Convert.ToInt32(grid[i][2]);
-			// Read with the current culture, so "1.5" becomes 15 where the comma is the decimal
+			// Read with the invariant culture, so "1.5" stays 1.5 whatever the device's decimal
 			// separator.
-			row.value = string.IsNullOrEmpty(grid[i][3])? 0f : Convert.ToSingle(grid[i][3]);
+			row.value = string.IsNullOrEmpty(grid[i][3])? 0f : Convert.ToSingle(grid[i][3], CultureInfo.InvariantCulture);
 			row.text =				grid[i][4]; 
 			rowList.Add(row);
 		}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using C2TPro;
 using UnityEngine;
 using LitJson;
+using System.Globalization;
 
 public class adv_battle_monsterTable : TableLoader
 {
@@ -31,10 +32,10 @@ public class adv_battle_monsterTable : TableLoader
 			// long.
 			row.hpvalue = string.IsNullOrEmpty(grid[i][5])? 0 : Convert.ToInt32(grid[i][5]);
 			row.min_dice = string.IsNullOrEmpty(grid[i][6])? 0 : Convert.ToInt32(grid[i][6]);
-			row.dodge = string.IsNullOrEmpty(grid[i][7])? 0f : Convert.ToSingle(grid[i][7]);
+			row.dodge = string.IsNullOrEmpty(grid[i][7])? 0f : Convert.ToSingle(grid[i][7], CultureInfo.InvariantCulture);
 			row.powervalue = string.IsNullOrEmpty(grid[i][8])? 0 : Convert.ToInt32(grid[i][8]);
-			row.min_power = string.IsNullOrEmpty(grid[i][9])? 0f : Convert.ToSingle(grid[i][9]);
-			row.max_power = string.IsNullOrEmpty(grid[i][10])? 0f : Convert.ToSingle(grid[i][10]);
+			row.min_power = string.IsNullOrEmpty(grid[i][9])? 0f : Convert.ToSingle(grid[i][9], CultureInfo.InvariantCulture);
+			row.max_power = string.IsNullOrEmpty(grid[i][10])? 0f : Convert.ToSingle(grid[i][10], CultureInfo.InvariantCulture);
 			row.result = string.IsNullOrEmpty(grid[i][11])? 0 : Convert.ToInt32(grid[i][11]);
 			rowList.Add(row);
 		}

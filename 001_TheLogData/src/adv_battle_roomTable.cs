@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using C2TPro;
 using UnityEngine;
 using LitJson;
+using System.Globalization;
 
 public class adv_battle_roomTable : TableLoader
 {
@@ -30,9 +31,9 @@ public class adv_battle_roomTable : TableLoader
 			row.boss = string.IsNullOrEmpty(grid[i][5])? 0 : Convert.ToInt32(grid[i][5]);
 			row.result =				grid[i][6]; 
 			row.result_boundary =				grid[i][7]; 
-			// Read with the current culture, so "1.5" becomes 15 where the comma is the decimal
+			// Read with the invariant culture, so "1.5" stays 1.5 whatever the device's decimal
 			// separator.
-			row.jackpot = string.IsNullOrEmpty(grid[i][8])? 0f : Convert.ToSingle(grid[i][8]);
+			row.jackpot = string.IsNullOrEmpty(grid[i][8])? 0f : Convert.ToSingle(grid[i][8], CultureInfo.InvariantCulture);
 			row.jackpot_boundary =				grid[i][9]; 
 			rowList.Add(row);
 		}

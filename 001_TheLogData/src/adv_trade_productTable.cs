@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using LitJson;
+using System.Globalization;
 
 public class adv_trade_productTable : TableLoader
 {
@@ -33,10 +34,10 @@ public class adv_trade_productTable : TableLoader
 			// An empty cell gives 0. Text that is not a whole number, such as "12.5", throws
 			// FormatException.
 			row.cost_price = string.IsNullOrEmpty(grid[i][3]) ? 0 : System.Convert.ToInt32(grid[i][3]);
-			// Convert.ToSingle reads with the current culture, so a cell like "1.5" can be read
-			// differently where the decimal separator is a comma. An empty cell gives 0f.
-			row.min_suggest_price = string.IsNullOrEmpty(grid[i][4]) ? 0f : System.Convert.ToSingle(grid[i][4]);
-			row.max_suggest_price = string.IsNullOrEmpty(grid[i][5]) ? 0f : System.Convert.ToSingle(grid[i][5]);
+			// Convert.ToSingle reads with the invariant culture, so a cell like "1.5" reads the same
+			// whatever the device's decimal separator. An empty cell gives 0f.
+			row.min_suggest_price = string.IsNullOrEmpty(grid[i][4]) ? 0f : System.Convert.ToSingle(grid[i][4], CultureInfo.InvariantCulture);
+			row.max_suggest_price = string.IsNullOrEmpty(grid[i][5]) ? 0f : System.Convert.ToSingle(grid[i][5], CultureInfo.InvariantCulture);
 			
 			rowList.Add(row);
 		}

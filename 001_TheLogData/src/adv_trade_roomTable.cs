@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using LitJson;
+using System.Globalization;
 
 public class adv_trade_roomTable : TableLoader
 {
@@ -36,9 +37,9 @@ public class adv_trade_roomTable : TableLoader
 			row.spawn = grid[i][3];
 			// Empty cells become 0, which cannot be told apart from a cell that holds 0.
 			row.jackpot_item = string.IsNullOrEmpty(grid[i][4]) ? 0 : System.Convert.ToInt32(grid[i][4]);
-			// The probability is read with the current culture's decimal separator. Its range is
-			// not checked here.
-			row.jackpot = string.IsNullOrEmpty(grid[i][5]) ? 0f : System.Convert.ToSingle(grid[i][5]);
+			// The probability is read with a point as the decimal separator. Its range is not
+			// checked here.
+			row.jackpot = string.IsNullOrEmpty(grid[i][5]) ? 0f : System.Convert.ToSingle(grid[i][5], CultureInfo.InvariantCulture);
 			row.jackpot_price = string.IsNullOrEmpty(grid[i][6]) ? 0 : System.Convert.ToInt32(grid[i][6]);
 			row.dungeon_tp = string.IsNullOrEmpty(grid[i][7]) ? 0 : System.Convert.ToInt32(grid[i][7]);
 			

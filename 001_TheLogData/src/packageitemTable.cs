@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using System.Globalization;
 
 /// <summary>
 /// Shop package table. Rows come from a CSV export through Load or from a database snapshot through
@@ -64,7 +65,7 @@ public class packageitemTable : TableLoader
 			row.desc = grid[i][2];
 			row.amount = grid[i][3];
 			row.price_KRW = string.IsNullOrEmpty(grid[i][4]) ? 0 : Convert.ToInt32(grid[i][4]);
-			row.price_USD = string.IsNullOrEmpty(grid[i][5]) ? 0 : Convert.ToSingle(grid[i][5]);
+			row.price_USD = string.IsNullOrEmpty(grid[i][5]) ? 0 : Convert.ToSingle(grid[i][5], CultureInfo.InvariantCulture);
 			row.price_JPY = string.IsNullOrEmpty(grid[i][6]) ? 0 : Convert.ToInt32(grid[i][6]);
 			row.iconname = grid[i][7];
 			row.sku = grid[i][8];

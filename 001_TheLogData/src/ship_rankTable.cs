@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// Holds ship rank rows loaded either from CSV text or from database records; each load clears and
@@ -39,16 +40,16 @@ public class ship_rankTable : TableLoader{
             Row row = new Row();
             row.ship_rank = (grid[i][0]);
             row.rate = (String.IsNullOrEmpty(grid[i][1])? 0: System.Convert.ToInt32(grid[i][1]));
-            // Convert.ToSingle parses with the current culture, so whether "1.5" reads as expected
-            // depends on the device's decimal separator.
-            row.speed = (String.IsNullOrEmpty(grid[i][2])? 0f: System.Convert.ToSingle(grid[i][2]));
-            row.max_gold = (String.IsNullOrEmpty(grid[i][3])? 0f: System.Convert.ToSingle(grid[i][3]));
-            row.max_object = (String.IsNullOrEmpty(grid[i][4])? 0f: System.Convert.ToSingle(grid[i][4]));
-            row.max_trade = (String.IsNullOrEmpty(grid[i][5])? 0f: System.Convert.ToSingle(grid[i][5]));
-            row.hp = (String.IsNullOrEmpty(grid[i][6])? 0f: System.Convert.ToSingle(grid[i][6]));
-            row.bp_add = (String.IsNullOrEmpty(grid[i][7])? 0f: System.Convert.ToSingle(grid[i][7]));
-            row.tp_add = (String.IsNullOrEmpty(grid[i][8])? 0f: System.Convert.ToSingle(grid[i][8]));
-            row.ep_add = (String.IsNullOrEmpty(grid[i][9])? 0f: System.Convert.ToSingle(grid[i][9]));
+            // Convert.ToSingle parses with the invariant culture, so "1.5" reads the same whatever
+            // the device's decimal separator.
+            row.speed = (String.IsNullOrEmpty(grid[i][2])? 0f: System.Convert.ToSingle(grid[i][2], CultureInfo.InvariantCulture));
+            row.max_gold = (String.IsNullOrEmpty(grid[i][3])? 0f: System.Convert.ToSingle(grid[i][3], CultureInfo.InvariantCulture));
+            row.max_object = (String.IsNullOrEmpty(grid[i][4])? 0f: System.Convert.ToSingle(grid[i][4], CultureInfo.InvariantCulture));
+            row.max_trade = (String.IsNullOrEmpty(grid[i][5])? 0f: System.Convert.ToSingle(grid[i][5], CultureInfo.InvariantCulture));
+            row.hp = (String.IsNullOrEmpty(grid[i][6])? 0f: System.Convert.ToSingle(grid[i][6], CultureInfo.InvariantCulture));
+            row.bp_add = (String.IsNullOrEmpty(grid[i][7])? 0f: System.Convert.ToSingle(grid[i][7], CultureInfo.InvariantCulture));
+            row.tp_add = (String.IsNullOrEmpty(grid[i][8])? 0f: System.Convert.ToSingle(grid[i][8], CultureInfo.InvariantCulture));
+            row.ep_add = (String.IsNullOrEmpty(grid[i][9])? 0f: System.Convert.ToSingle(grid[i][9], CultureInfo.InvariantCulture));
             rowList.Add(row);
         }
         // Set only after every row parses.

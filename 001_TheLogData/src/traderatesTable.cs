@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LitJson;
 using C2TPro;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Trade rate table keyed by tier, with one rate for each of five target tiers plus a cost and a
@@ -36,13 +37,13 @@ public class traderatesTable : TableLoader
 		for (int i = 1; i < grid.Length; i++) {
 			var r = new Row ();
 			r.tier = string.IsNullOrEmpty (grid[i][0]) ? 0 : Convert.ToInt32 (grid[i][0]);
-			// Rates go through Convert.ToSingle, which reads the text with the current culture's
-			// decimal separator, so "0.5" can fail to parse where the separator is a comma.
-			r.rate_tier1 = string.IsNullOrEmpty (grid[i][1]) ? 0 : Convert.ToSingle (grid[i][1]);
-			r.rate_tier2 = string.IsNullOrEmpty (grid[i][2]) ? 0 : Convert.ToSingle (grid[i][2]);
-			r.rate_tier3 = string.IsNullOrEmpty (grid[i][3]) ? 0 : Convert.ToSingle (grid[i][3]);
-			r.rate_tier4 = string.IsNullOrEmpty (grid[i][4]) ? 0 : Convert.ToSingle (grid[i][4]);
-			r.rate_tier5 = string.IsNullOrEmpty (grid[i][5]) ? 0 : Convert.ToSingle (grid[i][5]);
+			// Rates go through Convert.ToSingle with the invariant culture, so "0.5" reads the same
+			// whatever the device's decimal separator.
+			r.rate_tier1 = string.IsNullOrEmpty (grid[i][1]) ? 0 : Convert.ToSingle (grid[i][1], CultureInfo.InvariantCulture);
+			r.rate_tier2 = string.IsNullOrEmpty (grid[i][2]) ? 0 : Convert.ToSingle (grid[i][2], CultureInfo.InvariantCulture);
+			r.rate_tier3 = string.IsNullOrEmpty (grid[i][3]) ? 0 : Convert.ToSingle (grid[i][3], CultureInfo.InvariantCulture);
+			r.rate_tier4 = string.IsNullOrEmpty (grid[i][4]) ? 0 : Convert.ToSingle (grid[i][4], CultureInfo.InvariantCulture);
+			r.rate_tier5 = string.IsNullOrEmpty (grid[i][5]) ? 0 : Convert.ToSingle (grid[i][5], CultureInfo.InvariantCulture);
 			// Columns 6 and 7 must hold whole numbers; a value such as "1.5" throws.
 			r.cost = string.IsNullOrEmpty (grid[i][6]) ? 0 : Convert.ToInt32 (grid[i][6]);
 			r.delaysec = string.IsNullOrEmpty (grid[i][7]) ? 0 : Convert.ToInt32 (grid[i][7]);
