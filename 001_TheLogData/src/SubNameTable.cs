@@ -45,7 +45,7 @@ public class SubNameTable : TableLoader {
 
     /// <summary>
     /// Expects a JSON array of row objects. Each one is re-serialized and mapped onto Row by field
-    /// name, and isLoaded is not set on this path.
+    /// name.
     /// </summary>
     public override void Load_FBDB(object datas)
     {
@@ -61,6 +61,8 @@ public class SubNameTable : TableLoader {
             row = JsonUtility.FromJson<Row>(jsonString);
             rowList.Add(row);
         }
+
+        isLoaded = true;
     }
 
 	public int NumRows() {

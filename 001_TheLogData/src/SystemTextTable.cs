@@ -39,8 +39,7 @@ public class SystemTextTable : TableLoader {
 	}
 
     /// <summary>
-    /// Row field names must match the JSON property names, key and text. This path does not set
-    /// isLoaded.
+    /// Row field names must match the JSON property names, key and text.
     /// </summary>
     public override void Load_FBDB(object datas)
     {
@@ -56,6 +55,8 @@ public class SystemTextTable : TableLoader {
             row = JsonUtility.FromJson<Row>(jsonString);
             rowList.Add(row);
         }
+
+        isLoaded = true;
     }
 
 	public int NumRows() {

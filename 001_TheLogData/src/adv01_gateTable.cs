@@ -52,6 +52,7 @@ public class adv01_gateTable : TableLoader
 			row = JsonUtility.FromJson<Row>(JsonString);
 			rowList.Add(row);
 		}
+		isLoaded = true;
 	}
 
 	public int NumRows(){

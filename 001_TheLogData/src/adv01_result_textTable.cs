@@ -41,6 +41,7 @@ public class adv01_result_textTable : TableLoader
 			row = JsonUtility.FromJson<Row>(JsonString);
 			rowList.Add(row);
 		}
+		isLoaded = true;
 	}
 
 	public int NumRows(){

@@ -44,6 +44,7 @@ public class adv01_result_valueTable : TableLoader
 			row = JsonUtility.FromJson<Row>(JsonString);
 			rowList.Add(row);
 		}
+		isLoaded = true;
 	}
 
 	public int NumRows(){

@@ -58,6 +58,7 @@ public class adv_battle_monsterTable : TableLoader
 			row.powervalue = string.IsNullOrEmpty(row.power) ? 0 : System.Convert.ToInt64(row.power);
 			rowList.Add(row);
 		}
+		isLoaded = true;
 	}
 
 	public int NumRows(){

@@ -52,6 +52,7 @@ public class adv_battle_roomTable : TableLoader
 			row = JsonUtility.FromJson<Row>(JsonString);
 			rowList.Add(row);
 		}
+		isLoaded = true;
 	}
 
 	public int NumRows(){

@@ -60,6 +60,8 @@ public class adv_exploration_fieldTable : TableLoader
 			
 			rowList.Add (newRow);
 		}
+
+		isLoaded = true;
 	}
 	
 	public int NumRows() {

@@ -56,6 +56,8 @@ public class adv_exploration_roomTable : TableLoader
 			
 			rowList.Add (newRow);
 		}
+
+		isLoaded = true;
 	}
 	
 	public int NumRows() {

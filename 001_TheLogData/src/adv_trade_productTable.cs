@@ -62,6 +62,8 @@ public class adv_trade_productTable : TableLoader
 			
 			rowList.Add (newRow);
 		}
+
+		isLoaded = true;
 	}
 	
 	public int NumRows() {

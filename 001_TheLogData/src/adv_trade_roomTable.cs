@@ -67,6 +67,8 @@ public class adv_trade_roomTable : TableLoader
 			
 			rowList.Add (newRow);
 		}
+
+		isLoaded = true;
 	}
 	
 	public int NumRows() {

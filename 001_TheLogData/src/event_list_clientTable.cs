@@ -74,6 +74,8 @@ public class event_list_clientTable : TableLoader
 			row = JsonUtility.FromJson<Row>(getKeysJson);
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 	public int NumRows()
 	{

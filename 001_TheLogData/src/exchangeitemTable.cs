@@ -61,7 +61,7 @@ public class exchangeitemTable : TableLoader
 	
 	/// <summary>
 	/// The cast throws if datas is not a List&lt;object&gt;. Each entry is turned back into JSON so
-	/// fields bind by key name. isLoaded is not set here.
+	/// fields bind by key name.
 	/// </summary>
 	public override void Load_FBDB(object datas)
 	{
@@ -74,6 +74,8 @@ public class exchangeitemTable : TableLoader
 			row = JsonUtility.FromJson<Row>(getKeysJson);
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 	public int NumRows()
 	{

@@ -65,6 +65,8 @@ public class expTable : TableLoader
 			row = JsonUtility.FromJson<Row>(getKeysJson);
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 	
 	public int NumRows()

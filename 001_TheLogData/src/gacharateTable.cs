@@ -55,6 +55,8 @@ public class gacharateTable : TableLoader
 			row = JsonUtility.FromJson<Row>(getKeysJson);
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 	
 	public int NumRows()

@@ -88,6 +88,8 @@ public class hero_namedTable :TableLoader
 			
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 
 	public int NumRows()

@@ -75,6 +75,8 @@ public class itemTable :TableLoader
 
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 
 	public int NumRows()

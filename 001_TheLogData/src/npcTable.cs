@@ -59,6 +59,8 @@ public class npcTable :TableLoader
 			
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 
 	public int NumRows()

@@ -103,6 +103,7 @@ public class packageitemTable : TableLoader
 			
 			rowList.Add(row);
 		}
+		isLoaded = true;
 	}
 
 	// 엑셀의 행개수만큼

@@ -106,6 +106,7 @@ public class recruititemTable : TableLoader
 
 			rowList.Add(row);
 		}
+		isLoaded = true;
 	}
 
 	// 엑셀의 행개수만큼

@@ -46,7 +46,6 @@ public class skillTable : TableLoader{
             row.value = (String.IsNullOrEmpty(grid[i][7])? 0: System.Convert.ToInt32(grid[i][7]));
             rowList.Add(row);
         }
-        // Load_FBDB does not set this, so a database load leaves IsLoaded as it was.
         isLoaded = true;
     }
 
@@ -63,6 +62,7 @@ public class skillTable : TableLoader{
             row = JsonUtility.FromJson<Row>(jsonData);
             rowList.Add(row);
         }
+        isLoaded = true;
     }
     public int NumRows() {
         return rowList.Count;

@@ -41,7 +41,7 @@ public class skill_BardTable : TableLoader{
 
     /// <summary>
     /// datas must be a List&lt;object&gt;. Absent keys keep defaults, so a record without gate gets
-    /// 0. IsLoaded is not set here.
+    /// 0.
     /// </summary>
     public override void Load_FBDB(System.Object datas)
     {
@@ -54,6 +54,7 @@ public class skill_BardTable : TableLoader{
             row = JsonUtility.FromJson<Row>(jsonData);
             rowList.Add(row);
         }
+        isLoaded = true;
     }
     public int NumRows() {
         return rowList.Count;

@@ -85,6 +85,8 @@ public class startpackageitemTable : TableLoader
 			row = JsonUtility.FromJson<Row>(strdata);
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 
 	public int NumRows()

@@ -49,7 +49,7 @@ public class symbolTable : TableLoader
 	}
 
 	/// <summary>
-	/// Does not set isLoaded, unlike Load.
+	/// Sets isLoaded, like Load.
 	/// </summary>
 	public override void Load_FBDB(object datas)
 	{
@@ -63,6 +63,8 @@ public class symbolTable : TableLoader
 			row = JsonUtility.FromJson<Row>(strdata);
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 
 	public int NumRows()

@@ -68,6 +68,8 @@ public class text_timelineTable : TableLoader
 			row = JsonUtility.FromJson<Row>(strdata);
 			rowList.Add(row);
 		}
+
+		isLoaded = true;
 	}
 
 	public int NumRows()

@@ -65,6 +65,8 @@ public class titleTable : TableLoader
 			r.max_rp_value = string.IsNullOrEmpty (r.max_rp) ? 0 : Convert.ToInt64 (r.max_rp);
 			rowList.Add(r);
 		}
+
+		isLoaded = true;
 	}
 
 	public int NumRows()

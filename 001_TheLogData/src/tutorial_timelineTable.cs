@@ -60,6 +60,8 @@ public class tutorial_timelineTable : TableLoader
 			r = JsonUtility.FromJson<Row >(json);
 			rowList.Add(r);
 		}
+
+		isLoaded = true;
 	}
 
 	public int NumRows()
