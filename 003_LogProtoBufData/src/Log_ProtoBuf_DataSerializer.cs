@@ -1,731 +1,655 @@
-using System;
-using System.Collections.Generic;
-using ProtoBuf;
-using ProtoBuf.Meta;
-
-// The typemodel used for serialization
-public sealed partial class Log_ProtoBuf_DataSerializer : TypeModel {
-	private static readonly Dictionary<Type, int> knownTypes;
-
-	/// <summary>
-	/// Only the exact type is written, because this writer knows nothing about the fields a
-	/// subclass might add.
-	/// </summary>
-	private static void Write(global::Log_ProtoBuf_Data.Response obj, ProtoWriter dest) {
-		if(obj.GetType() != typeof(global::Log_ProtoBuf_Data.Response)) ThrowUnexpectedSubtype(typeof(global::Log_ProtoBuf_Data.Response), obj.GetType());
-		{
-			var tmp = obj.result;
-			// A zero result is never written, so a reader sees a missing field 1 and leaves result
-			// at its default of 0. The round trip is therefore unchanged.
-			if(tmp != default(int)) {
-				// For field 1 with varint wire type, the tag is (1 << 3) | 0 = 0x08, which takes a
-				// single byte.
-				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.message;
-			// A null message is left off the wire. An empty string is still written, as the tag
-			// followed by a zero length.
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-	}
-
-	/// <summary>
-	/// The obj argument may be null or an existing instance. Fields in the stream are merged into
-	/// it, and the last value wins for each scalar field.
-	/// </summary>
-	private static global::Log_ProtoBuf_Data.Response Read(global::Log_ProtoBuf_Data.Response obj, ProtoReader source) {
-		int field;
-		// ReadFieldHeader returns 0 at the end of the message or sub-item, which ends the loop.
-		while((field = source.ReadFieldHeader()) > 0) {
-			switch(field) {
-				case 1: {
-					// The instance is created only when the first field arrives. NoteObject
-					// registers it with the reader before any field is assigned.
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Response(), source);
-					obj.result = source.ReadInt32();
-					break;
-				}
-				case 2: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Response(), source);
-					{
-						var tmp = source.ReadString();
-						// A null read keeps the string already on obj rather than clearing it.
-						if(tmp != null) obj.message = tmp;
-					}
-					break;
-				}
-				default: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Response(), source);
-					// Unknown field numbers are skipped, not rejected, so a peer may add fields
-					// without breaking this reader.
-					source.SkipField();
-					break;
-				}
-			}
-		}
-		// An empty message, with no fields at all, still returns a new instance, never null.
-		if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Response(), source);
-		return obj;
-	}
-
-	private static void Write(global::Log_ProtoBuf_Data.Result obj, ProtoWriter dest) {
-		if(obj.GetType() != typeof(global::Log_ProtoBuf_Data.Result)) ThrowUnexpectedSubtype(typeof(global::Log_ProtoBuf_Data.Result), obj.GetType());
-		{
-			var tmp = obj.response;
-			if(tmp != null) {
-				// The tag for field 1000 with length-delimited wire type is (1000 << 3) | 2 =
-				// 8002. As a varint this takes two bytes, C2 3E.
-				ProtoWriter.WriteFieldHeader(1000, WireType.String, dest);
-				// StartSubItem and EndSubItem must stay paired around the nested write so that its
-				// length prefix matches the bytes written.
-				var tok = ProtoWriter.StartSubItem(tmp, dest);
-				Write(tmp, dest);
-				ProtoWriter.EndSubItem(tok, dest);
-			}
-		}
-	}
-
-	private static global::Log_ProtoBuf_Data.Result Read(global::Log_ProtoBuf_Data.Result obj, ProtoReader source) {
-		int field;
-		while((field = source.ReadFieldHeader()) > 0) {
-			switch(field) {
-				case 1000: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Result(), source);
-					{
-						// The current response is passed in, so a nested message merges into the
-						// existing Response instead of replacing it.
-						var tmp = obj.response;
-						var tok = ProtoReader.StartSubItem(source); { 
-							var newVal = Read(tmp, source);
-							// EndSubItem must run before the assignment. It checks that the nested
-							// read consumed exactly the prefixed length.
-							ProtoReader.EndSubItem(tok, source);
-							// The nested Read never returns null, so this guard only protects
-							// against that contract changing.
-							if(newVal != null) obj.response = newVal;
-						}
-					}
-					break;
-				}
-				default: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Result(), source);
-					source.SkipField();
-					break;
-				}
-			}
-		}
-		if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Result(), source);
-		return obj;
-	}
-
-	/// <summary>
-	/// Every wrapper type carries its value in field 1 and an optional Response in field 1000. This
-	/// keeps the status-carrying field number the same across all of them.
-	/// </summary>
-	private static void Write(global::Log_ProtoBuf_Data.Int32Value obj, ProtoWriter dest) {
-		if(obj.GetType() != typeof(global::Log_ProtoBuf_Data.Int32Value)) ThrowUnexpectedSubtype(typeof(global::Log_ProtoBuf_Data.Int32Value), obj.GetType());
-		{
-			var tmp = obj.value;
-			// A value of 0 is omitted, so a reader cannot tell an explicit 0 from an absent value.
-			if(tmp != default(int)) {
-				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.response;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(1000, WireType.String, dest);
-				var tok = ProtoWriter.StartSubItem(tmp, dest);
-				Write(tmp, dest);
-				ProtoWriter.EndSubItem(tok, dest);
-			}
-		}
-	}
-
-	private static global::Log_ProtoBuf_Data.Int32Value Read(global::Log_ProtoBuf_Data.Int32Value obj, ProtoReader source) {
-		int field;
-		while((field = source.ReadFieldHeader()) > 0) {
-			switch(field) {
-				case 1: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Int32Value(), source);
-					obj.value = source.ReadInt32();
-					break;
-				}
-				case 1000: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Int32Value(), source);
-					{
-						var tmp = obj.response;
-						var tok = ProtoReader.StartSubItem(source); { 
-							var newVal = Read(tmp, source);
-							ProtoReader.EndSubItem(tok, source);
-							if(newVal != null) obj.response = newVal;
-						}
-					}
-					break;
-				}
-				default: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Int32Value(), source);
-					source.SkipField();
-					break;
-				}
-			}
-		}
-		if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Int32Value(), source);
-		return obj;
-	}
-
-	private static void Write(global::Log_ProtoBuf_Data.Int64Value obj, ProtoWriter dest) {
-		if(obj.GetType() != typeof(global::Log_ProtoBuf_Data.Int64Value)) ThrowUnexpectedSubtype(typeof(global::Log_ProtoBuf_Data.Int64Value), obj.GetType());
-		{
-			var tmp = obj.value;
-			// The long is written as a plain varint. Negative values therefore take ten bytes.
-			if(tmp != default(long)) {
-				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-				ProtoWriter.WriteInt64(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.response;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(1000, WireType.String, dest);
-				var tok = ProtoWriter.StartSubItem(tmp, dest);
-				Write(tmp, dest);
-				ProtoWriter.EndSubItem(tok, dest);
-			}
-		}
-	}
-
-	private static global::Log_ProtoBuf_Data.Int64Value Read(global::Log_ProtoBuf_Data.Int64Value obj, ProtoReader source) {
-		int field;
-		while((field = source.ReadFieldHeader()) > 0) {
-			switch(field) {
-				case 1: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Int64Value(), source);
-					obj.value = source.ReadInt64();
-					break;
-				}
-				case 1000: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Int64Value(), source);
-					{
-						var tmp = obj.response;
-						var tok = ProtoReader.StartSubItem(source); { 
-							var newVal = Read(tmp, source);
-							ProtoReader.EndSubItem(tok, source);
-							if(newVal != null) obj.response = newVal;
-						}
-					}
-					break;
-				}
-				default: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Int64Value(), source);
-					source.SkipField();
-					break;
-				}
-			}
-		}
-		if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.Int64Value(), source);
-		return obj;
-	}
-
-	private static void Write(global::Log_ProtoBuf_Data.StringValue obj, ProtoWriter dest) {
-		if(obj.GetType() != typeof(global::Log_ProtoBuf_Data.StringValue)) ThrowUnexpectedSubtype(typeof(global::Log_ProtoBuf_Data.StringValue), obj.GetType());
-		{
-			var tmp = obj.value;
-			// Only null is omitted here. Unlike the numeric wrappers, an empty string is sent.
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.response;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(1000, WireType.String, dest);
-				var tok = ProtoWriter.StartSubItem(tmp, dest);
-				Write(tmp, dest);
-				ProtoWriter.EndSubItem(tok, dest);
-			}
-		}
-	}
-
-	private static global::Log_ProtoBuf_Data.StringValue Read(global::Log_ProtoBuf_Data.StringValue obj, ProtoReader source) {
-		int field;
-		while((field = source.ReadFieldHeader()) > 0) {
-			switch(field) {
-				case 1: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.StringValue(), source);
-					{
-						var tmp = source.ReadString();
-						if(tmp != null) obj.value = tmp;
-					}
-					break;
-				}
-				case 1000: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.StringValue(), source);
-					{
-						var tmp = obj.response;
-						var tok = ProtoReader.StartSubItem(source); { 
-							var newVal = Read(tmp, source);
-							ProtoReader.EndSubItem(tok, source);
-							if(newVal != null) obj.response = newVal;
-						}
-					}
-					break;
-				}
-				default: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.StringValue(), source);
-					source.SkipField();
-					break;
-				}
-			}
-		}
-		if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.StringValue(), source);
-		return obj;
-	}
-
-	private static void Write(global::Log_ProtoBuf_Data.BoolValue obj, ProtoWriter dest) {
-		if(obj.GetType() != typeof(global::Log_ProtoBuf_Data.BoolValue)) ThrowUnexpectedSubtype(typeof(global::Log_ProtoBuf_Data.BoolValue), obj.GetType());
-		{
-			var tmp = obj.value;
-			// False is omitted, so only true ever reaches the wire for this field.
-			if(tmp != default(bool)) {
-				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-				ProtoWriter.WriteBoolean(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.response;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(1000, WireType.String, dest);
-				var tok = ProtoWriter.StartSubItem(tmp, dest);
-				Write(tmp, dest);
-				ProtoWriter.EndSubItem(tok, dest);
-			}
-		}
-	}
-
-	private static global::Log_ProtoBuf_Data.BoolValue Read(global::Log_ProtoBuf_Data.BoolValue obj, ProtoReader source) {
-		int field;
-		while((field = source.ReadFieldHeader()) > 0) {
-			switch(field) {
-				case 1: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.BoolValue(), source);
-					obj.value = source.ReadBoolean();
-					break;
-				}
-				case 1000: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.BoolValue(), source);
-					{
-						var tmp = obj.response;
-						var tok = ProtoReader.StartSubItem(source); { 
-							var newVal = Read(tmp, source);
-							ProtoReader.EndSubItem(tok, source);
-							if(newVal != null) obj.response = newVal;
-						}
-					}
-					break;
-				}
-				default: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.BoolValue(), source);
-					source.SkipField();
-					break;
-				}
-			}
-		}
-		if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.BoolValue(), source);
-		return obj;
-	}
-
-	private static void Write(global::Log_ProtoBuf_Data.IntegerList obj, ProtoWriter dest) {
-		if(obj.GetType() != typeof(global::Log_ProtoBuf_Data.IntegerList)) ThrowUnexpectedSubtype(typeof(global::Log_ProtoBuf_Data.IntegerList), obj.GetType());
-		{
-			var tmp = obj.values;
-			// A null list is omitted. An empty non-null list still writes field 1 with a zero
-			// length.
-			if(tmp != null) {
-				// The list is written packed, as one length-delimited field 1 holding bare
-				// varints. For example, [1, 300] becomes 0A 03 01 AC 02.
-				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-				var tok = ProtoWriter.StartSubItem(tmp, dest);
-				// SetPackedField makes the per-item field headers below emit no tag bytes, so only
-				// the values land inside the packed block.
-				ProtoWriter.SetPackedField(1, dest);
-				foreach (int tmpa in tmp)
-				{ ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(tmpa, dest); }
-				ProtoWriter.EndSubItem(tok, dest);
-			}
-		}
-
-		{
-			var tmp = obj.response;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(1000, WireType.String, dest);
-				var tok = ProtoWriter.StartSubItem(tmp, dest);
-				Write(tmp, dest);
-				ProtoWriter.EndSubItem(tok, dest);
-			}
-		}
-	}
-
-	private static global::Log_ProtoBuf_Data.IntegerList Read(global::Log_ProtoBuf_Data.IntegerList obj, ProtoReader source) {
-		int field;
-		while((field = source.ReadFieldHeader()) > 0) {
-			switch(field) {
-				case 1: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.IntegerList(), source);
-					{
-						var tmp = obj.values;
-						// Values read here are appended to any list already on obj, never
-						// replacing it.
-						var newVal = tmp ?? new List<int>();
-						// Both encodings are accepted. A length-delimited field holds packed
-						// values, while a varint field holds one value per tag.
-						if(source.WireType == WireType.String)
-						{
-							var listTok = ProtoReader.StartSubItem(source);
-							while (ProtoReader.HasSubValue(WireType.Variant, source)) { newVal.Add(source.ReadInt32()); }
-							ProtoReader.EndSubItem(listTok, source);
-						}
-						else
-						{
-							int oldField = field;
-							// This consumes consecutive repeats of the same field number in one
-							// pass. Any other field ends the loop.
-							do { newVal.Add(source.ReadInt32()); }
-							while(source.TryReadFieldHeader(oldField));
-						}
-						// The list is assigned only when a new one was created. An existing list
-						// has already been filled in place.
-						if(!ReferenceEquals(newVal, tmp)) obj.values = newVal;
-					}
-					break;
-				}
-				case 1000: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.IntegerList(), source);
-					{
-						var tmp = obj.response;
-						var tok = ProtoReader.StartSubItem(source); { 
-							var newVal = Read(tmp, source);
-							ProtoReader.EndSubItem(tok, source);
-							if(newVal != null) obj.response = newVal;
-						}
-					}
-					break;
-				}
-				default: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.IntegerList(), source);
-					source.SkipField();
-					break;
-				}
-			}
-		}
-		if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.IntegerList(), source);
-		return obj;
-	}
-
-	/// <summary>
-	/// Fields go out in ascending number order. Each one is skipped when it holds 0, false or null.
-	/// </summary>
-	private static void Write(global::Log_ProtoBuf_Data.User obj, ProtoWriter dest) {
-		if(obj.GetType() != typeof(global::Log_ProtoBuf_Data.User)) ThrowUnexpectedSubtype(typeof(global::Log_ProtoBuf_Data.User), obj.GetType());
-		{
-			var tmp = obj.id;
-			if(tmp != default(int)) {
-				ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.nickName;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.symbolBgId;
-			if(tmp != default(int)) {
-				ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.symbolFgId;
-			if(tmp != default(int)) {
-				ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.lastVersion;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.btPkg;
-			if(tmp != null) {
-				// Each entry of btPkg becomes its own field 6, not a packed block, because strings
-				// cannot be packed.
-				foreach (var tmpb in tmp) {
-					ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-					ProtoWriter.WriteString(tmpb, dest);
-				}
-			}
-		}
-
-		{
-			var tmp = obj.isTutorialCompleted;
-			if(tmp != default(bool)) {
-				ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-				ProtoWriter.WriteBoolean(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.wheels;
-			if(tmp != default(int)) {
-				ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
-				ProtoWriter.WriteInt32(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.vipLimit;
-			// vipLimit uses a 64-bit varint, so its reader must use ReadInt64. Reading it as an
-			// Int32 would truncate large values.
-			if(tmp != default(long)) {
-				ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
-				ProtoWriter.WriteInt64(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.response;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(1000, WireType.String, dest);
-				var tok = ProtoWriter.StartSubItem(tmp, dest);
-				Write(tmp, dest);
-				ProtoWriter.EndSubItem(tok, dest);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Fields may arrive in any order and may repeat. Scalar fields keep the last value seen.
-	/// </summary>
-	private static global::Log_ProtoBuf_Data.User Read(global::Log_ProtoBuf_Data.User obj, ProtoReader source) {
-		int field;
-		while((field = source.ReadFieldHeader()) > 0) {
-			switch(field) {
-				case 1: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					obj.id = source.ReadInt32();
-					break;
-				}
-				case 2: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					{
-						var tmp = source.ReadString();
-						if(tmp != null) obj.nickName = tmp;
-					}
-					break;
-				}
-				case 3: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					obj.symbolBgId = source.ReadInt32();
-					break;
-				}
-				case 4: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					obj.symbolFgId = source.ReadInt32();
-					break;
-				}
-				case 5: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					{
-						var tmp = source.ReadString();
-						if(tmp != null) obj.lastVersion = tmp;
-					}
-					break;
-				}
-				case 6: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					{
-						var tmp = obj.btPkg;
-						// Strings from field 6 are appended to an existing btPkg, so reading into
-						// a reused User accumulates entries.
-						var newVal = tmp ?? new List<string>();
-						int oldField = field;
-						// Consecutive field 6 entries are read in this inner loop. If they are
-						// interleaved with other fields, they re-enter this case and keep
-						// appending.
-						do { newVal.Add(source.ReadString()); }
-						while(source.TryReadFieldHeader(oldField));
-						if(!ReferenceEquals(newVal, tmp)) obj.btPkg = newVal;
-					}
-					break;
-				}
-				case 7: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					obj.isTutorialCompleted = source.ReadBoolean();
-					break;
-				}
-				case 8: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					obj.wheels = source.ReadInt32();
-					break;
-				}
-				case 9: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					obj.vipLimit = source.ReadInt64();
-					break;
-				}
-				case 1000: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					{
-						var tmp = obj.response;
-						var tok = ProtoReader.StartSubItem(source); { 
-							var newVal = Read(tmp, source);
-							ProtoReader.EndSubItem(tok, source);
-							if(newVal != null) obj.response = newVal;
-						}
-					}
-					break;
-				}
-				default: {
-					if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-					source.SkipField();
-					break;
-				}
-			}
-		}
-		if(obj == null) ProtoReader.NoteObject(obj = new global::Log_ProtoBuf_Data.User(), source);
-		return obj;
-	}
-
-	/// <summary>
-	/// Every credential and token string is written only when it is non-null. The receiver sees
-	/// each absent one as its default.
-	/// </summary>
-	private static void Write(global::Log_ProtoBuf_Data.UserLogin obj, ProtoWriter dest) {
-		if(obj.GetType() != typeof(global::Log_ProtoBuf_Data.UserLogin)) ThrowUnexpectedSubtype(typeof(global::Log_ProtoBuf_Data.UserLogin), obj.GetType());
-		{
-			var tmp = obj.account;
-			if(tmp != null) {
-				// Field numbers 1 to 11 must stay fixed, because the peer decodes by number and
-				// not by name.
-				ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.password;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.googleId;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.googleToken;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.gcmRegistrationId;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.facebookId;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.facebookToken;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.advertiseId;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.apnsToken;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(9, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.appleId;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(10, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.googleAdvertiseId;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
-				ProtoWriter.WriteString(tmp, dest);
-			}
-		}
-
-		{
-			var tmp = obj.response;
-			if(tmp != null) {
-				ProtoWriter.WriteFieldHeader(1000, WireType.String, dest);
-				var tok = ProtoWriter.StartSubItem(tmp, dest);
-				Write(tmp, dest);
-				ProtoWriter.EndSubItem(tok, dest);
-			}
-		}
-	}
+public sealed partial class Log_ProtoBuf_DataSerializer : global::ProtoBuf.Meta.TypeModel
+{
+    /// <summary>
+    /// Writes one record through the routine the key picks. value is cast straight to that key's
+    /// type, so a value of any other type throws InvalidCastException before anything is written to
+    /// dest.
+    /// </summary>
+    protected override void Serialize(int key, object value, global::ProtoBuf.ProtoWriter dest)
+    {
+        // There is no default branch. A key outside 0 to 119 falls through, writes nothing to dest
+        // and raises no error, so a wrong key shows up only as a missing record.
+        switch (key)
+        {
+            // Each number maps to exactly one type, and Deserialize below uses the same mapping.
+            // Both switches must change together. If one number named different types in the two,
+            // a record written through one routine would be read back through another type's
+            // routine.
+            case 0:
+                Write((global::Log_ProtoBuf_Data.Response)value, dest);
+                break;
+            case 1:
+                Write((global::Log_ProtoBuf_Data.Result)value, dest);
+                break;
+            case 2:
+                Write((global::Log_ProtoBuf_Data.Int32Value)value, dest);
+                break;
+            case 3:
+                Write((global::Log_ProtoBuf_Data.Int64Value)value, dest);
+                break;
+            case 4:
+                Write((global::Log_ProtoBuf_Data.StringValue)value, dest);
+                break;
+            case 5:
+                Write((global::Log_ProtoBuf_Data.BoolValue)value, dest);
+                break;
+            case 6:
+                Write((global::Log_ProtoBuf_Data.IntegerList)value, dest);
+                break;
+            case 7:
+                Write((global::Log_ProtoBuf_Data.User)value, dest);
+                break;
+            case 8:
+                Write((global::Log_ProtoBuf_Data.UserLogin)value, dest);
+                break;
+            case 9:
+                Write((global::Log_ProtoBuf_Data.UserPlayer)value, dest);
+                break;
+            case 10:
+                Write((global::Log_ProtoBuf_Data.Item)value, dest);
+                break;
+            case 11:
+                Write((global::Log_ProtoBuf_Data.Artifact)value, dest);
+                break;
+            case 12:
+                Write((global::Log_ProtoBuf_Data.UserInventory)value, dest);
+                break;
+            case 13:
+                Write((global::Log_ProtoBuf_Data.UserHero)value, dest);
+                break;
+            case 14:
+                Write((global::Log_ProtoBuf_Data.HeroGradeOption)value, dest);
+                break;
+            case 15:
+                Write((global::Log_ProtoBuf_Data.HeroGradeOptions)value, dest);
+                break;
+            case 16:
+                Write((global::Log_ProtoBuf_Data.HeroUpgarde)value, dest);
+                break;
+            case 17:
+                Write((global::Log_ProtoBuf_Data.HeroUpgradeResult)value, dest);
+                break;
+            case 18:
+                Write((global::Log_ProtoBuf_Data.HeroChangeGradeOption)value, dest);
+                break;
+            case 19:
+                Write((global::Log_ProtoBuf_Data.HeroChangeGradeOptionResult)value, dest);
+                break;
+            case 20:
+                Write((global::Log_ProtoBuf_Data.UserHeroList)value, dest);
+                break;
+            case 21:
+                Write((global::Log_ProtoBuf_Data.UserShip)value, dest);
+                break;
+            case 22:
+                Write((global::Log_ProtoBuf_Data.UserShipList)value, dest);
+                break;
+            case 23:
+                Write((global::Log_ProtoBuf_Data.UserTeam)value, dest);
+                break;
+            case 24:
+                Write((global::Log_ProtoBuf_Data.UserTeamList)value, dest);
+                break;
+            case 25:
+                Write((global::Log_ProtoBuf_Data.UserAdventure)value, dest);
+                break;
+            case 26:
+                Write((global::Log_ProtoBuf_Data.AdventureData)value, dest);
+                break;
+            case 27:
+                Write((global::Log_ProtoBuf_Data.AdventureBattleData)value, dest);
+                break;
+            case 28:
+                Write((global::Log_ProtoBuf_Data.AdventureTradeData)value, dest);
+                break;
+            case 29:
+                Write((global::Log_ProtoBuf_Data.AdventureTradeDealer)value, dest);
+                break;
+            case 30:
+                Write((global::Log_ProtoBuf_Data.AdventureExplorationData)value, dest);
+                break;
+            case 31:
+                Write((global::Log_ProtoBuf_Data.AdventureResult)value, dest);
+                break;
+            case 32:
+                Write((global::Log_ProtoBuf_Data.WheelResult)value, dest);
+                break;
+            case 33:
+                Write((global::Log_ProtoBuf_Data.Wheel)value, dest);
+                break;
+            case 34:
+                Write((global::Log_ProtoBuf_Data.WheelSlot)value, dest);
+                break;
+            case 35:
+                Write((global::Log_ProtoBuf_Data.SkillStatus)value, dest);
+                break;
+            case 36:
+                Write((global::Log_ProtoBuf_Data.GeneralSkillResult)value, dest);
+                break;
+            case 37:
+                Write((global::Log_ProtoBuf_Data.AdventureBattleResult)value, dest);
+                break;
+            case 38:
+                Write((global::Log_ProtoBuf_Data.AdventureTradeResult)value, dest);
+                break;
+            case 39:
+                Write((global::Log_ProtoBuf_Data.AdventureExplorationResult)value, dest);
+                break;
+            case 40:
+                Write((global::Log_ProtoBuf_Data.AdventureExplorationField)value, dest);
+                break;
+            case 41:
+                Write((global::Log_ProtoBuf_Data.AdventureRoll)value, dest);
+                break;
+            case 42:
+                Write((global::Log_ProtoBuf_Data.TimelineResult)value, dest);
+                break;
+            case 43:
+                Write((global::Log_ProtoBuf_Data.CustomDesc)value, dest);
+                break;
+            case 44:
+                Write((global::Log_ProtoBuf_Data.TimelineEvent)value, dest);
+                break;
+            case 45:
+                Write((global::Log_ProtoBuf_Data.TimelineEventList)value, dest);
+                break;
+            case 46:
+                Write((global::Log_ProtoBuf_Data.ArtifactSeason)value, dest);
+                break;
+            case 47:
+                Write((global::Log_ProtoBuf_Data.ArtifactSeasonList)value, dest);
+                break;
+            case 48:
+                Write((global::Log_ProtoBuf_Data.ArtifactBid)value, dest);
+                break;
+            case 49:
+                Write((global::Log_ProtoBuf_Data.ArtifactBidList)value, dest);
+                break;
+            case 50:
+                Write((global::Log_ProtoBuf_Data.Recruit)value, dest);
+                break;
+            case 51:
+                Write((global::Log_ProtoBuf_Data.RecruitList)value, dest);
+                break;
+            case 52:
+                Write((global::Log_ProtoBuf_Data.Trade)value, dest);
+                break;
+            case 53:
+                Write((global::Log_ProtoBuf_Data.TradeList)value, dest);
+                break;
+            case 54:
+                Write((global::Log_ProtoBuf_Data.Build)value, dest);
+                break;
+            case 55:
+                Write((global::Log_ProtoBuf_Data.BuildList)value, dest);
+                break;
+            case 56:
+                Write((global::Log_ProtoBuf_Data.Delivery)value, dest);
+                break;
+            case 57:
+                Write((global::Log_ProtoBuf_Data.SailBack)value, dest);
+                break;
+            case 58:
+                Write((global::Log_ProtoBuf_Data.ConditionResult)value, dest);
+                break;
+            case 59:
+                Write((global::Log_ProtoBuf_Data.Condition)value, dest);
+                break;
+            case 60:
+                Write((global::Log_ProtoBuf_Data.SailsummaryHero)value, dest);
+                break;
+            case 61:
+                Write((global::Log_ProtoBuf_Data.SailSummaryShip)value, dest);
+                break;
+            case 62:
+                Write((global::Log_ProtoBuf_Data.SailSummary)value, dest);
+                break;
+            case 63:
+                Write((global::Log_ProtoBuf_Data.Event)value, dest);
+                break;
+            case 64:
+                Write((global::Log_ProtoBuf_Data.EventList)value, dest);
+                break;
+            case 65:
+                Write((global::Log_ProtoBuf_Data.Goods)value, dest);
+                break;
+            case 66:
+                Write((global::Log_ProtoBuf_Data.PurchaseConditionBonus)value, dest);
+                break;
+            case 67:
+                Write((global::Log_ProtoBuf_Data.PurchaseItem)value, dest);
+                break;
+            case 68:
+                Write((global::Log_ProtoBuf_Data.PurchaseItemList)value, dest);
+                break;
+            case 69:
+                Write((global::Log_ProtoBuf_Data.CouponInfo)value, dest);
+                break;
+            case 70:
+                Write((global::Log_ProtoBuf_Data.CouponInfoList)value, dest);
+                break;
+            case 71:
+                Write((global::Log_ProtoBuf_Data.RefreshedRp)value, dest);
+                break;
+            case 72:
+                Write((global::Log_ProtoBuf_Data.SymbolData)value, dest);
+                break;
+            case 73:
+                Write((global::Log_ProtoBuf_Data.ModifyTeamHeroes)value, dest);
+                break;
+            case 74:
+                Write((global::Log_ProtoBuf_Data.ModifyTeamShip)value, dest);
+                break;
+            case 75:
+                Write((global::Log_ProtoBuf_Data.ModifyTeamName)value, dest);
+                break;
+            case 76:
+                Write((global::Log_ProtoBuf_Data.RecruitParam)value, dest);
+                break;
+            case 77:
+                Write((global::Log_ProtoBuf_Data.TrainingParam)value, dest);
+                break;
+            case 78:
+                Write((global::Log_ProtoBuf_Data.HeroSupplyParam)value, dest);
+                break;
+            case 79:
+                Write((global::Log_ProtoBuf_Data.ShipSupplyParam)value, dest);
+                break;
+            case 80:
+                Write((global::Log_ProtoBuf_Data.VoteParam)value, dest);
+                break;
+            case 81:
+                Write((global::Log_ProtoBuf_Data.GetWorldTimelineParam)value, dest);
+                break;
+            case 82:
+                Write((global::Log_ProtoBuf_Data.SendWorldTimelineParam)value, dest);
+                break;
+            case 83:
+                Write((global::Log_ProtoBuf_Data.AdventureAgreeChanceResult)value, dest);
+                break;
+            case 84:
+                Write((global::Log_ProtoBuf_Data.AdventureTryChanceResult)value, dest);
+                break;
+            case 85:
+                Write((global::Log_ProtoBuf_Data.ItemParm)value, dest);
+                break;
+            case 86:
+                Write((global::Log_ProtoBuf_Data.ItemUseResult)value, dest);
+                break;
+            case 87:
+                Write((global::Log_ProtoBuf_Data.ItemUseEffect)value, dest);
+                break;
+            case 88:
+                Write((global::Log_ProtoBuf_Data.PayloadResult)value, dest);
+                break;
+            case 89:
+                Write((global::Log_ProtoBuf_Data.PaymentType)value, dest);
+                break;
+            case 90:
+                Write((global::Log_ProtoBuf_Data.ApplyPaymentParam)value, dest);
+                break;
+            case 91:
+                Write((global::Log_ProtoBuf_Data.UserMail)value, dest);
+                break;
+            case 92:
+                Write((global::Log_ProtoBuf_Data.UserMailList)value, dest);
+                break;
+            case 93:
+                Write((global::Log_ProtoBuf_Data.PvpInfo)value, dest);
+                break;
+            case 94:
+                Write((global::Log_ProtoBuf_Data.PvpHero)value, dest);
+                break;
+            case 95:
+                Write((global::Log_ProtoBuf_Data.PvpShip)value, dest);
+                break;
+            case 96:
+                Write((global::Log_ProtoBuf_Data.PvpTeam)value, dest);
+                break;
+            case 97:
+                Write((global::Log_ProtoBuf_Data.PvpTeamList)value, dest);
+                break;
+            case 98:
+                Write((global::Log_ProtoBuf_Data.PvpHistory)value, dest);
+                break;
+            case 99:
+                Write((global::Log_ProtoBuf_Data.PvpHistoryList)value, dest);
+                break;
+            case 100:
+                Write((global::Log_ProtoBuf_Data.PvpData)value, dest);
+                break;
+            case 101:
+                Write((global::Log_ProtoBuf_Data.PvpDamage)value, dest);
+                break;
+            case 102:
+                Write((global::Log_ProtoBuf_Data.PvpAction)value, dest);
+                break;
+            case 103:
+                Write((global::Log_ProtoBuf_Data.PvpAttack)value, dest);
+                break;
+            case 104:
+                Write((global::Log_ProtoBuf_Data.PvpSkill)value, dest);
+                break;
+            case 105:
+                Write((global::Log_ProtoBuf_Data.PvpStatusEffect)value, dest);
+                break;
+            case 106:
+                Write((global::Log_ProtoBuf_Data.PvpEffectDamage)value, dest);
+                break;
+            case 107:
+                Write((global::Log_ProtoBuf_Data.PvpProgress)value, dest);
+                break;
+            case 108:
+                Write((global::Log_ProtoBuf_Data.PvpMatchInfo)value, dest);
+                break;
+            case 109:
+                Write((global::Log_ProtoBuf_Data.PvpReward)value, dest);
+                break;
+            case 110:
+                Write((global::Log_ProtoBuf_Data.PvpSeason)value, dest);
+                break;
+            case 111:
+                Write((global::Log_ProtoBuf_Data.PvpRank)value, dest);
+                break;
+            case 112:
+                Write((global::Log_ProtoBuf_Data.PvpRankList)value, dest);
+                break;
+            // Keys 113 to 116 are enums nested in record types, and 117 to 119 are Int32-keyed
+            // pairs. All of these are value types, so unlike the class keys above, a null value
+            // fails here: the unboxing cast throws NullReferenceException. Deserialize guards
+            // against this, but Serialize does not.
+            case 113:
+                Write((global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType)value, dest);
+                break;
+            case 114:
+                Write((global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType)value, dest);
+                break;
+            case 115:
+                Write((global::Log_ProtoBuf_Data.ItemUseEffect.ResultType)value, dest);
+                break;
+            case 116:
+                Write((global::Log_ProtoBuf_Data.PvpDamage.DamageType)value, dest);
+                break;
+            case 117:
+                Write((global::System.Collections.Generic.KeyValuePair<global::System.Int32, global::Log_ProtoBuf_Data.Item>)value, dest);
+                break;
+            case 118:
+                Write((global::System.Collections.Generic.KeyValuePair<global::System.Int32, global::Log_ProtoBuf_Data.Artifact>)value, dest);
+                break;
+            case 119:
+                Write((global::System.Collections.Generic.KeyValuePair<global::System.Int32, global::System.Int32>)value, dest);
+                break;
+        }
+    }
+    /// <summary>
+    /// Reads one record of the key's type from source and returns it as object. value is an
+    /// existing instance to read into, or null. The returned object is what the caller must keep.
+    /// For the value-type keys, the cast unboxes a copy, so the box the caller passed in is never
+    /// changed, and the result comes back in a new box.
+    /// </summary>
+    protected override object Deserialize(int key, object value, global::ProtoBuf.ProtoReader source)
+    {
+        // Unlike Serialize, an unknown key does not fall through silently here. It reaches the
+        // default branch and returns null.
+        switch (key)
+        {
+            // For class types, casting a null value gives null without an exception, so these
+            // cases pass null on to Read unchanged and need no guard.
+            case 0:
+                return Read((global::Log_ProtoBuf_Data.Response)value, source);
+            case 1:
+                return Read((global::Log_ProtoBuf_Data.Result)value, source);
+            case 2:
+                return Read((global::Log_ProtoBuf_Data.Int32Value)value, source);
+            case 3:
+                return Read((global::Log_ProtoBuf_Data.Int64Value)value, source);
+            case 4:
+                return Read((global::Log_ProtoBuf_Data.StringValue)value, source);
+            case 5:
+                return Read((global::Log_ProtoBuf_Data.BoolValue)value, source);
+            case 6:
+                return Read((global::Log_ProtoBuf_Data.IntegerList)value, source);
+            case 7:
+                return Read((global::Log_ProtoBuf_Data.User)value, source);
+            case 8:
+                return Read((global::Log_ProtoBuf_Data.UserLogin)value, source);
+            case 9:
+                return Read((global::Log_ProtoBuf_Data.UserPlayer)value, source);
+            case 10:
+                return Read((global::Log_ProtoBuf_Data.Item)value, source);
+            case 11:
+                return Read((global::Log_ProtoBuf_Data.Artifact)value, source);
+            case 12:
+                return Read((global::Log_ProtoBuf_Data.UserInventory)value, source);
+            case 13:
+                return Read((global::Log_ProtoBuf_Data.UserHero)value, source);
+            case 14:
+                return Read((global::Log_ProtoBuf_Data.HeroGradeOption)value, source);
+            case 15:
+                return Read((global::Log_ProtoBuf_Data.HeroGradeOptions)value, source);
+            case 16:
+                return Read((global::Log_ProtoBuf_Data.HeroUpgarde)value, source);
+            case 17:
+                return Read((global::Log_ProtoBuf_Data.HeroUpgradeResult)value, source);
+            case 18:
+                return Read((global::Log_ProtoBuf_Data.HeroChangeGradeOption)value, source);
+            case 19:
+                return Read((global::Log_ProtoBuf_Data.HeroChangeGradeOptionResult)value, source);
+            case 20:
+                return Read((global::Log_ProtoBuf_Data.UserHeroList)value, source);
+            case 21:
+                return Read((global::Log_ProtoBuf_Data.UserShip)value, source);
+            case 22:
+                return Read((global::Log_ProtoBuf_Data.UserShipList)value, source);
+            case 23:
+                return Read((global::Log_ProtoBuf_Data.UserTeam)value, source);
+            case 24:
+                return Read((global::Log_ProtoBuf_Data.UserTeamList)value, source);
+            case 25:
+                return Read((global::Log_ProtoBuf_Data.UserAdventure)value, source);
+            case 26:
+                return Read((global::Log_ProtoBuf_Data.AdventureData)value, source);
+            case 27:
+                return Read((global::Log_ProtoBuf_Data.AdventureBattleData)value, source);
+            case 28:
+                return Read((global::Log_ProtoBuf_Data.AdventureTradeData)value, source);
+            case 29:
+                return Read((global::Log_ProtoBuf_Data.AdventureTradeDealer)value, source);
+            case 30:
+                return Read((global::Log_ProtoBuf_Data.AdventureExplorationData)value, source);
+            case 31:
+                return Read((global::Log_ProtoBuf_Data.AdventureResult)value, source);
+            case 32:
+                return Read((global::Log_ProtoBuf_Data.WheelResult)value, source);
+            case 33:
+                return Read((global::Log_ProtoBuf_Data.Wheel)value, source);
+            case 34:
+                return Read((global::Log_ProtoBuf_Data.WheelSlot)value, source);
+            case 35:
+                return Read((global::Log_ProtoBuf_Data.SkillStatus)value, source);
+            case 36:
+                return Read((global::Log_ProtoBuf_Data.GeneralSkillResult)value, source);
+            case 37:
+                return Read((global::Log_ProtoBuf_Data.AdventureBattleResult)value, source);
+            case 38:
+                return Read((global::Log_ProtoBuf_Data.AdventureTradeResult)value, source);
+            case 39:
+                return Read((global::Log_ProtoBuf_Data.AdventureExplorationResult)value, source);
+            case 40:
+                return Read((global::Log_ProtoBuf_Data.AdventureExplorationField)value, source);
+            case 41:
+                return Read((global::Log_ProtoBuf_Data.AdventureRoll)value, source);
+            case 42:
+                return Read((global::Log_ProtoBuf_Data.TimelineResult)value, source);
+            case 43:
+                return Read((global::Log_ProtoBuf_Data.CustomDesc)value, source);
+            case 44:
+                return Read((global::Log_ProtoBuf_Data.TimelineEvent)value, source);
+            case 45:
+                return Read((global::Log_ProtoBuf_Data.TimelineEventList)value, source);
+            case 46:
+                return Read((global::Log_ProtoBuf_Data.ArtifactSeason)value, source);
+            case 47:
+                return Read((global::Log_ProtoBuf_Data.ArtifactSeasonList)value, source);
+            case 48:
+                return Read((global::Log_ProtoBuf_Data.ArtifactBid)value, source);
+            case 49:
+                return Read((global::Log_ProtoBuf_Data.ArtifactBidList)value, source);
+            case 50:
+                return Read((global::Log_ProtoBuf_Data.Recruit)value, source);
+            case 51:
+                return Read((global::Log_ProtoBuf_Data.RecruitList)value, source);
+            case 52:
+                return Read((global::Log_ProtoBuf_Data.Trade)value, source);
+            case 53:
+                return Read((global::Log_ProtoBuf_Data.TradeList)value, source);
+            case 54:
+                return Read((global::Log_ProtoBuf_Data.Build)value, source);
+            case 55:
+                return Read((global::Log_ProtoBuf_Data.BuildList)value, source);
+            case 56:
+                return Read((global::Log_ProtoBuf_Data.Delivery)value, source);
+            case 57:
+                return Read((global::Log_ProtoBuf_Data.SailBack)value, source);
+            case 58:
+                return Read((global::Log_ProtoBuf_Data.ConditionResult)value, source);
+            case 59:
+                return Read((global::Log_ProtoBuf_Data.Condition)value, source);
+            case 60:
+                return Read((global::Log_ProtoBuf_Data.SailsummaryHero)value, source);
+            case 61:
+                return Read((global::Log_ProtoBuf_Data.SailSummaryShip)value, source);
+            case 62:
+                return Read((global::Log_ProtoBuf_Data.SailSummary)value, source);
+            case 63:
+                return Read((global::Log_ProtoBuf_Data.Event)value, source);
+            case 64:
+                return Read((global::Log_ProtoBuf_Data.EventList)value, source);
+            case 65:
+                return Read((global::Log_ProtoBuf_Data.Goods)value, source);
+            case 66:
+                return Read((global::Log_ProtoBuf_Data.PurchaseConditionBonus)value, source);
+            case 67:
+                return Read((global::Log_ProtoBuf_Data.PurchaseItem)value, source);
+            case 68:
+                return Read((global::Log_ProtoBuf_Data.PurchaseItemList)value, source);
+            case 69:
+                return Read((global::Log_ProtoBuf_Data.CouponInfo)value, source);
+            case 70:
+                return Read((global::Log_ProtoBuf_Data.CouponInfoList)value, source);
+            case 71:
+                return Read((global::Log_ProtoBuf_Data.RefreshedRp)value, source);
+            case 72:
+                return Read((global::Log_ProtoBuf_Data.SymbolData)value, source);
+            case 73:
+                return Read((global::Log_ProtoBuf_Data.ModifyTeamHeroes)value, source);
+            case 74:
+                return Read((global::Log_ProtoBuf_Data.ModifyTeamShip)value, source);
+            case 75:
+                return Read((global::Log_ProtoBuf_Data.ModifyTeamName)value, source);
+            case 76:
+                return Read((global::Log_ProtoBuf_Data.RecruitParam)value, source);
+            case 77:
+                return Read((global::Log_ProtoBuf_Data.TrainingParam)value, source);
+            case 78:
+                return Read((global::Log_ProtoBuf_Data.HeroSupplyParam)value, source);
+            case 79:
+                return Read((global::Log_ProtoBuf_Data.ShipSupplyParam)value, source);
+            case 80:
+                return Read((global::Log_ProtoBuf_Data.VoteParam)value, source);
+            case 81:
+                return Read((global::Log_ProtoBuf_Data.GetWorldTimelineParam)value, source);
+            case 82:
+                return Read((global::Log_ProtoBuf_Data.SendWorldTimelineParam)value, source);
+            case 83:
+                return Read((global::Log_ProtoBuf_Data.AdventureAgreeChanceResult)value, source);
+            case 84:
+                return Read((global::Log_ProtoBuf_Data.AdventureTryChanceResult)value, source);
+            case 85:
+                return Read((global::Log_ProtoBuf_Data.ItemParm)value, source);
+            case 86:
+                return Read((global::Log_ProtoBuf_Data.ItemUseResult)value, source);
+            case 87:
+                return Read((global::Log_ProtoBuf_Data.ItemUseEffect)value, source);
+            case 88:
+                return Read((global::Log_ProtoBuf_Data.PayloadResult)value, source);
+            case 89:
+                // Unboxing null into a value type throws NullReferenceException. So when no
+                // existing value is given, the read starts from default(PaymentType) instead. The
+                // cases from 113 on use the same guard, and the class cases do not.
+                return value==null?Read(default(global::Log_ProtoBuf_Data.PaymentType), source):Read((global::Log_ProtoBuf_Data.PaymentType)value, source);
+            case 90:
+                return Read((global::Log_ProtoBuf_Data.ApplyPaymentParam)value, source);
+            case 91:
+                return Read((global::Log_ProtoBuf_Data.UserMail)value, source);
+            case 92:
+                return Read((global::Log_ProtoBuf_Data.UserMailList)value, source);
+            case 93:
+                return Read((global::Log_ProtoBuf_Data.PvpInfo)value, source);
+            case 94:
+                return Read((global::Log_ProtoBuf_Data.PvpHero)value, source);
+            case 95:
+                return Read((global::Log_ProtoBuf_Data.PvpShip)value, source);
+            case 96:
+                return Read((global::Log_ProtoBuf_Data.PvpTeam)value, source);
+            case 97:
+                return Read((global::Log_ProtoBuf_Data.PvpTeamList)value, source);
+            case 98:
+                return Read((global::Log_ProtoBuf_Data.PvpHistory)value, source);
+            case 99:
+                return Read((global::Log_ProtoBuf_Data.PvpHistoryList)value, source);
+            case 100:
+                return Read((global::Log_ProtoBuf_Data.PvpData)value, source);
+            case 101:
+                return Read((global::Log_ProtoBuf_Data.PvpDamage)value, source);
+            case 102:
+                return Read((global::Log_ProtoBuf_Data.PvpAction)value, source);
+            case 103:
+                return Read((global::Log_ProtoBuf_Data.PvpAttack)value, source);
+            case 104:
+                return Read((global::Log_ProtoBuf_Data.PvpSkill)value, source);
+            case 105:
+                return Read((global::Log_ProtoBuf_Data.PvpStatusEffect)value, source);
+            case 106:
+                return Read((global::Log_ProtoBuf_Data.PvpEffectDamage)value, source);
+            case 107:
+                return Read((global::Log_ProtoBuf_Data.PvpProgress)value, source);
+            case 108:
+                return Read((global::Log_ProtoBuf_Data.PvpMatchInfo)value, source);
+            case 109:
+                return Read((global::Log_ProtoBuf_Data.PvpReward)value, source);
+            case 110:
+                return Read((global::Log_ProtoBuf_Data.PvpSeason)value, source);
+            case 111:
+                return Read((global::Log_ProtoBuf_Data.PvpRank)value, source);
+            case 112:
+                return Read((global::Log_ProtoBuf_Data.PvpRankList)value, source);
+            case 113:
+                // This is the same null guard as for PaymentType. For an enum, default is the
+                // numeric value 0, whether or not a member is declared with that value, so a read
+                // from null starts at 0.
+                return value==null?Read(default(global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType), source):Read((global::Log_ProtoBuf_Data.HeroUpgradeResult.HeroUpgradeType)value, source);
+            case 114:
+                return value==null?Read(default(global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType), source):Read((global::Log_ProtoBuf_Data.PurchaseConditionBonus.ConditionType)value, source);
+            case 115:
+                return value==null?Read(default(global::Log_ProtoBuf_Data.ItemUseEffect.ResultType), source):Read((global::Log_ProtoBuf_Data.ItemUseEffect.ResultType)value, source);
+            case 116:
+                return value==null?Read(default(global::Log_ProtoBuf_Data.PvpDamage.DamageType), source):Read((global::Log_ProtoBuf_Data.PvpDamage.DamageType)value, source);
+            case 117:
+                // For the pair keys, default(KeyValuePair<...>) has key 0. Its value is null for
+                // Item and Artifact and 0 for Int32. A read with a null value starts from that
+                // pair. Key and Value are read-only on KeyValuePair, so any change read from
+                // source can only come back as a new pair, never as an update to the one passed
+                // in.
+                return value==null?Read(default(global::System.Collections.Generic.KeyValuePair<global::System.Int32, global::Log_ProtoBuf_Data.Item>), source):Read((global::System.Collections.Generic.KeyValuePair<global::System.Int32, global::Log_ProtoBuf_Data.Item>)value, source);
+            case 118:
+                return value==null?Read(default(global::System.Collections.Generic.KeyValuePair<global::System.Int32, global::Log_ProtoBuf_Data.Artifact>), source):Read((global::System.Collections.Generic.KeyValuePair<global::System.Int32, global::Log_ProtoBuf_Data.Artifact>)value, source);
+            case 119:
+                return value==null?Read(default(global::System.Collections.Generic.KeyValuePair<global::System.Int32, global::System.Int32>), source):Read((global::System.Collections.Generic.KeyValuePair<global::System.Int32, global::System.Int32>)value, source);
+            // A key outside 0 to 119 returns null instead of throwing, and nothing is read from
+            // source. The stream position is therefore unchanged for the caller.
+            default:
+                return null;
+        }
+    }
 }
