@@ -79,7 +79,7 @@ public class AdventureManager : MonoBehaviour
 
 	public AdventureGame GetCurrentAdvGame()
 	{
-		if ((int)curDungeon == (int)Dungeon.None)
+		if (curDungeon == Dungeon.None)
 		{
 			return null;
 		}

@@ -62,7 +62,7 @@ public class PopUpSkillChange : PopUpPanel
 			// A teamid of -1 means the hero is on no team, so no team refresh is requested.
 			if (heroData.teamid.Value != -1)
 			{
-				Singleton<TheLog_DataManager>.instance.Request_GetTeam(heroData.teamid.Value, (GameObject)null);
+				Singleton<TheLog_DataManager>.instance.Request_GetTeam(heroData.teamid.Value, null);
 			}
 			Request_Close();
 		}

@@ -50,7 +50,7 @@ public class TheLog_DataManager : Singleton<TheLog_DataManager>
         {
 	        // Returns an empty string when nothing has been saved under AccountSaveID, so callers
 	        // can test for an empty value instead of catching a load failure.
-	        return ES2.Exists(AccountSaveID) ? ES2.Load<string>(AccountSaveID) as string : string.Empty;
+	        return ES2.Exists(AccountSaveID) ? ES2.Load<string>(AccountSaveID) : string.Empty;
         }
         set
         {

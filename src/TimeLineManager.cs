@@ -637,7 +637,7 @@ public class TimeLineManager : TabManager
 		Team team = Singleton<TheLog_DataManager>.instance.GetTeamData(eventdata.summary.teamId);
 		if( team != null )
 		{
-			Hero hero = Singleton<TheLog_DataManager>.instance.GetHeroData((int)team.heroID_Array[0].Value);
+			Hero hero = Singleton<TheLog_DataManager>.instance.GetHeroData(team.heroID_Array[0].Value);
 			if( hero != null )
 			{
 				timelineData.teamname = "[23FD3FFF]@" + team.teamname.Value + "[-]";
@@ -673,7 +673,7 @@ public class TimeLineManager : TabManager
 		{
 			if( team.heroID_Array[i].Value != -1 )
 			{
-				Hero hero = Singleton<TheLog_DataManager>.instance.GetHeroData((int)team.heroID_Array[i].Value);
+				Hero hero = Singleton<TheLog_DataManager>.instance.GetHeroData(team.heroID_Array[i].Value);
 				if( hero == null )
 					continue;
 
@@ -711,7 +711,7 @@ public class TimeLineManager : TabManager
 				if (eventdata.condition.skillHero != 0)
 					hero = Singleton<TheLog_DataManager>.instance.GetHeroData(eventdata.condition.skillHero);
 				else
-					hero = Singleton<TheLog_DataManager>.instance.GetHeroData((int)team.heroID_Array[0].Value);
+					hero = Singleton<TheLog_DataManager>.instance.GetHeroData(team.heroID_Array[0].Value);
 				if( hero != null )
 				{
 					timelineData.teamname = "[23FD3FFF]@" + team.teamname.Value + "[-]";
@@ -1029,7 +1029,7 @@ public class TimeLineManager : TabManager
 			{
 				if( team.heroID_Array[i].Value != -1 )
 				{
-					Hero hero = Singleton<TheLog_DataManager>.instance.GetHeroData((int)team.heroID_Array[i].Value);
+					Hero hero = Singleton<TheLog_DataManager>.instance.GetHeroData(team.heroID_Array[i].Value);
 					if( hero == null )
 						continue;
 

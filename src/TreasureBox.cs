@@ -166,8 +166,8 @@ public class TreasureBox : MonoBehaviour {
 				spr_itemIcon.spriteName = artifact.icon;
 				lbl_itemName.text = artifact.name;
 				lab_grade.text = value.grade.ToString ();
-				int tier = Mathf.Clamp ((int)(value.grade / 20) + 1, 1, 5);
-				lab_grade.color = (Color)QualalinLibrary.GetTierColor (tier);
+				int tier = Mathf.Clamp (value.grade / 20 + 1, 1, 5);
+				lab_grade.color = QualalinLibrary.GetTierColor (tier);
 			} 
 			else 
 			{
