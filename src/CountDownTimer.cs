@@ -130,7 +130,7 @@ public class CountdownTimer : MonoBehaviour
         }
         else
         {
-            this.lbl_time.text = string.Format("...", new object[0]);
+            this.lbl_time.text = "...";
         }
     }
 

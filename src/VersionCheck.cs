@@ -50,10 +50,7 @@ public class VersionCheck : Singleton<VersionCheck>
 
     void CheckVersion()
     {
-        string url = string.Empty;
-        url = "game-data.example/info/Versions/android";
-
-        SimpleFirebaseUnity.Firebase fire = SimpleFirebaseUnity.Firebase.CreateNew(url, "");
+        SimpleFirebaseUnity.Firebase fire = SimpleFirebaseUnity.Firebase.CreateNew("game-data.example/info/Versions/android", "");
         fire.OnGetSuccess += GetVersion_Success;
         fire.OnGetFailed += GetVersion_Failed;
         fire.GetValue("");
