@@ -71,62 +71,62 @@ public class InfiniteScrollView : DataPanel_Base
             return;
         }
         List<Transform> childList = this.GetChildList();
-        int num = childList.IndexOf(item);
-        if (num < this.center_number)
+        int index = childList.IndexOf(item);
+        if (index < this.center_number)
         {
-            int num2 = this.center_number - num;
-            for (int i = 0; i < num2; i++)
+            int count = this.center_number - index;
+            for (int i = 0; i < count; i++)
             {
-                List<Transform> childList2 = this.GetChildList();
+                List<Transform> children = this.GetChildList();
                 // In the top case, the bottom item is filled with new data and placed one row
                 // above the current top item.
-                Transform prevtf = childList2[childList2.Count - 1];
-                Transform top = childList2[0];
+                Transform prevtf = children[children.Count - 1];
+                Transform top = children[0];
                 if (this.ItemDataUpdate(InfiniteScrollView.Position.Top, prevtf, top))
                 {
-                    float num3;
+                    float height;
                     if (this.cell_height > 0)
                     {
-                        num3 = (float)this.cell_height;
+                        height = (float)this.cell_height;
                     }
                     else
                     {
-                        num3 = this.GetItemHeight(prevtf);
+                        height = this.GetItemHeight(prevtf);
                     }
-                    prevtf.localPosition = new Vector3(top.localPosition.x, top.localPosition.y + num3, top.localPosition.z);
+                    prevtf.localPosition = new Vector3(top.localPosition.x, top.localPosition.y + height, top.localPosition.z);
                 }
                 else
                 {
-                    i = num2;
+                    i = count;
                 }
             }
         }
-        else if (num > this.center_number)
+        else if (index > this.center_number)
         {
-            int num4 = num - this.center_number;
-            for (int j = 0; j < num4; j++)
+            int count = index - this.center_number;
+            for (int j = 0; j < count; j++)
             {
-                List<Transform> childList3 = this.GetChildList();
+                List<Transform> children = this.GetChildList();
                 // In the bottom case, the top item is filled and placed one row below the current
                 // bottom item.
-                Transform arg = childList3[0];
-                Transform prevtf2 = childList3[childList3.Count - 1];
-                if (this.ItemDataUpdate(InfiniteScrollView.Position.Bottom, arg, prevtf2))
+                Transform moved = children[0];
+                Transform bottom = children[children.Count - 1];
+                if (this.ItemDataUpdate(InfiniteScrollView.Position.Bottom, moved, bottom))
                 {
-                    float num5;
+                    float height;
                     if (this.cell_height > 0)
                     {
-                        num5 = (float)this.cell_height;
+                        height = (float)this.cell_height;
                     }
                     else
                     {
-                        num5 = this.GetItemHeight(prevtf2);
+                        height = this.GetItemHeight(bottom);
                     }
-                    arg.localPosition = new Vector3(prevtf2.localPosition.x, prevtf2.localPosition.y - num5, prevtf2.localPosition.z);
+                    moved.localPosition = new Vector3(bottom.localPosition.x, bottom.localPosition.y - height, bottom.localPosition.z);
                 }
                 else
                 {
-                    j = num4;
+                    j = count;
                 }
             }
         }
@@ -143,29 +143,29 @@ public class InfiniteScrollView : DataPanel_Base
         List<Transform> childList = this.GetChildList();
         for (int i = this.center_number + 1; i < childList.Count; i++)
         {
-            float num;
+            float height;
             if (this.cell_height > 0)
             {
-                num = (float)this.cell_height;
+                height = (float)this.cell_height;
             }
             else
             {
-                num = this.GetItemHeight(childList[i - 1]);
+                height = this.GetItemHeight(childList[i - 1]);
             }
-            childList[i].localPosition = new Vector3(0f, childList[i - 1].localPosition.y - num, 0f);
+            childList[i].localPosition = new Vector3(0f, childList[i - 1].localPosition.y - height, 0f);
         }
         for (int j = this.center_number - 1; j >= 0; j--)
         {
-            float num2;
+            float height;
             if (this.cell_height > 0)
             {
-                num2 = (float)this.cell_height;
+                height = (float)this.cell_height;
             }
             else
             {
-                num2 = this.GetItemHeight(childList[j]);
+                height = this.GetItemHeight(childList[j]);
             }
-            childList[j].localPosition = new Vector3(0f, childList[j + 1].localPosition.y + num2, 0f);
+            childList[j].localPosition = new Vector3(0f, childList[j + 1].localPosition.y + height, 0f);
         }
     }
 
