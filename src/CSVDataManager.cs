@@ -191,11 +191,12 @@ public class CSVDataManager : Singleton<CSVDataManager>
 
     void FBDB_VersionCheck()
     {
-        // Fetches only the data_version node, so an unchanged dataset costs one small read. No
-        // failure handler is attached, so a failed check leaves LoadStep at 1.
+        // Fetches only the data_version node, so an unchanged dataset costs one small read. A
+        // failed check sets LoadStep to -1001, as a failed download does.
         SimpleFirebaseUnity.Firebase firebase = SimpleFirebaseUnity.Firebase.CreateNew(
             Singleton<ClientInfo>.instance.GetDBUrl() + "/" + data_version, string.Empty);
         firebase.OnGetSuccess += FBDB_GetVersion_Success;
+        firebase.OnGetFailed += FBDB_Get_Failed;
         firebase.GetValue(string.Empty);
     }
 

@@ -613,7 +613,9 @@ public class TimeLineManager : TabManager
 				AddTimeLineDatas(Gen_ConditionEvent(eventdata));
 				break;
 			case Log_ProtoBuf_Data.EventType.DELIVERY:
-				AddTimeLineDatas(Gen_DeliveryEvent(eventdata));
+				TimelineData delivery = Gen_DeliveryEvent(eventdata);
+				if( delivery != null )
+					AddTimeLineDatas(delivery);
 				break;
 			case Log_ProtoBuf_Data.EventType.SAILBACK:
 				AddTimeLineDatas(Gen_SailBackEvent(eventdata));
@@ -833,7 +835,7 @@ public class TimeLineManager : TabManager
 
 	/// <summary>
 	/// Types 2 to 5 are PvP results. Types 101 to 302 are adventure earnings and list gold, diamond
-	/// and each known item under the text. No other type sets t_Row.
+	/// and each known item under the text. Any other type gives null and is left out.
 	/// </summary>
 	TimelineData Gen_DeliveryEvent(Event eventdata)
 	{
@@ -898,6 +900,8 @@ public class TimeLineManager : TabManager
 			}
 			break;
 		}
+		if( t_Row == null )
+			return null;
 
 		npcTable.Row n_row = Singleton<CSVDataManager>.instance.GetNPCInfo(t_Row.sender);
 		timelineData.npcid = t_Row.sender;

@@ -61,6 +61,13 @@ public class StartTests
         Game.Boot(sameDevice: true, sameServer: true);
         Game.ToLogin();
         Assert.Equal("Renamed", Singleton<CSVDataManager>.instance.GetHero(41).name);
+
+        // the version request fails: the loading hears it (the loading screen then asks again)
+        Game.server.Stop();
+        Game.server = null;
+        Singleton<LocalizeSystem>.instance.ChangeLanguage(ClientInfo.instance.GetLanguage());
+        Game.Until(() => Singleton<CSVDataManager>.instance.LoadStep != 1, 10);
+        Assert.Equal(-1001, Singleton<CSVDataManager>.instance.LoadStep);
     }
 
     [Fact]

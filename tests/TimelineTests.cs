@@ -45,6 +45,8 @@ public class TimelineTests
     {
         SignedIn(Game.Events(1));
         int rp = Me.rp.Value;
+        // a delivery of a kind this client does not know comes first, and is left out
+        Game.Accounts.Single().pending.Add(new Log_ProtoBuf_Data.Event { type = Log_ProtoBuf_Data.EventType.DELIVERY, delivery = new Log_ProtoBuf_Data.Delivery { type = 7 } });
         Refresh();
         Assert.Contains(Row(0) + "/tlobj_basicinfo/lbl_desc: \"The sea is calm today.", Game.Screen());
         Assert.Contains(Row(0) + "/tlobj_title/lbl_title: \"A quiet day\"", Game.Screen());
